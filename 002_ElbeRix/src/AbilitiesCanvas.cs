@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AbilitiesCanvas : MonoBehaviour
+{
+    public AbilityProperty[] props;
+
+    public Text moneyText;
+
+    [Header("Panel IN/OUT Settings")]
+    public CanvasRenderer[] fadeExceptions;
+
+    /// <summary>
+    /// Sets alpha to 1 when inOrOut is true and to 0 otherwise. Renderers listed in fadeExceptions
+    /// keep their alpha.
+    /// </summary>
+    public void FadeAlpha(bool inOrOut, [Optional] GameObject targetRoot)
+    {
+        foreach (GameObject handledRoot in gameObject.HandleFadeObjects(targetRoot))
+        {
+            CanvasRenderer[] canvasRenderers = handledRoot.GetComponentsInChildren<CanvasRenderer>().Where((CanvasRenderer cr) => !fadeExceptions.Contains(cr)).ToArray();
+            foreach (CanvasRenderer cr2 in canvasRenderers)
+            {
+                cr2.SetAlpha(inOrOut ? 1 : 0);
+            }
+        }
+    }
+
+    private void OnEnable()
+    {
+        LoadData();
+    }
+
+    protected void LoadData()
+    {
+        foreach (AbilityProperty prop in props)
+        {
+            prop.drawer.UpdateRoot();
+        }
+    }
+
+    /// <summary>
+    /// A positive dir buys the next level if the money allows it. Zero or a negative dir refunds
+    /// the used level's price. Each change is saved at once.
+    /// </summary>
+    public void ClickProperty(AbilityProperty prop, int dir)
+    {
+        Debug.Log(prop.propertyName + " value " + dir);
+        if (dir > 0)
+        {
+            if (prop.GetNextValueExists(1))
+            {
+                if (IapManager.instance.CanUseMoney(prop.GetNextPrice()))
+                {
+                    IapManager.instance.RemoveMoney(prop.GetNextPrice());
+                    prop.UnlockNextValue();
+                    SaveData();
+                    Database.Save();
+                }
+            }
+            else
+            {
+                // With no next value, the price is taken at the current value's index.
+                if (IapManager.instance.CanUseMoney(prop.price[prop.GetCurrentValue()]))
+                {
+                    IapManager.instance.RemoveMoney(prop.price[prop.GetCurrentValue()]);
+                    prop.UnlockNextValue();
+                    SaveData();
+                    Database.Save();
+                }
+            }
+        }
+        else if (prop.GetPrevValueExists(1))
+        {
+            // The refund price is read before UseLastValue runs.
+            IapManager.instance.AddMoney(prop.price[prop.GetUsedValue()]);
+            prop.UseLastValue();
+            SaveData();
+            Database.Save();
+        }
+    }
+
+    public Dictionary<string, float> GetUsedValues()
+    {
+        Dictionary<string, float> dictionary = new Dictionary<string, float>();
+        AbilityProperty[] array = props;
+        foreach (AbilityProperty item in array)
+        {
+            // Add throws if two props share a propertyName.
+            dictionary.Add(item.propertyName, item.GetUsedValue());
+        }
+        return dictionary;
+    }
+
+    /// <summary>
+    /// p holds indices into props, and an index outside props throws. Each entry goes through a
+    /// name lookup, so with duplicate names the first match is counted.
+    /// </summary>
+    public int GetUsed(int[] p)
+    {
+        int num = 0;
+        foreach (int num2 in p)
+        {
+            num += GetAbilityProperty(props[num2].propertyName).GetUsedIndex();
+        }
+        return num;
+    }
+
+    public int GetUnlocked(int[] p)
+    {
+        int num = 0;
+        foreach (int num2 in p)
+        {
+            num += GetAbilityProperty(props[num2].propertyName).GetUnlockedIndex();
+        }
+        return num;
+    }
+
+    public int GetUsedOrUnlocked(int[] p)
+    {
+        int num = 0;
+        foreach (int num2 in p)
+        {
+            num += GetAbilityProperty(props[num2].propertyName).GetUsedOrUnlockedIndex();
+        }
+        return num;
+    }
+
+    public AbilityProperty GetAbilityProperty(string name)
+    {
+        AbilityProperty[] array = props;
+        foreach (AbilityProperty abilityProperty in array)
+        {
+            if (abilityProperty.propertyName == name)
+            {
+                return abilityProperty;
+            }
+        }
+        // Returns null when no prop has that name.
+        return null;
+    }
+
+    public void UpdatePropertyDrawers()
+    {
+        AbilityProperty[] array = props;
+        for (int i = 0; i < array.Length; i++)
+        {
+            array[i].drawer.UpdateRoot();
+        }
+    }
+
+    protected void SaveData()
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Il2CppDummyDll;
+using UnityEngine;
+
+/// <summary>
+/// Struct default means zero jumpDirection and zero jumpForce.
+/// </summary>
+[Token(Token = "0x200013E")]
+public struct JumpEventParams
+{
+    [Token(Token = "0x40005DB")]
+    [FieldOffset(Offset = "0x0")]
+    public Vector2 jumpDirection;
+    [Token(Token = "0x40005DC")]
+    [FieldOffset(Offset = "0x8")]
+    public float jumpForce;
+}

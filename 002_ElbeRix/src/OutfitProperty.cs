@@ -1,0 +1,9 @@
+/// <summary>
+/// SetValue always takes a float, whatever T is, while GetValue returns T.
+/// </summary>
+public abstract class OutfitProperty<T>
+{
+    public abstract T GetValue();
+    public abstract void SetValue(float get);
+    public abstract string GetPropertyName();
+}

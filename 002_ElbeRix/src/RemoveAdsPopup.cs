@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members of its own beyond what MonoBehaviour provides.
+/// </summary>
+public class RemoveAdsPopup : MonoBehaviour
+{
+}

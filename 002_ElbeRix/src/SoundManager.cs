@@ -1,0 +1,105 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+public class SoundManager : MonoBehaviour
+{
+	public const int CLICK = 0;
+	public const int LOSE = 1;
+	public const int WINNER = 2;
+	public const int FLAG = 3;
+	public const int FIREWORK = 4;
+	public const int FIREWORK02 = 5;
+	public static SoundManager Instance;
+	public AudioSource musicSource;
+
+	public AudioSource[] _SoundSource;
+	public AudioClip[] _ClipSound;
+
+	void Awake()
+	{
+		Instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	void Start()
+	{
+		setSound(TormeMexUtilities.SaveLocal.GetSound());
+		setMusic(TormeMexUtilities.SaveLocal.GetMusic());
+	}
+
+	public void setSound(bool isMute)
+	{
+		if (isMute)
+		{
+			for (int i = 0; i < _SoundSource.Length; i++)
+			{
+				_SoundSource[i].mute = false;
+			}
+		}
+		else
+		{
+			for (int i = 0; i < _SoundSource.Length; i++)
+			{
+				_SoundSource[i].mute = true;
+			}
+		}
+	}
+
+	public bool isSoundON()
+	{
+		return TormeMexUtilities.SaveLocal.GetSound();
+	}
+
+	private bool isMusicON()
+	{
+		return TormeMexUtilities.SaveLocal.GetMusic();
+	}
+
+	public void setMusic(bool isMute)
+	{
+		if (isMute)
+		{
+			PlayMusic();
+		}
+		else
+		{
+			musicSource.mute = true;
+		}
+	}
+
+	public void PlaySound(int sound)
+	{
+		if (isSoundON())
+		{
+			AudioSource source = GetFreeSource();
+			source.clip = _ClipSound[sound];
+			source.Play();
+		}
+	}
+
+	private void PlayMusic()
+	{
+		if (isMusicON())
+		{
+			musicSource.mute = false;
+			if (!musicSource.isPlaying)
+			{
+				musicSource.Play();
+			}
+		}
+	}
+
+	private AudioSource GetFreeSource()
+	{
+		for (int i = 0; i < _SoundSource.Length; i++)
+		{
+			if (!_SoundSource[i].isPlaying) return _SoundSource[i];
+		}
+
+		AudioSource Temp = gameObject.AddComponent<AudioSource>();
+		Array.Resize(ref _SoundSource, _SoundSource.Length + 1);
+		_SoundSource[_SoundSource.Length - 1] = Temp;
+		return Temp;
+	}
+}

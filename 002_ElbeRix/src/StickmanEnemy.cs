@@ -1,0 +1,307 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using UnityEngine;
+
+public partial class StickmanEnemy : MonoBehaviour
+{
+	public float health
+	{
+		get
+		{
+			return this._health;
+		}
+		protected set
+		{
+			this._health = value;
+		}
+	}
+	/// <summary>
+	/// Seconds to wait before destroying the object once dead. It is 0 while health is above zero.
+	/// Otherwise it is 10 when an enemyWeapon reference is set and 3 when it is not. OnDeath reads
+	/// it after health has reached zero.
+	/// </summary>
+	public float destroyDelay
+	{
+		get
+		{
+			return this.health > 0f ? 0f : ((this.enemyWeapon != null) ? 10f : 3f);
+		}
+	}
+	private void Awake()
+	{
+		this.Initialize();
+	}
+	/// <summary>
+	/// Runs from Awake. Custom health is applied before the healthbar is sized. The head collider
+	/// must be assigned before HandleEvents, which looks up its StickmanPhysicsLimb.
+	/// </summary>
+	private void Initialize()
+	{
+		if (this.useCustomSettings)
+		{
+			EnemyWeaponCustomSettings enemyWeaponCustomSettings = this.enemyWeaponCustomSettings;
+			this.health = enemyWeaponCustomSettings.health;
+		}
+		if (this.useCustomSettings)
+		{
+			this.EquipWeapon(this.enemyWeaponCustomSettings);
+		}
+		// The bar is sized from maxHealth, not from the custom health set above, so the two can
+		// differ.
+		this.healthbar.maxHealth = (int)this.maxHealth;
+		StickmanPhysicsLimb[] componentsInChildren = base.GetComponentsInChildren<StickmanPhysicsLimb>();
+		foreach (StickmanPhysicsLimb limb in componentsInChildren)
+		{
+			// Each listener keeps its own limb reference, so damage reports the limb it was
+			// registered on.
+			StickmanPhysicsLimb capturedLimb = limb;
+			limb.collisionDamage.AddListener(delegate(CollisionDamageArgs args)
+			{
+				this.OnLimbCollisionDamage(args, capturedLimb);
+			});
+			limb.bulletDamage.AddListener(delegate(BulletDamageArgs args)
+			{
+				this.OnLimbBulletDamage(args, capturedLimb);
+			});
+			limb.otherDamage.AddListener(delegate(OtherDamageArgs args)
+			{
+				this.OnLimbOtherDamage(args, capturedLimb);
+			});
+		}
+		StickmanPhysicsController component = base.GetComponent<StickmanPhysicsController>();
+		Transform transform = component.comSphere.transform;
+		this.physicsAnimation.physicsController.headSphereCollider = transform.GetComponent(component.colliderSettings.colliderComponent) as Collider;
+		this.enemyWeapon.physicsAnimation = this.physicsAnimation;
+		this.stickmanWeaponIK.weaponSettings = this.enemyWeapon.weaponSettings;
+		// GameController.instance and its player must already exist when this enemy wakes.
+		this.stickmanWeaponIK.aimTarget = GameController.instance.player.stickmanController.comSphere.transform;
+		this.HandleEvents();
+		if (this.stickmanEnemyState == StickmanEnemyState.RunningToPlayer)
+		{
+			this.physicsAnimation.StartRun(new RunStartEventParams(1f, 0.5f, false, default(Vector2)));
+			this.enemyWeapon.activated = true;
+		}
+		else if (this.stickmanEnemyState == StickmanEnemyState.MirroringPlayer)
+		{
+			// Mirroring enemies run with physics animation off, so Update does not consume
+			// playerJumped for them.
+			this.stickmanWeaponIK.useConstraint = false;
+			this.enemyWeapon.randomTriggering = false;
+			this.enemyWeapon.activated = false;
+			this.physicsAnimation.usePhysicsAnimation = false;
+		}
+		else if (this.stickmanEnemyState == StickmanEnemyState.Boss)
+		{
+			this.randomAnimationChance = 0f;
+			this.enemyWeapon.randomTriggering = false;
+			this.enemyWeapon.activated = false;
+		}
+		if (this.showRandomAnimations)
+		{
+			base.StartCoroutine(this.randomAnimationLoop());
+		}
+		base.StartCoroutine(this.stabilizeStickmanLimbs());
+	}
+	public float DistanceToPlayer()
+	{
+		return Vector2.Distance(this.physicsAnimation.physicsController.comSphere.transform.position, GameController.instance.player.stickmanController.comSphere.transform.position);
+	}
+	private void OnDestroy()
+	{
+		base.StopAllCoroutines();
+	}
+	private void OnHealthChange()
+	{
+		if (this.health <= 0f)
+		{
+			this.OnDeath();
+		}
+	}
+	private void HandleEvents()
+	{
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.AddListener(delegate(BulletDamageArgs b)
+		{
+			// Head bullets are scaled by 500, against 2500 in the per-limb bullet handler.
+			float damage = b.getDamage(500f);
+			this.health -= damage;
+			this.OnHealthChange();
+		});
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.AddListener(delegate(OtherDamageArgs b)
+		{
+			// Damage is the enum's underlying numeric value, so renumbering OtherDamageType
+			// changes head damage.
+			float damage = (float)b.damageType;
+			this.health -= damage;
+			this.OnHealthChange();
+		});
+	}
+	public void OnLimbCollisionDamage(CollisionDamageArgs args, StickmanPhysicsLimb limb)
+	{
+		float damage = args.getDamage(1500f);
+		Debug.Log("On Collision Damage " + damage.ToString());
+		this.OnLimbCollision(args.collision, limb, null);
+	}
+	public void OnLimbBulletDamage(BulletDamageArgs args, StickmanPhysicsLimb limb)
+	{
+		float damage = args.getDamage(2500f);
+		Debug.Log("On Bullet Damage " + damage.ToString());
+		this.health -= damage;
+		this.OnHealthChange();
+	}
+	public void OnLimbOtherDamage(OtherDamageArgs args, StickmanPhysicsLimb limb)
+	{
+		if (args.damageType == OtherDamageType.Fire)
+		{
+			float damage = 15f;
+			this.health -= damage;
+			Debug.Log("Enemy Damage " + damage.ToString());
+		}
+		else if (args.damageType == OtherDamageType.RotatingSaw)
+		{
+			float damage = 14000f;
+			Debug.Log("Circular Saw Damage " + damage.ToString());
+			this.health -= damage;
+			this.OnHealthChange();
+		}
+		else if (args.damageType == OtherDamageType.Explosion)
+		{
+			float damage = 25000f;
+			this.health -= damage;
+		}
+	}
+	private void OnDeath()
+	{
+		// Only the head's listeners are removed here; the per-limb listeners added in Initialize
+		// stay attached.
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.RemoveAllListeners();
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.RemoveAllListeners();
+		EnemyDeathEvent enemyDeathEvent = new EnemyDeathEvent(this);
+		EventManager.Broadcast<EnemyDeathEvent>(enemyDeathEvent);
+		this.healthbar.Hide(0f);
+		base.StartCoroutine(this.death());
+		if (this.enemyWeapon.spawnedWeapon != null)
+		{
+			this.enemyWeapon.Drop(0f);
+		}
+		// Passing true makes the delay ignore Time.timeScale, so slow motion does not postpone
+		// removal.
+		DOVirtual.DelayedCall(this.destroyDelay, delegate()
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}, true);
+	}
+	private void OnWeaponJointBreak()
+	{
+		if (this.enemyWeapon.spawnedWeapon != null && this.enemyWeapon.weaponThrown)
+		{
+			// The fade starts 3 seconds after the thrown weapon breaks and lasts 3 seconds,
+			// shrinking down to scale 0.1.
+			this.enemyWeapon.spawnedWeapon.GetComponentInChildren<Weapon>().breakEvent.AddListener(delegate()
+			{
+				DOVirtual.DelayedCall(3f, delegate()
+				{
+					FadeoutScript fadeoutScript = this.enemyWeapon.spawnedWeapon.AddComponent<FadeoutScript>();
+					fadeoutScript.fadeoutDelay = 0f;
+					fadeoutScript.fadeoutTime = 3f;
+					fadeoutScript.shrinkMode = false;
+					fadeoutScript.minimumScale = 0.1f;
+					fadeoutScript.startCallback();
+				}, true);
+			});
+		}
+	}
+	private void OnLimbCollision(Collision collision, StickmanPhysicsLimb limb, LimbCollisionDamage damageInfo)
+	{
+		// Relative speed times 0.001: a hit at 20 units per second removes 0.02 health.
+		float damage = collision.relativeVelocity.magnitude * 0.001f;
+		this.health -= damage;
+		this.OnHealthChange();
+	}
+	public void OnPlayerJump()
+	{
+		this.playerJumped = true;
+	}
+	private void EquipWeapon(EnemyWeaponCustomSettings s)
+	{
+		this.enemyWeapon.distToEnemy = s.distToEnemy;
+		this.enemyWeapon.randomTriggering = s.useRandomTriggering;
+		this.enemyWeapon.throwDelay = s.throwDelay;
+		this.enemyWeapon.callIteration = s.triggeringCallInterval;
+		this.enemyWeapon.gunPrefab = s.gunPrefab;
+		this.enemyWeapon.bladePrefab = s.bladePrefab;
+		AIWeaponSettings weaponSettings = s.enemy.weaponSettings;
+		this.enemyWeapon.weaponSettings = weaponSettings;
+	}
+	private void Update()
+	{
+		// The jump flag is cleared only while physics animation runs. Otherwise it stays set until
+		// physics animation is turned on.
+		if (this.playerJumped && this.physicsAnimation.usePhysicsAnimation)
+		{
+			this.playerJumped = false;
+			if (UnityEngine.Random.value < this.chanceToSplitLimbs)
+			{
+				StickmanController stickmanController = UnityEngine.Object.FindObjectOfType<StickmanController>();
+				Vector2 direction = stickmanController.comSphere.transform.position - this.physicsAnimation.physicsController.comSphere.transform.position;
+				// Force grows with distance to the player: 4 units at splitAwayForce 100 gives
+				// 400.
+				float force = direction.magnitude * this.splitAwayForce;
+				// Takes the leading share of limbColliders, rounded down: 10 colliders at 0.35
+				// gives 3. A percentage above 1 makes GetRange throw.
+				IEnumerable<Collider> colliders = this.physicsAnimation.physicsController.limbColliders.ToList<Collider>().GetRange(0, (int)((float)this.physicsAnimation.physicsController.limbColliders.Count * this.splitLimbsPercent));
+				this.physicsAnimation.physicsController.SplitOut(colliders, direction, force);
+				StickmanPhysicsController component = UnityEngine.Object.FindObjectOfType<StickmanController>().GetComponent<StickmanPhysicsController>();
+				// The player's joint-attach mode is switched off for the split. It is set again
+				// with a last argument of 0.05 once the limbs are gone.
+				component.EnableJointsAttachMode(false, 0f, 0f);
+				DOVirtual.DelayedCall(this.limbsDissapearDelay, delegate()
+				{
+					this.physicsAnimation.physicsController.DisintigrateLimb(10, this.limbsDissapearTime);
+				}, true);
+				// Fires at the delay plus twice the fade time: delay 1 and time 0.5 give 2
+				// seconds.
+				DOVirtual.DelayedCall(this.limbsDissapearDelay + this.limbsDissapearTime * 2f, delegate()
+				{
+					component.EnableJointsAttachMode(false, 0f, 0.05f);
+				}, true);
+			}
+		}
+	}
+	public StickmanPhysicsAnimation physicsAnimation;
+	public StickmanWeaponIK stickmanWeaponIK;
+	public EnemyWeapon enemyWeapon;
+	public WorldHealthbar healthbar;
+	[SerializeField]
+	public StickmanEnemyWeaponType weaponType;
+	public StickmanEnemyState stickmanEnemyState;
+	[Header("Health")]
+	public float maxHealth;
+	private float _health;
+	internal bool playerJumped;
+	public const float damageNormalizer = 0.001f;
+	public const float collisionDamageModifier = 1500f;
+	public const float bulletDamageModifier = 2500f;
+	public const float circularSawDamageModifier = 500f;
+	public const float explosionDamageModifier = 500f;
+	[Header("Custom settings")]
+	public bool useCustomSettings;
+	public EnemyWeaponCustomSettings enemyWeaponCustomSettings;
+	[Header("Limb scissors")]
+	public float chanceToSplitLimbs;
+	public float splitLimbsPercent;
+	public float splitAwayForce;
+	public float limbsDissapearDelay;
+	public float limbsDissapearTime;
+	[Header("Random Animations")]
+	public List<string> randomAnimationsNames;
+	public bool showRandomAnimations;
+	public float randomAnimatinosDelay;
+	public float randomAnimationChance;
+	public float animationZoneTriggerRadius;
+	[Header("Random Animations")]
+	private float lastScreamTime;
+	private float screamDelay;
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public partial class TempFollowSettings
+{
+	/// <summary>
+	/// Runs for followDuration plus returnToPlayerDelay seconds, blending the orthographic size
+	/// between its start value and cameraZoomSize.
+	/// </summary>
+	public IEnumerator RunFollow()
+	{
+		startTime = Time.time;
+		endTime = startTime + followDuration + returnToPlayerDelay;
+		cameraFollowScript = CameraFollow.instance;
+		startCameraPosition = cameraFollowScript.transform.position;
+		startCameraSize = cameraFollowScript.cam.orthographicSize;
+		if (useCameraSizeZoom)
+		{
+			startCameraSize = cameraFollowScript.cam.orthographicSize;
+		}
+		startPosition = cameraFollowScript.transform.position;
+		followOffset = target.position - startCameraPosition;
+		while (Time.time < endTime)
+		{
+			followPosition = target.position - followOffset;
+			if (useCameraSizeZoom)
+			{
+				// The ratio reaches 1 halfway through cameraZoomDelay + zoomOutDelay +
+				// followDuration. For example, a 4 s total gives 1 at 2 s, before the curve is
+				// applied.
+				sizeRatio = (Time.time - startTime) / (cameraZoomDelay + zoomOutDelay + followDuration) * 2f;
+				sizeRatio = cameraFollowScript.tempFollowCurve.Evaluate(sizeRatio);
+				cameraFollowScript.cam.orthographicSize = (1f - sizeRatio) * startCameraSize + sizeRatio * cameraZoomSize;
+			}
+			yield return new WaitForEndOfFrame();
+		}
+		cameraFollowScript.targetPosition = down;
+		cameraFollowScript = null;
+	}
+}
