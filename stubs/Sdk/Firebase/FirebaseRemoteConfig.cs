@@ -1,0 +1,186 @@
+// Stand-in for Firebase Remote Config (Firebase.RemoteConfig): serves the defaults; a fetch reaches no server and succeeds with only the values a test gave.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading.Tasks;
+
+namespace Firebase.RemoteConfig
+{
+	public enum LastFetchStatus { Success, Failure, Pending }
+	public enum FetchFailureReason { Invalid, Throttled, Error }
+	public enum ValueSource { StaticValue, RemoteValue, DefaultValue }
+
+	public partial class ConfigInfo
+	{
+		public DateTime FetchTime { get; internal set; } = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		public DateTime ThrottledEndTime { get; internal set; } = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		public LastFetchStatus LastFetchStatus { get; internal set; } = LastFetchStatus.Pending;
+		public FetchFailureReason LastFetchFailureReason { get; internal set; } = FetchFailureReason.Invalid;
+	}
+
+	public partial class ConfigSettings
+	{
+		public ulong FetchTimeoutInMilliseconds { get; set; } = 30000;
+		public ulong MinimumFetchInternalInMilliseconds { get; set; } = 43200000;
+	}
+
+	public struct ConfigValue
+	{
+		readonly string m_Value;
+
+		public ConfigValue(string value, ValueSource source)
+		{
+			m_Value = value ?? "";
+			Source = source;
+		}
+
+		public ValueSource Source { get; }
+		public string StringValue => m_Value ?? "";
+		public IEnumerable<byte> ByteArrayValue => System.Text.Encoding.UTF8.GetBytes(StringValue);
+
+		public long LongValue
+		{
+			get
+			{
+				if (long.TryParse(StringValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out var l)) return l;
+				return (long)DoubleValue;
+			}
+		}
+
+		public double DoubleValue
+			=> double.TryParse(StringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : 0.0;
+
+		public bool BooleanValue
+		{
+			get
+			{
+				switch (StringValue.Trim().ToLowerInvariant())
+				{
+					case "1": case "true": case "t": case "yes": case "y": case "on": return true;
+					default: return false;
+				}
+			}
+		}
+	}
+
+	public partial class FirebaseRemoteConfig
+	{
+		static FirebaseRemoteConfig s_Default;
+
+		public static FirebaseRemoteConfig DefaultInstance => s_Default ?? (s_Default = new FirebaseRemoteConfig());
+		public static FirebaseRemoteConfig GetInstance(FirebaseApp app) => DefaultInstance;
+
+		readonly Dictionary<string, string> m_Defaults = new Dictionary<string, string>();
+		readonly Dictionary<string, string> m_Server = new Dictionary<string, string>();
+		Dictionary<string, string> m_Fetched;
+		readonly Dictionary<string, string> m_Active = new Dictionary<string, string>();
+		bool m_FetchSucceeds = true;
+
+		public ConfigInfo Info { get; } = new ConfigInfo();
+		public ConfigSettings ConfigSettings { get; private set; } = new ConfigSettings();
+		public FirebaseApp App => FirebaseApp.DefaultInstance;
+
+		public Task SetDefaultsAsync(IDictionary<string, object> defaults)
+		{
+			if (defaults != null)
+				foreach (var kv in defaults) m_Defaults[kv.Key] = ToText(kv.Value);
+			return Task.CompletedTask;
+		}
+
+		public Task SetConfigSettingsAsync(ConfigSettings settings)
+		{
+			ConfigSettings = settings ?? new ConfigSettings();
+			return Task.CompletedTask;
+		}
+
+		public Task EnsureInitializedAsync() => Task.FromResult(Info);
+
+		public Task FetchAsync() => FetchAsync(TimeSpan.FromHours(12));
+
+		public Task FetchAsync(TimeSpan cacheExpiration)
+		{
+			Info.FetchTime = DateTime.UtcNow;
+			if (m_FetchSucceeds)
+			{
+				m_Fetched = new Dictionary<string, string>(m_Server);
+				Info.LastFetchStatus = LastFetchStatus.Success;
+			}
+			else
+			{
+				Info.LastFetchStatus = LastFetchStatus.Failure;
+				Info.LastFetchFailureReason = FetchFailureReason.Error;
+			}
+			return Task.CompletedTask;
+		}
+
+		// True only when a fetched, not yet activated set of values was made active.
+		public Task<bool> ActivateAsync()
+		{
+			if (m_Fetched == null) return Task.FromResult(false);
+			m_Active.Clear();
+			foreach (var kv in m_Fetched) m_Active[kv.Key] = kv.Value;
+			m_Fetched = null;
+			return Task.FromResult(true);
+		}
+
+		public Task<bool> FetchAndActivateAsync()
+		{
+			FetchAsync(TimeSpan.Zero);
+			return ActivateAsync();
+		}
+
+		public ConfigValue GetValue(string key)
+		{
+			if (key != null && m_Active.TryGetValue(key, out var remote)) return new ConfigValue(remote, ValueSource.RemoteValue);
+			if (key != null && m_Defaults.TryGetValue(key, out var def)) return new ConfigValue(def, ValueSource.DefaultValue);
+			return new ConfigValue("", ValueSource.StaticValue);
+		}
+
+		public IEnumerable<string> Keys
+		{
+			get
+			{
+				var keys = new List<string>(m_Defaults.Keys);
+				foreach (var k in m_Active.Keys) if (!m_Defaults.ContainsKey(k)) keys.Add(k);
+				return keys;
+			}
+		}
+
+		public IEnumerable<string> GetKeysByPrefix(string prefix)
+		{
+			var keys = new List<string>();
+			foreach (var k in Keys) if (string.IsNullOrEmpty(prefix) || k.StartsWith(prefix, StringComparison.Ordinal)) keys.Add(k);
+			return keys;
+		}
+
+		public IDictionary<string, ConfigValue> AllValues
+		{
+			get
+			{
+				var all = new Dictionary<string, ConfigValue>();
+				foreach (var k in Keys) all[k] = GetValue(k);
+				return all;
+			}
+		}
+
+		// Test-only: a value the (absent) server serves from the next fetch on.
+		public void SetRemoteValue(string key, object value) => m_Server[key] = ToText(value);
+
+		// Test-only: whether fetches succeed (default true).
+		public void SetFetchSucceeds(bool succeeds) => m_FetchSucceeds = succeeds;
+
+		// Test-only: forget defaults, server values and fetch state.
+		public static void Reset() => s_Default = null;
+
+		static string ToText(object value)
+		{
+			switch (value)
+			{
+				case null: return "";
+				case bool b: return b ? "true" : "false";
+				case IFormattable f: return f.ToString(null, CultureInfo.InvariantCulture);
+				default: return value.ToString();
+			}
+		}
+	}
+}

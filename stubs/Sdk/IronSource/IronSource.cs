@@ -1,0 +1,319 @@
+// Stand-in for the ironSource SDK (global namespace): no ad is ever ready unless a test says so; showing raises the SDK's events in order.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public partial class IronSource
+{
+	public static IronSource Agent { get; } = new IronSource();
+	public static string unityVersion() => "7.3.0";
+	public static string pluginVersion() => "7.3.0";
+
+	bool m_InterstitialReady, m_RewardedAvailable, m_NextRewarded, m_NextBannerLoads;
+	public string AppKey { get; private set; }
+	public bool Initialized { get; private set; }
+	public bool BannerShown { get; private set; }
+	public bool ConsentGiven { get; private set; }
+	public string UserId { get; private set; }
+	public readonly Dictionary<string, string[]> MetaData = new Dictionary<string, string[]>();
+	public readonly List<string> ShownPlacements = new List<string>();
+
+	public void init(string appKey) => init(appKey, IronSourceAdUnits.REWARDED_VIDEO, IronSourceAdUnits.INTERSTITIAL, IronSourceAdUnits.BANNER);
+
+	public void init(string appKey, params string[] adUnits)
+	{
+		AppKey = appKey;
+		Initialized = true;
+		IronSourceEvents.Raise(IronSourceEvents.s_onSdkInitializationCompleted);
+	}
+
+	public void validateIntegration() { }
+	public void launchTestSuite() { }
+	public void setMetaData(string key, string value) => MetaData[key] = new[] { value };
+	public void setMetaData(string key, params string[] values) => MetaData[key] = values;
+	public void setConsent(bool consent) => ConsentGiven = consent;
+	public void shouldTrackNetworkState(bool track) { }
+	public void setAdaptersDebug(bool enabled) { }
+	public void setUserId(string userId) => UserId = userId;
+	public string getAdvertiserId() => "";
+	public void onApplicationPause(bool isPaused) { }
+	public void setManualLoadRewardedVideo(bool isOn) { }
+	public bool isRewardedVideoPlacementCapped(string placementName) => false;
+	public bool isInterstitialPlacementCapped(string placementName) => false;
+	public bool isBannerPlacementCapped(string placementName) => false;
+	public IronSourcePlacement getPlacementInfo(string placementName) => new IronSourcePlacement(placementName ?? "DefaultRewardedVideo", "Reward", 1);
+
+	// ---- test-only switches
+	// Test-only: an interstitial is (or is no longer) ready; becoming ready raises onInterstitialAdReadyEvent.
+	public void SetInterstitialReady(bool ready)
+	{
+		m_InterstitialReady = ready;
+		if (ready) IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdReady);
+	}
+
+	// Test-only: a rewarded video is (or is no longer) available; a change raises onRewardedVideoAvailabilityChangedEvent.
+	public void SetRewardedVideoAvailable(bool available)
+	{
+		bool changed = m_RewardedAvailable != available;
+		m_RewardedAvailable = available;
+		if (!changed) return;
+		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAvailabilityChanged, available);
+		if (available) IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdReady);
+	}
+
+	// Test-only: whether the next shown rewarded video (one) is watched to the reward (default: closed early, no reward).
+	public void SetNextRewardedOutcome(bool rewarded) => m_NextRewarded = rewarded;
+
+	// Test-only: the next loadBanner (one) fills.
+	public void SetNextBannerLoadSucceeds(bool succeeds) => m_NextBannerLoads = succeeds;
+
+	// Test-only: forget readiness, settings and every event subscription.
+	public void Reset()
+	{
+		m_InterstitialReady = m_RewardedAvailable = m_NextRewarded = m_NextBannerLoads = false;
+		Initialized = BannerShown = false;
+		MetaData.Clear();
+		ShownPlacements.Clear();
+		IronSourceEvents.ClearAll();
+	}
+
+	static IronSourceError NoFill() => new IronSourceError(509, "No ads to show");
+
+	// ---- rewarded video
+	public void loadRewardedVideo()
+	{
+		if (m_RewardedAvailable) IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdReady);
+		else IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdLoadFailed, NoFill());
+	}
+
+	public bool isRewardedVideoAvailable() => m_RewardedAvailable;
+	public void showRewardedVideo() => showRewardedVideo("DefaultRewardedVideo");
+
+	// A show uses the ad up: opened, started, ended, rewarded (if the outcome says so), closed.
+	public void showRewardedVideo(string placementName)
+	{
+		if (!m_RewardedAvailable)
+		{
+			IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdShowFailed, new IronSourceError(520, "Show Fail - No ads to show"));
+			return;
+		}
+		bool rewarded = m_NextRewarded;
+		m_NextRewarded = false;
+		ShownPlacements.Add(placementName);
+		SetRewardedVideoAvailable(false);
+		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdOpened);
+		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdStarted);
+		RaiseImpression(IronSourceAdUnits.REWARDED_VIDEO, placementName);
+		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdEnded);
+		if (rewarded) IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdRewarded, getPlacementInfo(placementName));
+		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdClosed);
+	}
+
+	// ---- interstitial
+	public void loadInterstitial()
+	{
+		if (m_InterstitialReady) IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdReady);
+		else IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdLoadFailed, NoFill());
+	}
+
+	public bool isInterstitialReady() => m_InterstitialReady;
+	public void showInterstitial() => showInterstitial("DefaultInterstitial");
+
+	public void showInterstitial(string placementName)
+	{
+		if (!m_InterstitialReady)
+		{
+			IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdShowFailed, new IronSourceError(520, "Show Fail - No ads to show"));
+			return;
+		}
+		m_InterstitialReady = false;
+		ShownPlacements.Add(placementName);
+		IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdOpened);
+		IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdShowSucceeded);
+		RaiseImpression(IronSourceAdUnits.INTERSTITIAL, placementName);
+		IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdClosed);
+	}
+
+	// ---- banner
+	// The position enum (IronSourceBannerPosition) lives in the game's own code, so these take any enum.
+	public void loadBanner<TPosition>(IronSourceBannerSize size, TPosition position) where TPosition : struct, Enum => loadBanner(size, position, null);
+
+	public void loadBanner<TPosition>(IronSourceBannerSize size, TPosition position, string placementName) where TPosition : struct, Enum
+	{
+		bool fills = m_NextBannerLoads;
+		m_NextBannerLoads = false;
+		if (!fills) { IronSourceEvents.Raise(IronSourceEvents.s_onBannerAdLoadFailed, NoFill()); return; }
+		BannerShown = true;
+		IronSourceEvents.Raise(IronSourceEvents.s_onBannerAdLoaded);
+		RaiseImpression(IronSourceAdUnits.BANNER, placementName ?? "DefaultBanner");
+	}
+
+	public void destroyBanner() => BannerShown = false;
+	public void displayBanner() => BannerShown = true;
+	public void hideBanner() => BannerShown = false;
+
+	static void RaiseImpression(string adUnit, string placement)
+	{
+		var data = new IronSourceImpressionData { adUnit = adUnit, placement = placement, adNetwork = "stand-in", country = "US", revenue = 0.0, precision = "UNDISCLOSED" };
+		IronSourceEvents.Raise(IronSourceEvents.s_onImpressionSuccess, data);
+		IronSourceEvents.Raise(IronSourceEvents.s_onImpressionDataReady, data);
+	}
+}
+
+public partial class IronSourceConfig
+{
+	public static IronSourceConfig Instance { get; } = new IronSourceConfig();
+	public bool ClientSideCallbacks { get; private set; }
+	public string Language { get; private set; }
+	public Dictionary<string, string> RewardedVideoCustomParams { get; private set; } = new Dictionary<string, string>();
+
+	public void setClientSideCallbacks(bool status) => ClientSideCallbacks = status;
+	public void setLanguage(string language) => Language = language;
+	public void setRewardedVideoCustomParams(Dictionary<string, string> rewardedVideoCustomParams) => RewardedVideoCustomParams = rewardedVideoCustomParams ?? new Dictionary<string, string>();
+	public void setOfferwallCustomParams(Dictionary<string, string> offerwallCustomParams) { }
+}
+
+public partial class IronSourceError
+{
+	readonly int m_Code;
+	readonly string m_Description;
+
+	public IronSourceError(int errorCode, string errorDescription)
+	{
+		m_Code = errorCode;
+		m_Description = errorDescription;
+	}
+
+	public int getErrorCode() => m_Code;
+	public int getCode() => m_Code;
+	public string getDescription() => m_Description;
+	public override string ToString() => m_Code + " : " + m_Description;
+}
+
+public partial class IronSourcePlacement
+{
+	readonly string m_Name, m_RewardName;
+	readonly int m_RewardAmount;
+
+	public IronSourcePlacement(string placementName, string rewardName, int rewardAmount)
+	{
+		m_Name = placementName;
+		m_RewardName = rewardName;
+		m_RewardAmount = rewardAmount;
+	}
+
+	public string getPlacementName() => m_Name;
+	public string getRewardName() => m_RewardName;
+	public int getRewardAmount() => m_RewardAmount;
+	public override string ToString() => m_Name + " : " + m_RewardName + " : " + m_RewardAmount;
+}
+
+public partial class IronSourceImpressionData
+{
+	public string auctionId, adUnit, adNetwork, instanceName, instanceId, country, placement, ab, segmentName, precision, encryptedCPM, allData;
+	public double? revenue, lifetimeRevenue;
+	public int? conversionValue;
+
+	public IronSourceImpressionData() { }
+	public IronSourceImpressionData(string json) { allData = json; }
+
+	public override string ToString() => "IronSourceImpressionData{adUnit=" + adUnit + ", adNetwork=" + adNetwork + ", placement=" + placement + ", country=" + country + ", revenue=" + revenue + "}";
+}
+
+public static partial class IronSourceAdUnits
+{
+	public const string REWARDED_VIDEO = "rewardedvideo";
+	public const string INTERSTITIAL = "interstitial";
+	public const string OFFERWALL = "offerwall";
+	public const string BANNER = "banner";
+}
+
+public partial class IronSourceBannerSize
+{
+	public static readonly IronSourceBannerSize BANNER = new IronSourceBannerSize("BANNER");
+	public static readonly IronSourceBannerSize LARGE = new IronSourceBannerSize("LARGE");
+	public static readonly IronSourceBannerSize RECTANGLE = new IronSourceBannerSize("RECTANGLE");
+	public static readonly IronSourceBannerSize SMART = new IronSourceBannerSize("SMART");
+
+	public string Description { get; }
+	public int Width { get; }
+	public int Height { get; }
+	bool m_Adaptive;
+
+	public IronSourceBannerSize(int width, int height) { Description = "CUSTOM"; Width = width; Height = height; }
+	public IronSourceBannerSize(string description) { Description = description; }
+
+	public void SetAdaptive(bool adaptive) => m_Adaptive = adaptive;
+	public bool IsAdaptiveEnabled() => m_Adaptive;
+}
+
+public partial class IronSourceEvents : MonoBehaviour
+{
+	// A handler is added once only (as the SDK's event accessors do).
+	static void Add<T>(ref T field, T value) where T : Delegate
+	{
+		if (value == null) return;
+		if (field == null || Array.IndexOf(field.GetInvocationList(), value) < 0) field = (T)Delegate.Combine(field, value);
+	}
+
+	static void Sub<T>(ref T field, T value) where T : Delegate => field = (T)Delegate.Remove(field, value);
+
+	internal static void Raise(Action a) => a?.Invoke();
+	internal static void Raise<T>(Action<T> a, T value) => a?.Invoke(value);
+
+	internal static Action s_onSdkInitializationCompleted;
+	internal static Action s_onInterstitialAdReady, s_onInterstitialAdOpened, s_onInterstitialAdClosed, s_onInterstitialAdShowSucceeded, s_onInterstitialAdClicked;
+	internal static Action<IronSourceError> s_onInterstitialAdLoadFailed, s_onInterstitialAdShowFailed;
+	internal static Action s_onRewardedVideoAdOpened, s_onRewardedVideoAdClosed, s_onRewardedVideoAdStarted, s_onRewardedVideoAdEnded, s_onRewardedVideoAdReady;
+	internal static Action<bool> s_onRewardedVideoAvailabilityChanged;
+	internal static Action<IronSourcePlacement> s_onRewardedVideoAdRewarded, s_onRewardedVideoAdClicked;
+	internal static Action<IronSourceError> s_onRewardedVideoAdShowFailed, s_onRewardedVideoAdLoadFailed;
+	internal static Action s_onBannerAdLoaded, s_onBannerAdClicked, s_onBannerAdScreenPresented, s_onBannerAdScreenDismissed, s_onBannerAdLeftApplication;
+	internal static Action<IronSourceError> s_onBannerAdLoadFailed;
+	internal static Action<IronSourceImpressionData> s_onImpressionSuccess, s_onImpressionDataReady;
+
+	internal static void ClearAll()
+	{
+		s_onSdkInitializationCompleted = null;
+		s_onInterstitialAdReady = s_onInterstitialAdOpened = s_onInterstitialAdClosed = s_onInterstitialAdShowSucceeded = s_onInterstitialAdClicked = null;
+		s_onInterstitialAdLoadFailed = s_onInterstitialAdShowFailed = null;
+		s_onRewardedVideoAdOpened = s_onRewardedVideoAdClosed = s_onRewardedVideoAdStarted = s_onRewardedVideoAdEnded = s_onRewardedVideoAdReady = null;
+		s_onRewardedVideoAvailabilityChanged = null;
+		s_onRewardedVideoAdRewarded = s_onRewardedVideoAdClicked = null;
+		s_onRewardedVideoAdShowFailed = s_onRewardedVideoAdLoadFailed = null;
+		s_onBannerAdLoaded = s_onBannerAdClicked = s_onBannerAdScreenPresented = s_onBannerAdScreenDismissed = s_onBannerAdLeftApplication = null;
+		s_onBannerAdLoadFailed = null;
+		s_onImpressionSuccess = s_onImpressionDataReady = null;
+	}
+
+	public static event Action onSdkInitializationCompletedEvent { add => Add(ref s_onSdkInitializationCompleted, value); remove => Sub(ref s_onSdkInitializationCompleted, value); }
+
+	public static event Action onInterstitialAdReadyEvent { add => Add(ref s_onInterstitialAdReady, value); remove => Sub(ref s_onInterstitialAdReady, value); }
+	public static event Action<IronSourceError> onInterstitialAdLoadFailedEvent { add => Add(ref s_onInterstitialAdLoadFailed, value); remove => Sub(ref s_onInterstitialAdLoadFailed, value); }
+	public static event Action onInterstitialAdOpenedEvent { add => Add(ref s_onInterstitialAdOpened, value); remove => Sub(ref s_onInterstitialAdOpened, value); }
+	public static event Action onInterstitialAdClosedEvent { add => Add(ref s_onInterstitialAdClosed, value); remove => Sub(ref s_onInterstitialAdClosed, value); }
+	public static event Action onInterstitialAdShowSucceededEvent { add => Add(ref s_onInterstitialAdShowSucceeded, value); remove => Sub(ref s_onInterstitialAdShowSucceeded, value); }
+	public static event Action<IronSourceError> onInterstitialAdShowFailedEvent { add => Add(ref s_onInterstitialAdShowFailed, value); remove => Sub(ref s_onInterstitialAdShowFailed, value); }
+	public static event Action onInterstitialAdClickedEvent { add => Add(ref s_onInterstitialAdClicked, value); remove => Sub(ref s_onInterstitialAdClicked, value); }
+
+	public static event Action onRewardedVideoAdOpenedEvent { add => Add(ref s_onRewardedVideoAdOpened, value); remove => Sub(ref s_onRewardedVideoAdOpened, value); }
+	public static event Action onRewardedVideoAdClosedEvent { add => Add(ref s_onRewardedVideoAdClosed, value); remove => Sub(ref s_onRewardedVideoAdClosed, value); }
+	public static event Action onRewardedVideoAdStartedEvent { add => Add(ref s_onRewardedVideoAdStarted, value); remove => Sub(ref s_onRewardedVideoAdStarted, value); }
+	public static event Action onRewardedVideoAdEndedEvent { add => Add(ref s_onRewardedVideoAdEnded, value); remove => Sub(ref s_onRewardedVideoAdEnded, value); }
+	public static event Action onRewardedVideoAdReadyEvent { add => Add(ref s_onRewardedVideoAdReady, value); remove => Sub(ref s_onRewardedVideoAdReady, value); }
+	public static event Action<bool> onRewardedVideoAvailabilityChangedEvent { add => Add(ref s_onRewardedVideoAvailabilityChanged, value); remove => Sub(ref s_onRewardedVideoAvailabilityChanged, value); }
+	public static event Action<IronSourcePlacement> onRewardedVideoAdRewardedEvent { add => Add(ref s_onRewardedVideoAdRewarded, value); remove => Sub(ref s_onRewardedVideoAdRewarded, value); }
+	public static event Action<IronSourcePlacement> onRewardedVideoAdClickedEvent { add => Add(ref s_onRewardedVideoAdClicked, value); remove => Sub(ref s_onRewardedVideoAdClicked, value); }
+	public static event Action<IronSourceError> onRewardedVideoAdShowFailedEvent { add => Add(ref s_onRewardedVideoAdShowFailed, value); remove => Sub(ref s_onRewardedVideoAdShowFailed, value); }
+	public static event Action<IronSourceError> onRewardedVideoAdLoadFailedEvent { add => Add(ref s_onRewardedVideoAdLoadFailed, value); remove => Sub(ref s_onRewardedVideoAdLoadFailed, value); }
+
+	public static event Action onBannerAdLoadedEvent { add => Add(ref s_onBannerAdLoaded, value); remove => Sub(ref s_onBannerAdLoaded, value); }
+	public static event Action<IronSourceError> onBannerAdLoadFailedEvent { add => Add(ref s_onBannerAdLoadFailed, value); remove => Sub(ref s_onBannerAdLoadFailed, value); }
+	public static event Action onBannerAdClickedEvent { add => Add(ref s_onBannerAdClicked, value); remove => Sub(ref s_onBannerAdClicked, value); }
+	public static event Action onBannerAdScreenPresentedEvent { add => Add(ref s_onBannerAdScreenPresented, value); remove => Sub(ref s_onBannerAdScreenPresented, value); }
+	public static event Action onBannerAdScreenDismissedEvent { add => Add(ref s_onBannerAdScreenDismissed, value); remove => Sub(ref s_onBannerAdScreenDismissed, value); }
+	public static event Action onBannerAdLeftApplicationEvent { add => Add(ref s_onBannerAdLeftApplication, value); remove => Sub(ref s_onBannerAdLeftApplication, value); }
+
+	public static event Action<IronSourceImpressionData> onImpressionSuccessEvent { add => Add(ref s_onImpressionSuccess, value); remove => Sub(ref s_onImpressionSuccess, value); }
+	public static event Action<IronSourceImpressionData> onImpressionDataReadyEvent { add => Add(ref s_onImpressionDataReady, value); remove => Sub(ref s_onImpressionDataReady, value); }
+}

@@ -1,0 +1,104 @@
+// Stand-in for spine-unity's UI component (Spine.Unity.SkeletonGraphic): builds its skeleton and AnimationState, advancing the state each frame; draws nothing.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Spine.Unity
+{
+	public partial class SkeletonGraphic : MaskableGraphic, ISkeletonComponent, IAnimationStateComponent, ISkeletonAnimation, IHasSkeletonDataAsset
+	{
+		public SkeletonDataAsset skeletonDataAsset;
+		[SpineSkin] public string initialSkinName;
+		public bool initialFlipX, initialFlipY;
+		[SpineAnimation] public string startingAnimation;
+		public bool startingLoop;
+		public float timeScale = 1f;
+		public bool freeze;
+		public bool unscaledTime;
+		public UpdateMode updateMode = UpdateMode.FullUpdate;
+		protected Skeleton skeleton;
+		protected AnimationState state;
+
+		public SkeletonDataAsset SkeletonDataAsset => skeletonDataAsset;
+		public SkeletonData SkeletonData => skeleton != null ? skeleton.Data : SkeletonSetup.Data(skeletonDataAsset);
+		public bool IsValid => skeleton != null;
+
+		public Skeleton Skeleton
+		{
+			get { Initialize(false); return skeleton; }
+			set => skeleton = value;
+		}
+
+		public AnimationState AnimationState { get { Initialize(false); return state; } }
+
+		public event UpdateBonesDelegate UpdateLocal;
+		public event UpdateBonesDelegate UpdateWorld;
+		public event UpdateBonesDelegate UpdateComplete;
+		public event Action<SkeletonGraphic> OnRebuild;
+
+		protected override void Awake()
+		{
+			base.Awake();
+			Initialize(false);
+		}
+
+		// Without a data asset the skeleton is built on empty data (animations are created as they are asked for).
+		public void Initialize(bool overwrite)
+		{
+			if (IsValid && !overwrite) return;
+			var data = SkeletonSetup.Data(skeletonDataAsset);
+			skeleton = SkeletonSetup.Skeleton(data, initialSkinName, initialFlipX, initialFlipY);
+			state = new AnimationState(SkeletonSetup.StateData(skeletonDataAsset, data));
+			if (!string.IsNullOrEmpty(startingAnimation))
+			{
+				state.SetAnimation(0, startingAnimation, startingLoop);
+				Update(0f);
+			}
+			OnRebuild?.Invoke(this);
+		}
+
+		public void Clear()
+		{
+			skeleton = null;
+			state = null;
+		}
+
+		public virtual void Update()
+		{
+			if (freeze) return;
+			Update(unscaledTime ? Time.unscaledDeltaTime : Time.deltaTime);
+		}
+
+		public virtual void Update(float deltaTime)
+		{
+			if (!IsValid) return;
+			deltaTime *= timeScale;
+			skeleton.Update(deltaTime);
+			state.Update(deltaTime);
+			state.Apply(skeleton);
+			UpdateLocal?.Invoke(this);
+			skeleton.UpdateWorldTransform();
+			UpdateWorld?.Invoke(this);
+			UpdateComplete?.Invoke(this);
+		}
+
+		public void LateUpdate() { }
+		public void MatchRectTransformWithBounds() { }
+
+		public static SkeletonGraphic AddSkeletonGraphicComponent(GameObject gameObject, SkeletonDataAsset skeletonDataAsset, Material material)
+		{
+			var sg = gameObject.AddComponent<SkeletonGraphic>();
+			sg.skeletonDataAsset = skeletonDataAsset;
+			if (material != null) sg.material = material;
+			sg.Initialize(true);
+			return sg;
+		}
+
+		public static SkeletonGraphic NewSkeletonGraphicGameObject(SkeletonDataAsset skeletonDataAsset, Transform parent, Material material)
+		{
+			var go = new GameObject("New Spine GameObject", typeof(RectTransform));
+			go.transform.SetParent(parent, false);
+			return AddSkeletonGraphicComponent(go, skeletonDataAsset, material);
+		}
+	}
+}

@@ -1,0 +1,102 @@
+// Stand-in for the Unity engine's player loop: UnityEngine.Frames drives frames by hand (tests and the example's start).
+using System;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public static partial class Frames
+	{
+		// One frame: Start, FixedUpdate, Update, Invoke/coroutine ticks, LateUpdate, WaitForEndOfFrame, deferred Destroy, pending scene load.
+		public static void Step(float dt = 0.02f)
+		{
+			if (Engine.inStep) throw new InvalidOperationException("Frames.Step called from inside a frame.");
+			Engine.inStep = true;
+			try
+			{
+				Time.BeginFrame(dt);
+				Engine.phase = Engine.Phase.Start;
+				Engine.RunStarts();
+				Engine.phase = Engine.Phase.FixedUpdate;
+				if (Time.timeScale > 0f)
+				{
+					// One physics step per frame (none while paused with timeScale 0).
+					Time.fixedDeltaTime = dt;
+					Time.s_FixedTime += dt * Time.timeScale;
+					Time.inFixedTimeStep = true;
+					try { Engine.RunPhase("FixedUpdate"); } finally { Time.inFixedTimeStep = false; }
+					Engine.TickCoroutines(Engine.WaitKind.FixedUpdate);
+				}
+				Engine.phase = Engine.Phase.Update;
+				Engine.RunPhase("Update");
+				Engine.phase = Engine.Phase.Coroutines;
+				Engine.PollOperations();
+				Engine.TickInvokes();
+				Engine.TickCoroutines(Engine.WaitKind.NextFrame);
+				Engine.phase = Engine.Phase.LateUpdate;
+				Engine.RunPhase("LateUpdate");
+				Engine.phase = Engine.Phase.EndOfFrame;
+				Engine.TickCoroutines(Engine.WaitKind.EndOfFrame);
+				Engine.phase = Engine.Phase.Destroy;
+				Engine.ProcessDestroys();
+				Input.EndFrame();
+				Engine.phase = Engine.Phase.SceneLoad;
+				SceneManager.ProcessPending();
+				Engine.Compact();
+			}
+			finally
+			{
+				Engine.phase = Engine.Phase.None;
+				Engine.inStep = false;
+			}
+		}
+
+		// Steps for that many unscaled seconds.
+		public static void Run(float seconds, float dt = 0.02f)
+		{
+			int n = (int)Math.Ceiling(seconds / dt - 1e-4);
+			for (int i = 0; i < n; i++) Step(dt);
+		}
+
+		// Steps until the condition holds (checked before each frame) or maxSeconds pass; returns whether it held.
+		public static bool RunUntil(Func<bool> condition, float maxSeconds = 10f, float dt = 0.02f)
+		{
+			int n = (int)Math.Ceiling(maxSeconds / dt - 1e-4);
+			for (int i = 0; i < n; i++) { if (condition()) return true; Step(dt); }
+			return condition();
+		}
+
+		// Destroys every object (DontDestroyOnLoad and prefabs too) and clears scenes, Resources, Time, Input, Screen,
+		// Application records and Debug.logs. Registered scene builders and PlayerPrefs stay.
+		public static void Reset()
+		{
+			Engine.inStep = false;
+			Engine.DestroyAll();
+			SceneManager.ResetState();
+			Resources.Clear();
+			Time.Reset();
+			Input.Reset();
+			Screen.Reset();
+			Application.Reset();
+			Debug.logs.Clear();
+		}
+
+		// Marks a GameObject (and its children) as a prefab: outside every scene, no lifecycle calls, not found by Find*,
+		// kept across scene loads. Instantiate it to get live copies.
+		public static GameObject MakePrefab(GameObject go)
+		{
+			if (go == null) return go;
+			if (go.activeInHierarchy) Engine.DeactivateTree(go);
+			if (go.transform.parent != null) go.transform.SetParent(null, false);
+			go.SetAssetRecursive(true);
+			go.SetSceneRecursive(0);
+			return go;
+		}
+
+		// Sends a message (e.g. "OnApplicationPause", true) to every component of every active GameObject.
+		public static void SendToAll(string methodName, object value = null)
+		{
+			foreach (GameObject g in Engine.LiveGameObjects())
+				if (g.activeInHierarchy) g.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}

@@ -1,0 +1,91 @@
+// Stand-in for the Unity engine (UnityEngine colliders): plain fields; bounds are the shape's box in world space.
+using System;
+
+namespace UnityEngine
+{
+	public partial class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+		public float contactOffset { get; set; } = 0.01f;
+		public bool providesContacts { get; set; }
+		public PhysicMaterial material { get => sharedMaterial; set => sharedMaterial = value; }
+		public PhysicMaterial sharedMaterial { get; set; }
+		public LayerMask includeLayers { get; set; }
+		public LayerMask excludeLayers { get; set; }
+		public int layerOverridePriority { get; set; }
+		// The Rigidbody on this object or the nearest parent.
+		public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+
+		protected virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.zero);
+
+		public Bounds bounds => WorldBounds.Of(transform, LocalBounds);
+
+		public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
+		public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
+		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = default;
+			if (!enabled || !bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
+			hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = this, normal = -ray.direction };
+			return true;
+		}
+	}
+
+	static class WorldBounds
+	{
+		// The world box around the eight corners of a local box.
+		public static Bounds Of(Transform t, Bounds local)
+		{
+			if (t == null) return local;
+			Vector3 lo = local.min, hi = local.max;
+			Bounds world = new Bounds(t.TransformPoint(lo), Vector3.zero);
+			for (int i = 1; i < 8; i++)
+				world.Encapsulate(t.TransformPoint(new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z)));
+			return world;
+		}
+	}
+
+	public partial class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+		protected override Bounds LocalBounds => new Bounds(center, size);
+	}
+
+	public partial class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+		protected override Bounds LocalBounds => new Bounds(center, Vector3.one * (radius * 2f));
+	}
+
+	public partial class CapsuleCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+		public float height { get; set; } = 2f;
+		// 0 = X, 1 = Y, 2 = Z.
+		public int direction { get; set; } = 1;
+		protected override Bounds LocalBounds
+		{
+			get
+			{
+				Vector3 size = Vector3.one * (radius * 2f);
+				size[direction] = Math.Max(height, radius * 2f);
+				return new Bounds(center, size);
+			}
+		}
+	}
+
+	public partial class MeshCollider : Collider
+	{
+		public Mesh sharedMesh { get; set; }
+		public bool convex { get; set; }
+		public MeshColliderCookingOptions cookingOptions { get; set; } = MeshColliderCookingOptions.CookForFasterSimulation | MeshColliderCookingOptions.EnableMeshCleaning | MeshColliderCookingOptions.WeldColocatedVertices | MeshColliderCookingOptions.UseFastMidphase;
+		protected override Bounds LocalBounds => sharedMesh != null ? sharedMesh.bounds : base.LocalBounds;
+	}
+
+	[Flags]
+	public enum MeshColliderCookingOptions { None = 0, CookForFasterSimulation = 2, EnableMeshCleaning = 4, WeldColocatedVertices = 8, UseFastMidphase = 16 }
+}
