@@ -39,6 +39,15 @@ public class AbilitiesCanvas : MonoBehaviour
     {
         foreach (AbilityProperty prop in props)
         {
+            // Saved as the state of each level, e.g. "2,2,1,0"; nothing saved keeps the levels as set.
+            if (PlayerPrefs.HasKey(DataString.ABILITY_ + prop.propertyName))
+            {
+                string[] states = PlayerPrefs.GetString(DataString.ABILITY_ + prop.propertyName).Split(',');
+                for (int i = 0; i < states.Length && i < prop.levels.Length; i++)
+                {
+                    prop.levels[i].state = int.Parse(states[i]);
+                }
+            }
             prop.drawer.UpdateRoot();
         }
     }
@@ -54,9 +63,9 @@ public class AbilitiesCanvas : MonoBehaviour
         {
             if (prop.GetNextValueExists(1))
             {
-                if (IapManager.instance.CanUseMoney(prop.GetNextPrice()))
+                if (GameData.instance.CanUseMoney(prop.GetNextPrice()))
                 {
-                    IapManager.instance.RemoveMoney(prop.GetNextPrice());
+                    GameData.instance.RemoveMoney(prop.GetNextPrice());
                     prop.UnlockNextValue();
                     SaveData();
                     Database.Save();
@@ -65,9 +74,9 @@ public class AbilitiesCanvas : MonoBehaviour
             else
             {
                 // With no next value, the price is taken at the current value's index.
-                if (IapManager.instance.CanUseMoney(prop.price[prop.GetCurrentValue()]))
+                if (GameData.instance.CanUseMoney(prop.price[prop.GetCurrentValue()]))
                 {
-                    IapManager.instance.RemoveMoney(prop.price[prop.GetCurrentValue()]);
+                    GameData.instance.RemoveMoney(prop.price[prop.GetCurrentValue()]);
                     prop.UnlockNextValue();
                     SaveData();
                     Database.Save();
@@ -77,7 +86,7 @@ public class AbilitiesCanvas : MonoBehaviour
         else if (prop.GetPrevValueExists(1))
         {
             // The refund price is read before UseLastValue runs.
-            IapManager.instance.AddMoney(prop.price[prop.GetUsedValue()]);
+            GameData.instance.AddMoney(prop.price[prop.GetUsedValue()]);
             prop.UseLastValue();
             SaveData();
             Database.Save();
@@ -155,5 +164,9 @@ public class AbilitiesCanvas : MonoBehaviour
 
     protected void SaveData()
     {
+        foreach (AbilityProperty prop in props)
+        {
+            PlayerPrefs.SetString(DataString.ABILITY_ + prop.propertyName, string.Join(",", prop.levels.Select(level => level.state)));
+        }
     }
 }

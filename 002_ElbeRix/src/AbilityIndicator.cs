@@ -21,6 +21,7 @@ public class AbilityIndicator : AbilityPropertyDrawer
     {
         // An unmatched propertyName passes null, which ClickProperty dereferences.
         abilitiesCanvas.ClickProperty(abilitiesCanvas.GetAbilityProperty(propertyName), direction);
+        abilitiesCanvas.UpdatePropertyDrawers();
     }
 
     public override void SetPrice(string text)

@@ -14,7 +14,7 @@ public class AchievementObject : MonoBehaviour
     /// <summary>
     /// Not serialized, so it stays null until code assigns it at runtime.
     /// </summary>
-    private Achievement achievement;
+    private Mission achievement;
 
     public enum ButtonState
     {

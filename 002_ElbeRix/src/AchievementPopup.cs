@@ -5,13 +5,13 @@ using UnityEngine.UI;
 
 public class AchievementPopUp : MonoBehaviour
 {
-    private List<Achievement> listAchievements;
+    private List<Mission> listAchievements;
     /// <summary>
     /// These runtime lists are not serialized and stay null until code builds them.
     /// </summary>
-    private List<Achievement> listNoClaim;
-    private List<Achievement> listClaim;
-    private List<Achievement> listCompleted;
+    private List<Mission> listNoClaim;
+    private List<Mission> listClaim;
+    private List<Mission> listCompleted;
     public List<AchievementObject> achievementObjects;
     public GameObject showRewardPopup;
     public GameObject groupCoin;

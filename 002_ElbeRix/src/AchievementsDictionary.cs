@@ -7,6 +7,6 @@ public static class AchievementsDictionary
     /// <summary>
     /// Static state lives for the whole app session and starts null.
     /// </summary>
-    private static List<Achievement> _achievements;
-    private static Dictionary<string, Achievement> _achievementDictionary;
+    private static List<Mission> _achievements;
+    private static Dictionary<string, Mission> _achievementDictionary;
 }

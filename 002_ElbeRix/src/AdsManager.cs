@@ -15,6 +15,9 @@ public partial class AdsManager : MonoBehaviour
 
     public RootDialog _mesengerDialog;
     public CanvasGroup _canvasLoading;
+    public UnityEngine.UI.Text dialogRequest;
+    public GameObject buttonRequest;
+    public UnityEngine.Events.UnityEvent<TYPEADS> Typeads = new UnityEngine.Events.UnityEvent<TYPEADS>();
 
     System.Action<TYPEADS> _OnComplete;
     public bool isTester = false;
@@ -57,7 +60,11 @@ public partial class AdsManager : MonoBehaviour
         WAIT_LOADING,
         LOAD_SUCC,
         WATCH_SUCC,
-        WATCH_CLOSE
+        WATCH_CLOSE,
+        gift,
+        lose,
+        HARD,
+        V4000_VIP_GOLD
     };
 
     private void Awake()
@@ -73,7 +80,7 @@ public partial class AdsManager : MonoBehaviour
 
     private void InitAds()
     {
-        if (PlayerPrefs.GetInt(PlayerPref.Setting_TimeAds) == 0)
+        if (PlayerPrefs.GetInt(DataString.SETTING_TIME_ADS) == 0)
             ADtimeNormal = 45;
         else
             ADtimeNormal = 60;
@@ -81,7 +88,7 @@ public partial class AdsManager : MonoBehaviour
         coroutineAOAResumeCheck = StartCoroutine(AOAResume("AOAResume", 0, 0));
         coroutineADTime = StartCoroutine(AOAResume("TimeNormal", ADtimeNormal, 0));
 
-        if (PlayerPrefs.GetInt(PlayerPref.Setting_AOA) == 0)
+        if (PlayerPrefs.GetInt(DataString.SETTING_AOA) == 0)
         {
             AdSetting_Resume = 0;
         }
@@ -124,8 +131,9 @@ public partial class AdsManager : MonoBehaviour
     }
     void SdkInitializationCompletedEvent()
     {
-        FRHelper.logEvent("Ads_Init_ISuccess", "");
+        HandleFireBase.PushEvent("Ads_Init_ISuccess");
         print("Ads_Init_ISuccess");
+        isShowAds = GameData.instance.removeAds == 0;
         this.InitializeInterstitialAds();
         this.InitializeRewardedAds();
     }
@@ -146,63 +154,54 @@ public partial class AdsManager : MonoBehaviour
             return;
         if (select_mode == 2)// THEO PENCENT
         {
-            if (timeValue >= 1)
+            if (timeValue >= time_Ads_defualt)
             {
-                if (timeValue >= time_Ads_defualt)
-                {
-                    if (randomValue_defult >= pencent_show)
-                    {
-                        showIntertital();
-                        timeValue = 0;
-                    }
-                    else
-                    {
-                        timeValue = 0;
-                        randomValue_defult = UnityEngine.Random.Range(0, 100);
-                    }
-                }
-                else
-                {
-                    timeValue++;
-                }
-            }
-        }
-        if (select_mode == 1) // theo random
-        {
-            if (timeValue >= 1)
-            {
-                if (timeValue >= time_Ads_defualt)
-                {
-                    if (randomCountValue >= randomValue_defult)
-                    {
-                        showIntertital();
-                        timeValue = 0;
-                    }
-                    else
-                    {
-                        timeValue = 0;
-                        randomCountValue++;
-                    }
-                }
-                else
-                {
-                    timeValue++;
-                }
-            }
-        }
-        if (select_mode == 0) // theo tg
-        {
-            if (timeValue >= 1)
-            {
-                if (timeValue >= time_Ads_defualt)
+                if (randomValue_defult >= pencent_show)
                 {
                     showIntertital();
                     timeValue = 0;
                 }
                 else
                 {
-                    timeValue++;
+                    timeValue = 0;
+                    randomValue_defult = UnityEngine.Random.Range(0, 100);
                 }
+            }
+            else
+            {
+                timeValue++;
+            }
+        }
+        if (select_mode == 1) // theo random
+        {
+            if (timeValue >= time_Ads_defualt)
+            {
+                if (randomCountValue >= randomValue_defult)
+                {
+                    showIntertital();
+                    timeValue = 0;
+                }
+                else
+                {
+                    timeValue = 0;
+                    randomCountValue++;
+                }
+            }
+            else
+            {
+                timeValue++;
+            }
+        }
+        if (select_mode == 0) // theo tg
+        {
+            if (timeValue >= time_Ads_defualt)
+            {
+                showIntertital();
+                timeValue = 0;
+            }
+            else
+            {
+                timeValue++;
             }
         }
     }
@@ -254,7 +253,7 @@ public partial class AdsManager : MonoBehaviour
     }
     void InterstitialAdReadyEvent()
     {
-        FRHelper.logEvent("Mod_InterReadyAll", null);
+        HandleFireBase.PushEvent("Mod_InterReadyAll");
         LogDone("Inter_Ready suc");
     }
 
@@ -267,7 +266,7 @@ public partial class AdsManager : MonoBehaviour
     void InterstitialAdShowSucceededEvent()
     {
         LogDone("Inter_Show_Suc");
-        FRHelper.logEvent("Mod_InterShowSuc", null);
+        HandleFireBase.PushEvent("Mod_InterShowSuc");
     }
 
     void InterstitialAdShowFailedEvent(IronSourceError error)
@@ -278,13 +277,13 @@ public partial class AdsManager : MonoBehaviour
     void InterstitialAdClickedEvent()
     {
         LogDone("Inter_Clicked");
-        FRHelper.logEvent("mod_click_inter", null);
+        HandleFireBase.PushEvent("mod_click_inter");
         GameManager._SpellcheckGame.inClickAds = true;
     }
 
     void InterstitialAdOpenedEvent()
     {
-        FRHelper.logEvent("Mod_InterOpen", null);
+        HandleFireBase.PushEvent("Mod_InterOpen");
         LogDone("Inter_OnOpen");
     }
     void InterstitialAdClosedEvent()
@@ -339,7 +338,6 @@ public partial class AdsManager : MonoBehaviour
         IronSourceEvents.onRewardedVideoAdClosedEvent += RewardedVideoAdClosedEvent;
         IronSourceEvents.onRewardedVideoAvailabilityChangedEvent += RewardedVideoAvailabilityChangedEvent;
         IronSourceEvents.onRewardedVideoAdStartedEvent += RewardedVideoAdOpenedEvent;
-        IronSourceEvents.onRewardedVideoAdEndedEvent += RewardedVideoAdClosedEvent;
         IronSourceEvents.onRewardedVideoAdRewardedEvent += RewardedVideoAdRewardedEvent;
         IronSourceEvents.onRewardedVideoAdClickedEvent += RewardedVideoAdClickedEvent;
         IronSourceEvents.onRewardedVideoAdReadyEvent += RewardedVideoAdReadyEvent;
@@ -349,12 +347,12 @@ public partial class AdsManager : MonoBehaviour
     {
         LogDone("RV_Click");
         GameManager._SpellcheckGame.inClickAds = true;
-        FRHelper.logEvent("mod_click_reward", null);
+        HandleFireBase.PushEvent("mod_click_reward");
     }
 
     void RewardedVideoAdLoadFailedEvent(IronSourceError ironSourceError)
     {
-        FRHelper.logEvent("Ads_Failedding", "");
+        HandleFireBase.PushEvent("Ads_Failedding");
         LogDone("Rv_LoadFail code: " + ironSourceError.getErrorCode() + "msg: " + ironSourceError.getDescription());
     }
 
@@ -363,16 +361,15 @@ public partial class AdsManager : MonoBehaviour
     }
     void RewardedVideoAdOpenedEvent()
     {
-        FRHelper.logEvent("Mod_AdsOpened", null);
+        HandleFireBase.PushEvent("Mod_AdsOpened");
        
         LogDone("RV_OnOpen");
     }
     void RewardedVideoAdClosedEvent()
     {
-        FRHelper.logEvent("Mod_AdsClosed", null);
+        HandleFireBase.PushEvent("Mod_AdsClosed");
         LogDone("RV_OnClosed");
-        if (_OnComplete != null)
-            _OnComplete(TYPEADS.WATCH_CLOSE);
+        StartCoroutine(HandleClose());
       
         isShowingVideoReweard = false;
         InitializeRewardedAds();
@@ -387,11 +384,11 @@ public partial class AdsManager : MonoBehaviour
     {
         LogDone("Reward_Available");
         if (available)
-            FRHelper.logEvent("Mod_AdsReady", null);
+            HandleFireBase.PushEvent("Mod_AdsReady");
     }
     void RewardedVideoAdRewardedEvent(IronSourcePlacement placement)
     {
-        FRHelper.logEvent("Mod_AdsWatchSucc", null);
+        HandleFireBase.PushEvent("Mod_AdsWatchSucc");
         LogDone("Reward_Cpl");
          
         watchVideoSucc = true;
@@ -409,6 +406,7 @@ public partial class AdsManager : MonoBehaviour
     IEnumerator HandleClose()
     {
         yield return new WaitForSeconds(0.2f);
+        Typeads.Invoke(watchVideoSucc ? TYPEADS.WATCH_SUCC : TYPEADS.WATCH_CLOSE);
         {
             if (watchVideoSucc)
             {
@@ -460,6 +458,12 @@ public partial class AdsManager : MonoBehaviour
     }
 
     #endregion
+
+    void LogDone(string mes)
+    {
+        if (enableLog)
+            Debug.Log(mes);
+    }
 
     void showDialogMesseng(string mes)
     {
@@ -519,7 +523,7 @@ public partial class AdsManager : MonoBehaviour
               randomAds_Max_defualt = (int)Firebase.RemoteConfig.FirebaseRemoteConfig.DefaultInstance.GetValue(KEY_RANDOMADS_MAX).LongValue;
               pencent_show_defualt = (int)Firebase.RemoteConfig.FirebaseRemoteConfig.DefaultInstance.GetValue(KEY_PENCENT).LongValue;
               select_mode = (int)Firebase.RemoteConfig.FirebaseRemoteConfig.DefaultInstance.GetValue(KEY_MODE).LongValue;
-              BaseHelper.Logging("Remote data " + select_mode + "- " + time_Ads_defualt + "- " + randomAds_Max_defualt + "- " + randomAds_min_defualt);
+              Debug.Log("Remote data " + select_mode + "- " + time_Ads_defualt + "- " + randomAds_Max_defualt + "- " + randomAds_min_defualt);
               if (select_mode == 1) // theo random
               {
                   randomValue_defult = UnityEngine.Random.Range(randomAds_min_defualt, randomAds_Max_defualt);
@@ -537,7 +541,7 @@ public partial class AdsManager : MonoBehaviour
 
     void sendRevenueIronSourceToFirebase(IronSourceImpressionData adInfo)
     {
-        if (FRHelper.instance == null)
+        if (HandleFireBase.Instance == null)
         {
             return;
         }
@@ -614,6 +618,11 @@ public partial class AdsManager : MonoBehaviour
     }
     public void UpdateTimerCanShowADResumeWithAD()
     {
+        if (coroutineAOAResumeCheck != null)
+            StopCoroutine(coroutineAOAResumeCheck);
+
+        isCanshowADReumseCheck = false;
+        coroutineAOAResumeCheck = StartCoroutine(AOAResume("AOAResume", Timer_Resume, 0));
     }
 
 

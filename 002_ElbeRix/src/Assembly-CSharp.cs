@@ -2,6 +2,30 @@ using UnityEngine;
 
 public class ArmsItem : OutfitItem
 {
+	public override void Equip(EquipTargetType target, IStickmanSkeletonHolder skeleton, [System.Runtime.InteropServices.Optional] RectTransform rectTransform)
+	{
+		base.Equip(target, skeleton, rectTransform);
+		this.rarm2Item.Equip(target, skeleton, rectTransform);
+		this.larm1Item.Equip(target, skeleton, rectTransform);
+		this.larm2Item.Equip(target, skeleton, rectTransform);
+	}
+
+	public override void Unequip()
+	{
+		this.rarm2Item.Unequip();
+		this.larm1Item.Unequip();
+		this.larm2Item.Unequip();
+		base.Unequip();
+	}
+
+	public override void SaveConfigurationAll()
+	{
+		base.SaveConfigurationAll();
+		this.rarm2Item.SaveConfiguration();
+		this.larm1Item.SaveConfiguration();
+		this.larm2Item.SaveConfiguration();
+	}
+
 	public OutfitItem rarm2Item;
 
 	public OutfitItem larm1Item;
@@ -45,20 +69,32 @@ public static class BraneNorExtensions
 
 	public static void DestroyAllChildren(this Transform t)
 	{
+		for (int i = t.childCount - 1; i >= 0; i--)
+		{
+			Object.Destroy(t.GetChild(i).gameObject);
+		}
 	}
 
 	public static T[] GetComponentsInChildrenIncludeSelf<T>(this Transform t)
 	{
-		return null;
+		return t.GetComponentsInChildren<T>(true);
 	}
 
 	public static T[] GetComponentsInChildrenIncludeSelf<T>(this GameObject t)
 	{
-		return null;
+		return t.transform.GetComponentsInChildrenIncludeSelf<T>();
 	}
 
 	public static T GetComponentInParentRecursively<T>(this Transform t, bool includeSource = true) where T : class
 	{
+		for (Transform parent = includeSource ? t : t.parent; parent != null; parent = parent.parent)
+		{
+			T component = parent.GetComponent<T>();
+			if (component != null)
+			{
+				return component;
+			}
+		}
 		return null;
 	}
 

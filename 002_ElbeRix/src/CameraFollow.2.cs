@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
-public class CameraFollow : MonoBehaviour
+public partial class CameraFollow : MonoBehaviour
 {
     void Start()
     {

@@ -7,17 +7,17 @@ using UnityEngine;
 /// Singleton camera that moves toward its current target every frame and hands that target over to
 /// temporary follows when events fire.
 /// </summary>
-public class CameraFollow : MonoBehaviour
+public partial class CameraFollow : MonoBehaviour
 {
 	public Transform target
 	{
 		get
 		{
-			return null;
+			return this._target;
 		}
 		set
 		{
-			Debug.LogError("wtf??");
+			this._target = value;
 		}
 	}
 
@@ -61,11 +61,11 @@ public class CameraFollow : MonoBehaviour
 				}
 				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnEnemyDeath)
 				{
-					tempFollowSettings.cameraStartFollow += this.TempFollowEnemyDeath;
+					EventDispatcher<EnemyDeathEvent>.AddListener(EnemyDeathEvent.eventName, this.TempFollowEnemyDeath);
 				}
 				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnPlayerDeath)
 				{
-					tempFollowSettings.cameraStartFollow += this.TempFollowPlayerDeath;
+					GameControllerBase.instance.stickmanPlayer.onPlayerDeath += () => this.TempFollowPlayerDeath(GameControllerBase.instance.stickmanPlayer);
 				}
 				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnHornActivate)
 				{
@@ -104,9 +104,14 @@ public class CameraFollow : MonoBehaviour
 		}
 	}
 
-	public void TempFollowEnemyDeath(StickmanEnemy enemy)
+	public void TempFollowEnemyDeath(EnemyDeathEvent enemyDeath)
 	{
-		this.TempFollow(enemy.death.tFollowSettings);
+		this.TempFollow(enemyDeath.enemy.death.tFollowSettings);
+	}
+
+	private void OnDestroy()
+	{
+		EventDispatcher<EnemyDeathEvent>.RemoveListener(EnemyDeathEvent.eventName, this.TempFollowEnemyDeath);
 	}
 
 	public void TempFollowPlayerDeath(StickmanPlayer player)
@@ -186,7 +191,7 @@ public class CameraFollow : MonoBehaviour
 		settings.canPlay = false;
 		yield return this.temporaryFollowCoroutine;
 		// When the follow ends, the target returns to the player's hips.
-		this._target = GameController.instance.playerControllerScript.stickmanMainHolder.hipsTr;
+		this._target = Shared.getMasterBody.transform;
 		this.temporaryFollowCoroutine = null;
 		this.currentRunningSettings = null;
 	}
@@ -206,6 +211,7 @@ public class CameraFollow : MonoBehaviour
 		// The step is capped at followSpeed units per second. For example, 10 at 60 fps moves at
 		// most about 0.17 units per frame.
 		this.tr.position = Vector3.MoveTowards(this.tr.position, this.targetPosition, Time.deltaTime * this.followSpeed);
+		this.UpdateParalax();
 	}
 
 	private void UpdateParalax()
@@ -213,7 +219,7 @@ public class CameraFollow : MonoBehaviour
 		Vector2 b = (Vector2)this.tr.position - this.lastPosition;
 		for (int i = 0; i < this.paralaxLayers.Length; i++)
 		{
-			this.paralaxLayers[i].paralaxHolder.position += (Vector3)(b * this.paralaxLayers[i].speed);
+			this.paralaxLayers[i].paralaxHolder.position += (Vector3)(b * this.paralaxLayers[i].motion);
 		}
 		this.lastPosition = new Vector2(this.tr.position.x, this.tr.position.y);
 	}

@@ -17,15 +17,13 @@ public class CanvasManager : MonoBehaviour
 	private void Start()
 	{
 		Debug.LogWarning("Canvas manager star");
-		GameController gameController = GameController.instance;
-		// Runs in Start, so GameController.instance and its playerControllerScript must already be
-		// set by then.
-		gameController.onRunningStarted = (Action)Delegate.Combine(gameController.onRunningStarted, new Action(this.Initialize));
-		gameController = GameController.instance;
-		gameController.onRunningStoped = (Action)Delegate.Combine(gameController.onRunningStoped, new Action(this.OnDestroy));
-		PlayerController playerControllerScript = GameController.instance.playerControllerScript;
+		// The run starts and stops with the game events; runs in Start, so GameControllerBase.instance
+		// and its stickmanPlayer must already be set by then.
+		GameEvents.OnStartMotion = (GameAction)Delegate.Combine(GameEvents.OnStartMotion, new GameAction(this.Initialize));
+		GameEvents.OnEndGamePlay = (GameAction)Delegate.Combine(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
+		StickmanPlayer playerControllerScript = GameControllerBase.instance.stickmanPlayer;
 		playerControllerScript.onPlayerDeath = (Action)Delegate.Combine(playerControllerScript.onPlayerDeath, new Action(this.OnDestroy));
-		PlayerController playerControllerScript2 = GameController.instance.playerControllerScript;
+		StickmanPlayer playerControllerScript2 = GameControllerBase.instance.stickmanPlayer;
 		playerControllerScript2.onPlayerReset = (Action)Delegate.Combine(playerControllerScript2.onPlayerReset, new Action(this.OnDestroy));
 	}
 
@@ -65,6 +63,9 @@ public class CanvasManager : MonoBehaviour
 
 	private void OnDisable()
 	{
+		// The game events are static: a canvas that is gone no longer listens.
+		GameEvents.OnStartMotion = (GameAction)Delegate.Remove(GameEvents.OnStartMotion, new GameAction(this.Initialize));
+		GameEvents.OnEndGamePlay = (GameAction)Delegate.Remove(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
 		// Passing false stops the fog tweens without completing them, so the fog keeps its current
 		// alpha.
 		this.fog.DOKill(false);
@@ -86,7 +87,7 @@ public class CanvasManager : MonoBehaviour
 
 	public AbilitiesCanvas abilitiesCanvas;
 
-	public VoteDialog voteDialog;
+	public Rate5 voteDialog;
 
 	public Image fog;
 }

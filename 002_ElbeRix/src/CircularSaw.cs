@@ -33,7 +33,7 @@ public class CircularSaw : MonoBehaviour
 				{
 					// Otherwise velocity gains the contact-to-player offset, capped at 1000 units,
 					// times magnetForce.
-					component.stickmanMainHolder.rBody.rbActive.velocity += Vector3.ClampMagnitude(component.transform.position - collision.GetContact(0).point, 1000f) * this.magnetForce;
+					Shared.getMasterBody.rigidbody.velocity += Vector3.ClampMagnitude(component.transform.position - collision.GetContact(0).point, 1000f) * this.magnetForce;
 				}
 			}
 		}

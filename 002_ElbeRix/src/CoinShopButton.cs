@@ -70,21 +70,21 @@ public class CoinShopButton : MonoBehaviour
 	/// </summary>
 	public bool CheckTime()
 	{
-		TimeSpan ts = DateTime.Now - new DateTime(2011, 1, 1);
-		TimeSpan tsSaved = new TimeSpan(0, minute, 0);
-		TimeSpan ts2Send = ts - tsSaved;
+		// Whole minutes since the last claim, saved under FREE_MONEY_SHOP (never claimed: ready).
+		TimeSpan ts = DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString(DataString.FREE_MONEY_SHOP, "0")));
+		int ts2Send = (int)ts.TotalMinutes;
 
-		// TimeSpan.Minutes is the 0–59 minutes component, not the total minutes.
-		if (ts2Send.Minutes >= minute)
+		if (ts2Send >= minute)
 		{
 			return true;
 		}
 		else
 		{
-			if ((minute - ts2Send.Minutes) > 0)
+			if ((minute - ts2Send) > 0)
 			{
-				this.second = ((minute - ts2Send.Minutes) * 60);
-				this.routine = this.Cooldown(this.second % 60);
+				// The countdown starts at the minutes left minus one, with 59 seconds.
+				this.second = ((minute - ts2Send) * 60);
+				this.routine = this.Cooldown(this.second / 60 - 1);
 				this.StartCoroutine(this.routine);
 			}
 
@@ -103,7 +103,7 @@ public class CoinShopButton : MonoBehaviour
 				// Pads both fields to two digits, so j = 5 and i = 7 show "05:07". The text first
 				// changes after one second.
 				this.cooldownText.text = (j <= 9 ? "0" + j : "" + j) + ":" + (i <= 9 ? "0" + i : "" + i);
-				if (i - 1 <= 0 && j - 1 >= 0)
+				if (i <= 0 && j <= 0)
 				{
 					this.button.SetActive(true);
 					this.cooldown.SetActive(false);
@@ -115,6 +115,11 @@ public class CoinShopButton : MonoBehaviour
 
 	public void ClaimFree()
 	{
+		PlayerPrefs.SetString(DataString.FREE_MONEY_SHOP, DateTime.Now.ToBinary().ToString());
+		this.manager.MoreCoin(money);
+		this.button.SetActive(false);
+		this.cooldown.SetActive(true);
+		this.CheckTime();
 	}
 
 	/// <summary>
@@ -128,10 +133,13 @@ public class CoinShopButton : MonoBehaviour
 		}
 		else if (this.state == State.video)
 		{
-			// Coins are granted only from inside the ad callback.
-			Utility.ActionAdmob(AdsManager.TYPEADS.V4000_VIP_GOLD, delegate
+			// Coins are granted only from inside the ad callback, when the video was watched.
+			AdsManager.Instance.showVideoReward(delegate (AdsManager.TYPEADS type)
 			{
-				this.manager.MoreCoin(money);
+				if (type == AdsManager.TYPEADS.WATCH_SUCC)
+				{
+					this.manager.MoreCoin(money);
+				}
 			});
 		}
 	}
@@ -140,7 +148,7 @@ public class CoinShopButton : MonoBehaviour
 	{
 		// Coins are added only when the purchase succeeds, but Activate runs either way to refresh
 		// the notification.
-		InAppManager.InappEmpty empty = delegate (bool result)
+		Action<bool> empty = delegate (bool result)
 		{
 			if (result)
 			{
@@ -148,6 +156,6 @@ public class CoinShopButton : MonoBehaviour
 			}
 			this.manager.Activate(true);
 		};
-		GlobalProperties.Instance.InappManager.BuyProductIDItem(idInap, empty);
+		InAppManager.Instance.PurchaserInapp(InAppManager.GetInappEmpty(idInap).key_Inapp, empty);
 	}
 }

@@ -11,14 +11,12 @@ public class ColliderEventSender : MonoBehaviour
 	{
 		if (this.eventType == ColliderEventSender.ColliderEventType.reusable)
 		{
-			// Matches only when collisionMask holds exactly this one layer bit. For example, layer
-			// 8 needs value 256, and a mask with two layers never matches.
-			if (1 << collision.gameObject.layer == this.collisionMask.value)
+			if (((1 << collision.gameObject.layer) & this.collisionMask.value) != 0)
 			{
 				this.collisionEvent.Invoke();
 			}
 		}
-		else if (this.eventType == ColliderEventSender.ColliderEventType.single && 1 << collision.gameObject.layer == this.collisionMask.value && this.progress == ColliderEventSender.ColliderEventProgress.none)
+		else if (this.eventType == ColliderEventSender.ColliderEventType.single && ((1 << collision.gameObject.layer) & this.collisionMask.value) != 0 && this.progress == ColliderEventSender.ColliderEventProgress.none)
 		{
 			this.progress = ColliderEventSender.ColliderEventProgress.used;
 			this.collisionEvent.Invoke();

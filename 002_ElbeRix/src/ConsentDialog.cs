@@ -2,28 +2,44 @@ using ElbeRix.Monetization;
 using UnityEngine;
 
 /// <summary>
-/// Base consent dialog. Every handler is an empty virtual, so all behaviour comes from overrides.
+/// Consent dialog: OpenDialog opens a copy of the canvas prefab on the data-disable or block dialog, as the ad
+/// manager's state asks, and each handler hands the answer to the ad manager. The handlers are virtual, so a
+/// subclass can change them.
 /// </summary>
 public class ConsentDialog : MonoBehaviour
 {
 	public virtual void OpenDialog(AdManagers _adManager)
 	{
+		this.adManager = _adManager;
+		this.canvas = Object.Instantiate<Transform>(this.consentDialogCanvasPrefab).GetComponent<ConsentDialogCanvas>();
+		if (this.adManager.adManagerState == AdManagerState.restrictedByGDPR)
+		{
+			this.canvas.OpenDataDisableDialog(this);
+		}
+		else
+		{
+			this.canvas.OpenBlockDialog(this);
+		}
 	}
 
 	public virtual void HandleDataDisableConsentNo()
 	{
+		this.adManager.HandleDataDisableConsentNo();
 	}
 
 	public virtual void HandleDataDisableConsentYes()
 	{
+		this.adManager.HandleDataDisableConsentYes();
 	}
 
 	public virtual void HandleBlockConsentNo()
 	{
+		this.adManager.HandleBlockConsentNo();
 	}
 
 	public virtual void HandleBlockConsentYes()
 	{
+		this.adManager.HandleBlockConsentYes();
 	}
 
 	public Transform consentDialogCanvasPrefab;

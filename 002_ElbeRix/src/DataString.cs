@@ -22,6 +22,8 @@ public static class DataString
     public const string DAILY_REWARD_COLLECTED = "DAILY_REWARD_COLLECTED";
     public const string ACHIEVEMENT = "ACHIEVEMENT";
     public const string SLOW_MOTION_SPEED = "SLOW_MOTION_SPEED";
+    public const string SETTING_TIME_ADS = "SETTING_TIME_ADS";
+    public const string SETTING_AOA = "SETTING_AOA";
 
     /// <summary>
     /// These end in an underscore, which is part of the value, so any text joined to them comes
@@ -29,6 +31,13 @@ public static class DataString
     /// </summary>
     public const string OUTFIT_ITEM_ = "OUTFIT_ITEM_";
     public const string EQUIP_ITEM_ = "EQUIP_ITEM_";
+    public const string ABILITY_ = "ABILITY_";
+
+    /// <summary>
+    /// The highest level won in a mode, under LEVEL_WON_ + (int)GameType ("LEVEL_WON_1" for running,
+    /// "LEVEL_WON_2" for destroy); 0 before the first win.
+    /// </summary>
+    public const string LEVEL_WON_ = "LEVEL_WON_";
 
     #endregion
 
@@ -74,6 +83,13 @@ public static class DataString
     public const string POSE_NAME_16 = "Superman";
     public const string POSE_NAME_17 = "Twine";
     public const string POSE_NAME_18 = "Yoga";
+
+    /// <summary>
+    /// The keys of the stunts placed on the left and right stunt buttons ("" for none). A stunt's
+    /// purchase state is saved under its own key (POSE_n).
+    /// </summary>
+    public const string POSE_LEFT = "POSE_LEFT";
+    public const string POSE_RIGHT = "POSE_RIGHT";
 
     #endregion
 }

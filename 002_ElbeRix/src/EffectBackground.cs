@@ -4,6 +4,12 @@ using UnityEngine.UI;
 
 public class EffectBackground : MonoBehaviour
 {
+	private void Awake()
+	{
+		this.image = base.GetComponent<UnityEngine.UI.Image>();
+		this.material = this.image.material;
+	}
+
 	private void FadeOut()
 	{
 		Color color = this.image.color;

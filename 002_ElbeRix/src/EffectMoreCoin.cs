@@ -31,24 +31,25 @@ public class EffectMoreCoin : MonoBehaviour
 		}
 	}
 
+	private void OnEnable()
+	{
+		EffectMoreCoin.instance = this;
+	}
+
 	/// <summary>
-	/// coin holds the balance before the add and becomes the starting value of both counters.
+	/// coin holds the balance before the add and becomes the starting value of both counters,
+	/// which count up to the new balance.
 	/// </summary>
 	public void MoreMoney(int value)
 	{
-		int coin = SaveLoadData.Instance.dataCash.coin;
-		// The balance is saved first, so the cash and shop displays that refresh next show the new
-		// amount.
-		SaveLoadData.Instance.dataCash.coin += value;
-		SaveLoadData.Instance.Save();
-		MasterManager.Instance.SaveLoadData();
-		MasterManager.Instance.UpdateCash();
-		Shop.Instance.UpdateMoney();
-		Shop.Instance.CheckAffordableOutfits();
+		int coin = GameData.instance.money;
+		// The balance is saved first (GameData's setter saves it), so the shop display that
+		// refreshes when the counters end shows the new amount.
+		GameData.instance.money += value;
 		// Both coroutines run at the same time. Each calls DestroyGameObject when it ends, so
 		// manager.Money runs twice for each MoreMoney call.
-		base.StartCoroutine(this.Effect(coin, value));
-		base.StartCoroutine(this.Text(coin, value));
+		base.StartCoroutine(this.Effect(coin, coin + value));
+		base.StartCoroutine(this.Text(coin, coin + value));
 	}
 
 	private IEnumerator Effect(int startValue, int value)
@@ -135,5 +136,5 @@ public class EffectMoreCoin : MonoBehaviour
 	[SerializeField]
 	private GameObject coin;
 
-	private List<GameObject> gameObjects;
+	private List<GameObject> gameObjects = new List<GameObject>();
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
-public class EffectParticle : MonoBehaviour
+public partial class EffectParticle : MonoBehaviour
 {
     void Awake()
     {

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,6 +10,18 @@ public partial class EffectParticle : MonoBehaviour
 	public void Activate(Vector2 target)
 	{
 		base.StartCoroutine(this.Anim());
+	}
+
+	/// <summary>
+	/// Spawns count copies of prefab under this object, timeDelay seconds apart.
+	/// </summary>
+	private IEnumerator Anim()
+	{
+		for (int i = 0; i < this.count; i++)
+		{
+			Object.Instantiate<GameObject>(this.prefab, base.transform);
+			yield return new WaitForSeconds(this.timeDelay);
+		}
 	}
 
 	[SerializeField]

@@ -11,6 +11,19 @@ public class ElbeRixInstance : MonoBehaviour
 	/// </summary>
 	public static ElbeRixInstance instance;
 
+	private void Awake()
+	{
+		ElbeRixInstance.instance = this;
+		this.utilsManager.Initialize();
+		this.jsonManager.Initialize();
+		this.ipManager.Initialize();
+	}
+
+	private void Start()
+	{
+		this.adManager.Initializeads();
+	}
+
 	public FUtils utilsManager;
 
 	public AdManagers adManager;

@@ -46,6 +46,30 @@ public class EnemyWeapon : WeaponBase
 	/// </summary>
 	private float[] startJointsBreakForce;
 
+	[Header("AI")]
+	public AIWeaponSettings weaponSettings;
+
+	public StickmanPhysicsAnimation physicsAnimation;
+
+	public float distToEnemy;
+
+	public bool randomTriggering;
+
+	public float throwDelay;
+
+	public float callIteration;
+
+	public GameObject gunPrefab;
+
+	public GameObject bladePrefab;
+
+	/// <summary>
+	/// The weapon object in the enemy's hand.
+	/// </summary>
+	public GameObject spawnedWeapon;
+
+	public bool weaponThrown;
+
 	public override IAmmoSupplyModule ammoSupplyModule
 	{
 		get
@@ -71,8 +95,25 @@ public class EnemyWeapon : WeaponBase
 	{
 	}
 
+	/// <summary>
+	/// Fires along the shoot point's right: a damageable it reaches takes bullet damage of shotForce,
+	/// and the recoil pushes the weapon back with recoilForce.
+	/// </summary>
 	public override void Shoot()
 	{
+		Vector3 direction = this.shootPoint.right;
+		RaycastHit hit;
+		if (Physics.Raycast(this.shootPoint.position, direction, out hit, this.maxShootRadius, this.shootLayerMask))
+		{
+			IDamageable damageable = hit.collider.GetComponent<IDamageable>();
+			if (damageable != null)
+			{
+				BulletDamageArgs args = new BulletDamageArgs(this.shotForce);
+				args.hitInfo = hit;
+				damageable.GetBulletDamage(args);
+			}
+		}
+		this.rb.AddForce(-direction * this.recoilForce, ForceMode.Impulse);
 	}
 
 	private IEnumerator animateBulletLine(Vector3 origin, Vector3 hitPoint)
@@ -80,10 +121,37 @@ public class EnemyWeapon : WeaponBase
 		return null;
 	}
 
+	/// <summary>
+	/// Shoots when the target is within maxShootRadius and the weapon points within
+	/// minShotAngleThreshold degrees of it.
+	/// </summary>
 	public override bool ShootInput()
 	{
 		bool result = false;
+		Vector3 toTarget = this.weaponIK.aimTarget.position - this.shootPoint.position;
+		result = toTarget.magnitude <= this.maxShootRadius && Vector3.Angle(this.shootPoint.right, toTarget) <= this.minShotAngleThreshold;
 		return result;
+	}
+
+	/// <summary>
+	/// An activated weapon turns toward its target before it decides to shoot.
+	/// </summary>
+	protected override void Update()
+	{
+		if (this.activated && this.weaponIK.doUpdateIK)
+		{
+			this.weaponIK.UpdateIK();
+		}
+		base.Update();
+	}
+
+	/// <summary>
+	/// Stops using the weapon and lets it fall from the hand: its hand joint goes after delay seconds.
+	/// </summary>
+	public void Drop(float delay)
+	{
+		this.activated = false;
+		UnityEngine.Object.Destroy(this.limbConnectionJoint, delay);
 	}
 
 	/// <summary>
@@ -92,6 +160,11 @@ public class EnemyWeapon : WeaponBase
 	/// </summary>
 	private void OnJointBreak(float breakForce)
 	{
+		this.breakEvent.Invoke();
+		if (this.OnWeaponJointBreak != null)
+		{
+			this.OnWeaponJointBreak();
+		}
 	}
 
 	public EnemyWeapon()

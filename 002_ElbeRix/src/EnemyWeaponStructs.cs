@@ -24,4 +24,15 @@ public class EnemyWeaponCustomSettings
     public float minShotAngleThreshold;
     public float shotTrailTime;
     public float weaponIKFollowRotation;
+    public float health;
+    public float distToEnemy;
+    public bool useRandomTriggering;
+    public float throwDelay;
+    public float triggeringCallInterval;
+    public GameObject gunPrefab;
+    public GameObject bladePrefab;
+    /// <summary>
+    /// The weapon whose AI settings the enemy takes.
+    /// </summary>
+    public EnemyWeapon enemy;
 }

@@ -10,6 +10,7 @@ public class Finish : MonoBehaviour
 
 	public void ReachFinish()
 	{
+		GameControllerBase.instance.ReachFinish();
 	}
 
 	/// <summary>
@@ -18,9 +19,17 @@ public class Finish : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter(Collision collision)
 	{
+		if ((this.playerMask.value & 1 << collision.gameObject.layer) != 0)
+		{
+			this.ReachFinish();
+		}
 	}
 
 	private void OnTriggerEnter(Collider other)
 	{
+		if ((this.playerMask.value & 1 << other.gameObject.layer) != 0)
+		{
+			this.ReachFinish();
+		}
 	}
 }

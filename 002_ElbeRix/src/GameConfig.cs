@@ -17,4 +17,9 @@ public class GameConfig : MonoBehaviour
     public static int firstDaily;
     public static int currentLevelFirstStart;
     private LevelHardConfig levelHardConfig;
+
+    private void Awake()
+    {
+        instance = this;
+    }
 }

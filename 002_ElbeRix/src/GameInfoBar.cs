@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -8,11 +9,17 @@ public class GameInfoBar : MonoBehaviour
 	/// </summary>
 	public Text levelInfoText;
 
+	/// <summary>
+	/// The bar swells and shrinks back once when a life is lost.
+	/// </summary>
 	public void PlayLifesReductionAnimation()
 	{
+		base.transform.DOKill(true);
+		base.transform.DOPunchScale(Vector3.one * 0.2f, 0.4f, 10, 1f);
 	}
 
 	public void SetLevelInfo(string levelInfo)
 	{
+		this.levelInfoText.text = levelInfo;
 	}
 }

@@ -27,9 +27,12 @@ public class GiftBoxPopup : MonoBehaviour
 
 	public void ButtonWatchVideo()
 	{
-		AdsManager.ShowVideoRewarded(AdsManager.TYPEADS.gift, delegate(bool status)
+		AdsManager.Instance.showVideoReward(delegate(AdsManager.TYPEADS status)
 		{
-			this.SuccessVideo();
+			if (status == AdsManager.TYPEADS.WATCH_SUCC)
+			{
+				this.SuccessVideo();
+			}
 		});
 	}
 
@@ -37,18 +40,17 @@ public class GiftBoxPopup : MonoBehaviour
 	{
 		EffectParticle effectParticle = PoolingObject.Instance.Spawn(Res.Instance.spawnEffect, base.transform);
 		TopBar.Instance.targetButton = this.group2;
-		// outfitSelected must be a valid index into rewardOutfits. The outfit is unlocked and
-		// equipped before the shop animation reads it.
-		RewardManager.InstanceRewardOutfits.rewardOutfits[this.outfitSelected].isUnlocked = true;
-		RewardManager.InstanceRewardOutfits.rewardOutfits[this.outfitSelected].isEquiping = true;
+		// outfitSelected is the id of an outfit of the outfit screen, which unlocks and equips it
+		// (and shows it).
+		MenuCanvas.instance.outfitCanvasManager.RewardOpenOutfit(this.outfitSelected);
+		MenuCanvas.instance.outfitCanvasManager.RewardEquipOutfit(this.outfitSelected);
 		effectParticle.Activate(default(Vector2));
-		if (AdsManager.HasInterstitialAd())
+		if (AdsManager.Instance.IsAdAvailable())
 		{
 			// The theme music is stopped before the interstitial starts.
 			MasterAudio.StopAllOfSound("Theme");
-			AdsManager.ShowInterstitialAd(AdsManager.TYPEADS.lose, null);
+			AdsManager.Instance.showIntertital();
 		}
-		Shop.Instance.HandleOnPurchaseAnimationComplete(this.outfitSelected);
 		this.ScalePopup(false);
 	}
 

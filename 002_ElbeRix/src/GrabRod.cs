@@ -11,5 +11,9 @@ public class GrabRod : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter(Collision collision)
 	{
+		if (((1 << collision.gameObject.layer) & this.touchMask.value) != 0)
+		{
+			this.grab.OnPlayerTouch();
+		}
 	}
 }

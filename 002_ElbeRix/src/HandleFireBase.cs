@@ -16,6 +16,7 @@ public class HandleFireBase : MonoBehaviour
 
 	void Awake()
 	{
+		Instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 
@@ -55,6 +56,7 @@ public class HandleFireBase : MonoBehaviour
 
 	public void LogEventInApp(string sku)
 	{
+		Firebase.Analytics.FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventPurchase, FirebaseAnalytics.ParameterItemId, sku);
 	}
 
 	public static void PushEvent(String eventName)

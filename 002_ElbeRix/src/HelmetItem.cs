@@ -9,25 +9,31 @@ public class HelmetItem : OutfitItem
 	/// </summary>
 	public override void Equip(EquipTargetType target, IStickmanSkeletonHolder skeleton, [Optional] RectTransform rectTransform)
 	{
+		base.Equip(target, skeleton, rectTransform);
 	}
 
 	public override void Unequip()
 	{
+		base.Unequip();
 	}
 
 	public override void SaveConfiguration()
 	{
+		base.SaveConfiguration();
 	}
 
 	public override void SaveConfigurationAll()
 	{
+		base.SaveConfigurationAll();
 	}
 
 	protected override void EquipAnimation(IStickmanSkeletonHolder skeleton)
 	{
+		base.EquipAnimation(skeleton);
 	}
 
 	protected override void EquipPhysics(IStickmanSkeletonHolder skeleton)
 	{
+		base.EquipPhysics(skeleton);
 	}
 }

@@ -9,6 +9,7 @@ public class SoundPlayerInstance : UnityPoolObject
 
 	protected override void Awake()
 	{
+		base.Awake();
 	}
 
 	public override void Create()
@@ -21,14 +22,33 @@ public class SoundPlayerInstance : UnityPoolObject
 
 	public override void Push()
 	{
+		this.audioSource.Stop();
+		base.Push();
 	}
 
+	/// <summary>
+	/// Plays the clip once and goes back to its pool when the clip has ended.
+	/// </summary>
 	public void PlaySoundOnce(AudioClip clip, SoundPlaySettings s)
 	{
+		this.audioSource.clip = clip;
+		this.audioSource.volume = s.volume;
+		this.audioSource.pitch = s.pitch;
+		this.audioSource.loop = false;
+		this.audioSource.Play();
+		base.Invoke("Recycle", clip.length);
 	}
 
+	/// <summary>
+	/// Plays the clip over and over until the instance is pushed back into its pool.
+	/// </summary>
 	public void PlaySoundLoop(AudioClip clip, SoundPlaySettings s)
 	{
+		this.audioSource.clip = clip;
+		this.audioSource.volume = s.volume;
+		this.audioSource.pitch = s.pitch;
+		this.audioSource.loop = true;
+		this.audioSource.Play();
 	}
 
 	public SoundPlayerInstance()
@@ -81,17 +101,35 @@ public class SpeedUp : MonoBehaviour
 	{
 		get
 		{
-			return default(Vector3);
+			return this._t.right;
 		}
 	}
 
 	private void Start()
 	{
+		this._t = base.transform;
+		this.arrows = new SpriteRenderer[this.arrowsCount];
+		for (int i = 0; i < this.arrowsCount; i++)
+		{
+			Transform arrow = UnityEngine.Object.Instantiate<Transform>(this.arrowPrefab, this.arrowsHolder);
+			arrow.localPosition = new Vector3(i * this.arrowsSpacing, 0f, 0f);
+			this.arrows[i] = arrow.GetComponent<SpriteRenderer>();
+		}
+		this.animationCoroutine = base.StartCoroutine(this.arrowsAnimation());
 	}
 
 	private IEnumerator arrowsAnimation()
 	{
-		return null;
+		while (true)
+		{
+			foreach (SpriteRenderer arrow in this.arrows)
+			{
+				arrow.color = this.arrowColor2;
+				yield return new WaitForSeconds(1f / this.animationSpeed);
+				arrow.color = this.arrowColor1;
+			}
+			yield return new WaitForSeconds(this.animationRepeatDelay);
+		}
 	}
 
 	/// <summary>
@@ -100,6 +138,13 @@ public class SpeedUp : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
+		foreach (Rigidbody rb in UnityEngine.Object.FindObjectsOfType<Rigidbody>())
+		{
+			if (((1 << rb.gameObject.layer) & this.forceMask.value) != 0 && this.zoneCollider.bounds.Contains(rb.position))
+			{
+				rb.AddForce(this.forceDirection * this.force, this.forceMode);
+			}
+		}
 	}
 }
 
@@ -158,8 +203,71 @@ public class StickmanAnimationController : MonoBehaviour, IStickmanSkeletonHolde
 
 	private Dictionary<SpriteRenderer, bool> dataGraphicsState;
 
+	/// <summary>
+	/// The skeleton's centre sphere, pinned to the physics body's one.
+	/// </summary>
+	public Transform comSphere;
+
+	/// <summary>
+	/// When set, the body flips after each jump (StickmanPhysicsAnimation.JumpCallback).
+	/// </summary>
+	public bool randomStunt;
+
+	private string currentAnimation;
+
+	public List<StickmanSkeletonLimb> limbs
+	{
+		get
+		{
+			return new List<StickmanSkeletonLimb>(this.animationLimbs);
+		}
+	}
+
 	public void Initialize(StickmanPhysicsAnimation controller)
 	{
+		this.animationPhysicsController = controller;
+	}
+
+	/// <summary>
+	/// Cross-fades into the animation once (a stunt), remembering it as the last stunt played.
+	/// </summary>
+	public void PlayAnimationOnce(string animationName)
+	{
+		this.lastPlayedStuntAnimation = animationName;
+		this.animator.CrossFade(animationName, this.defaultStuntCrossFade);
+	}
+
+	/// <summary>
+	/// Makes the animation the current one and cross-fades into it.
+	/// </summary>
+	public void SetCurrentAnimation(string animationName, float crossFadeValue)
+	{
+		this.currentAnimation = animationName;
+		this.animator.CrossFade(animationName, crossFadeValue);
+	}
+
+	/// <summary>
+	/// Advances the animation by this frame's time times speed.
+	/// </summary>
+	public void Step(float speed)
+	{
+		this.animator.Update(Time.deltaTime * speed);
+	}
+
+	/// <summary>
+	/// The limb of this skeleton with that place in StickmanSkeletonUtils.skeletonLimbs, or null.
+	/// </summary>
+	public StickmanAnimationLimb GetLimbByAlias(int order)
+	{
+		return Array.Find(this.animationLimbs, (StickmanAnimationLimb limb) => limb.order == order);
+	}
+
+	/// <summary>
+	/// The animation limb with that order under the given bone (the bone included), or null.
+	/// </summary>
+	public static StickmanAnimationLimb GetLimbByAlias(int order, StickmanSkeletonLimb parentBone)
+	{
+		return Array.Find(parentBone.GetComponentsInChildren<StickmanAnimationLimb>(), (StickmanAnimationLimb limb) => limb.order == order);
 	}
 
 	public void LevelReset()
@@ -213,7 +321,7 @@ public class StickmanAnimationController : MonoBehaviour, IStickmanSkeletonHolde
 
 	public StickmanSkeletonLimb[] GetSkeletonLimbs()
 	{
-		return null;
+		return this.animationLimbs;
 	}
 
 	/// <summary>
@@ -250,19 +358,39 @@ public class StickmanAnimationLimb : StickmanSkeletonLimb
 
 	public float damper;
 
+	public bool useSpring;
+
+	/// <summary>
+	/// The joint limits the physics limb of the same name takes over (StickmanPhysicsController.MatchJointsInfo).
+	/// </summary>
+	public JointLimitsStruct limits;
+
+	/// <summary>
+	/// The type of the physics limb this limb animates; none when it has no physics body.
+	/// </summary>
+	public PhysicsLimbType physicsLimbType;
+
+	public bool isSolidPhysicsLimb
+	{
+		get
+		{
+			return this.physicsLimbType != PhysicsLimbType.none;
+		}
+	}
+
 	public override string GetLimbName()
 	{
-		return null;
+		return base.GetLimbName();
 	}
 
 	public override Transform GetLimbTransform()
 	{
-		return null;
+		return base.GetLimbTransform();
 	}
 
 	public override PhysicsLimbType GetPhysicsLimbType()
 	{
-		return default(PhysicsLimbType);
+		return this.physicsLimbType;
 	}
 
 	public StickmanAnimationLimb()

@@ -24,7 +24,14 @@ public class InAppManager : MonoBehaviour, IStoreListener
 		public string key_Inapp;
 	}
 
-	public static List<InappEmpty> _lstInapp;
+	public static List<InappEmpty> _lstInapp = new List<InappEmpty>
+	{
+		new InappEmpty { idInapp = TYPE_INAPP.remove_ads, nameInapp = "Remove Ads", key_Inapp = KEY_removeads },
+		new InappEmpty { idInapp = TYPE_INAPP.pack_1, nameInapp = "Coin Pack 1", key_Inapp = KEY_normalgold },
+		new InappEmpty { idInapp = TYPE_INAPP.pack_2, nameInapp = "Coin Pack 2", key_Inapp = KEY_diamondgold },
+		new InappEmpty { idInapp = TYPE_INAPP.popular, nameInapp = "Popular", key_Inapp = KEY_popular },
+		new InappEmpty { idInapp = TYPE_INAPP.best, nameInapp = "Best Value", key_Inapp = KEY_bestvalue }
+	};
 
 	public const string KEY_popular = "stickman.destroy.popular";
 	public const string KEY_bestvalue = "stickman.destroy.best";
@@ -47,7 +54,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 		}
 	}
 	
-	private Action<bool> onCompleted;
+	private static Action<bool> onCompleted;
 
 	public bool isTester = false;
 	
@@ -92,7 +99,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 			return;
 		}
 
-		InAppManager.InappEmpty inAppEmpty = GetInappEmpty((InAppManager.TYPE_INAPP) Incs.GetID(productId));
+		InAppManager.InappEmpty inAppEmpty = GetInappEmpty((InAppManager.TYPE_INAPP) GetID(productId));
 		if (inAppEmpty == null)
 		{
 			throw new Exception();
@@ -199,7 +206,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
 	{
 		InAppManager.InappEmpty inAppEmpty =
-			GetInappEmpty((InAppManager.TYPE_INAPP) Incs.GetID(args.purchasedProduct.definition.id));
+			GetInappEmpty((InAppManager.TYPE_INAPP) GetID(args.purchasedProduct.definition.id));
 		if (inAppEmpty != null)
 		{
 			HandleFireBase.PushEventData(inAppEmpty.key_Inapp, "success");
@@ -228,6 +235,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 		else if (String.Equals(args.purchasedProduct.definition.id, KEY_removeads, StringComparison.Ordinal))
 		{
 			Debug.Log($"ProcessPurchase: PASS. Product: '{args.purchasedProduct.definition.id}'");
+			GameData.instance.removeAds = 1;
 			OnPurchaseSuccess(KEY_removeads);
 		}
 		return PurchaseProcessingResult.Complete;
@@ -237,13 +245,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 	{
 		Debug.Log("___OnPurchaseSuccess: " + productID);
 
-		if (HandleServer.instance != null)
-		{
-			HandleServer.instance.OnHandleServerInApp(productID);
-			return;
-		}
-
-		TormeMexUtilities.RateUtils.RateUs();
+		FindObjectOfType<SettingManager>(true)?.ButtonRate();
 		onCompleted(true);
 	}
 
@@ -252,7 +254,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 		Debug.Log("___OnPurchaseFailure: " + productID);
 		onCompleted(false);
 		InAppManager.InappEmpty inAppEmpty =
-			GetInappEmpty((InAppManager.TYPE_INAPP) Incs.GetID(productID));
+			GetInappEmpty((InAppManager.TYPE_INAPP) GetID(productID));
 		if (inAppEmpty != null)
 		{
 			HandleFireBase.PushEventData(inAppEmpty.key_Inapp, "false_missing");
@@ -266,7 +268,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 		Debug.Log($"OnPurchaseFailed: FAIL. Product: '{product.definition.storeSpecificId}', PurchaseFailureReason: {failureReason}");
 
 		InAppManager.InappEmpty inAppEmpty =
-			GetInappEmpty((InAppManager.TYPE_INAPP) Incs.GetID(product.definition.id));
+			GetInappEmpty((InAppManager.TYPE_INAPP) GetID(product.definition.id));
 		if (inAppEmpty != null)
 		{
 			HandleFireBase.PushEventData(inAppEmpty.key_Inapp, "false_missing_purchase");
@@ -306,5 +308,11 @@ public class InAppManager : MonoBehaviour, IStoreListener
 	public static InAppManager.InappEmpty GetInappEmpty(InAppManager.TYPE_INAPP id)
 	{
 		return _lstInapp.Find((x) => x.idInapp == id);
+	}
+
+	public static InAppManager.TYPE_INAPP GetID(string productId)
+	{
+		InAppManager.InappEmpty inAppEmpty = _lstInapp.Find((x) => x.key_Inapp == productId);
+		return inAppEmpty != null ? inAppEmpty.idInapp : TYPE_INAPP.node;
 	}
 }

@@ -1,5 +1,7 @@
 using System.Collections;
+using DG.Tweening;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -121,40 +123,108 @@ public class InGameCanvasController : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Scales the popup in from nothing, or out and then hides it (in unscaled time).
+	/// </summary>
 	private void ScalePopup(bool inOrOut, GameObject popup)
 	{
+		if (inOrOut)
+		{
+			popup.SetActive(true);
+			popup.transform.localScale = Vector3.zero;
+			popup.transform.DOScale(1f, 0.2f).SetUpdate(true);
+		}
+		else
+		{
+			popup.transform.DOScale(0f, 0.2f).SetUpdate(true).OnComplete(delegate
+			{
+				popup.SetActive(false);
+			});
+		}
 	}
 
+	/// <summary>
+	/// Keeps the health bar on the player's share of its full health.
+	/// </summary>
 	private void Update()
 	{
+		if (this.initialized)
+		{
+			StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
+			this.SetHealthBarValue(player.health / (player.maxHealth * (1f + player.abilityHealthPercent * 0.01f)));
+		}
 	}
 
 	public void UpdateMoneyText()
 	{
+		this.moneyText.text = GameData.instance.GetFormatedMoneyText();
 	}
 
+	/// <summary>
+	/// Called by the level's controller when the level is set up: the before-start group with the
+	/// start button of runStartInputType, the level, lives and money, the info bar of the game type;
+	/// from then on it follows the game events.
+	/// </summary>
 	public void Initialize()
 	{
+		GameControllerBase game = GameControllerBase.instance;
+		bool killer = game.GetGameType() == GameType.killer_Destroy;
+		this.beforeStartGroup.SetActive(true);
+		this.afterStartGroup.SetActive(false);
+		this.gameMenuRoot.SetActive(false);
+		this.notificationBarRoot.SetActive(false);
+		this.ShowUngrabButton(false);
+		this.ShowPlayerWeaponGroup(false);
+		this.ShowPlayerWeaponActivation(false);
+		this.runStartButton.gameObject.SetActive(this.runStartInputType == RunStartInputType.run);
+		this.jumpStartButton.gameObject.SetActive(this.runStartInputType == RunStartInputType.jump);
+		this.jumpStartButton.Initialize();
+		this.killerInfoBarLayoutGroup.SetActive(killer);
+		this.parkourInfoBarLayoutGroup.SetActive(!killer);
+		this.ShowEnemiesCount(killer);
+		this.gameInfoBar.SetLevelInfo("Level " + game.levelID);
+		this.SetLifesCount(game.playerLifesCount, game.maxPlayerLifesCount);
+		this.UpdateMoneyText();
+		GameEvents.OnStartMotion += this.OnStartMotion;
+		GameEvents.OnStartGamePlay += this.OnStartGameplay;
+		this.initialized = true;
+	}
+
+	/// <summary>
+	/// The game events are static: a HUD that is gone no longer listens.
+	/// </summary>
+	private void OnDestroy()
+	{
+		GameEvents.OnStartMotion -= this.OnStartMotion;
+		GameEvents.OnStartGamePlay -= this.OnStartGameplay;
 	}
 
 	private void AnimLife()
 	{
+		this.gameInfoBar.PlayLifesReductionAnimation();
 	}
 
 	public void ShowPlayerWeaponActivation(bool show)
 	{
+		this.playerWeaponActivationGroup.SetActive(show);
 	}
 
 	public void ShowEnemiesCount(bool show)
 	{
+		this.enemiesCountText.gameObject.SetActive(show);
 	}
 
 	public void SetEnemiesCount(int enemies, int totalEnemies)
 	{
+		this.enemiesCountText.text = enemies + "/" + totalEnemies;
 	}
 
+	/// <summary>
+	/// The jump button while running: the player jumps.
+	/// </summary>
 	public void SendJumpInput()
 	{
+		GameControllerBase.instance.stickmanPlayer.GetJumpInput();
 	}
 
 	public void ResetWeaponRotationButtonStates()
@@ -169,69 +239,123 @@ public class InGameCanvasController : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Shows text in the notification bar for timeDelay seconds; a new notification replaces the
+	/// one on show.
+	/// </summary>
 	public void ShowNotificationBar(string text, float timeDelay)
 	{
+		if (this.notificationBarShowCoroutine != null)
+		{
+			base.StopCoroutine(this.notificationBarShowCoroutine);
+		}
+		this.notificationBarShowCoroutine = base.StartCoroutine(this.notificationBarShow(true, text, timeDelay));
 	}
 
 	private IEnumerator notificationBarShow(bool show, string text, float timeDelay)
 	{
-		return null;
+		this.notificationBarText.text = text;
+		this.notificationBarRoot.SetActive(show);
+		yield return new WaitForSeconds(timeDelay);
+		this.notificationBarRoot.SetActive(!show);
+		this.notificationBarShowCoroutine = null;
 	}
 
 	public void UpdateStuntsValues()
 	{
 	}
 
+	/// <summary>
+	/// The player lets go of what it holds.
+	/// </summary>
 	public void HandleUngrabButtonClick()
 	{
+		GameControllerBase.instance.stickmanPlayer.physicsAnimationController.physicsController.Ungrab(false);
+		this.ShowUngrabButton(false);
 	}
 
 	public void GotoMainMenu()
 	{
+		GameControllerBase.instance.GotoMainMenu();
 	}
 
 	public void ExitMenu()
 	{
+		this.ScalePopup(false, this.gameMenuRoot);
 	}
 
 	public void ActivateInGameMenu()
 	{
+		this.ScalePopup(true, this.gameMenuRoot);
 	}
 
 	public void SkipLevel()
 	{
+		GameControllerBase.instance.SkipLevel();
 	}
 
 	public void ShowUngrabButton(bool show)
 	{
+		this.ungrabButton.SetActive(show);
 	}
 
 	private void OnStartGameplay()
 	{
+		this.gamePlayStartTime = Time.time;
+		this.ShowPlayerWeaponGroup(GameControllerBase.instance.canUseWeapon);
 	}
 
+	/// <summary>
+	/// The run has started: the start buttons give way to the after-start group.
+	/// </summary>
 	private void OnStartMotion()
 	{
+		this.beforeStartGroup.SetActive(false);
+		this.afterStartGroup.SetActive(true);
 	}
 
+	/// <summary>
+	/// Shows the lives left of total in the info bar of each mode; a change after the level is set up
+	/// plays the life reduction animation.
+	/// </summary>
 	public void SetLifesCount(int current, int total)
 	{
+		this.lifesCountKillerText.text = current + "/" + total;
+		this.lifesCountParkourText.text = current + "/" + total;
+		if (this.initialized)
+		{
+			this.AnimLife();
+		}
 	}
 
 	public void SetHealthBarValue(float value)
 	{
+		this.playerHealthbar.SetValue(value);
 	}
 
+	/// <summary>
+	/// Loads the next level of the mode; after the last one, the popup that offers the next mode.
+	/// </summary>
 	public void NextLevel()
 	{
+		GameControllerBase game = GameControllerBase.instance;
+		if (game.CurrentLevelIsLast())
+		{
+			GameResultCanvas gameResultCanvas = CanvasManager.instance.gameResultCanvas;
+			UnityEngine.Object.Instantiate<NextModePopup>(gameResultCanvas.nextModePopup, gameResultCanvas.transform);
+			return;
+		}
+		SceneManager.LoadScene(GameControllerBase.LevelSceneName(game.GetGameType(), game.levelID + 1));
 	}
 
 	public void RestartHard()
 	{
+		GameControllerBase.instance.RestartLevelHard();
 	}
 
 	public void Restart()
 	{
+		GameControllerBase.instance.RestartLevel();
 	}
 
 	public void LevelReset()
@@ -240,6 +364,7 @@ public class InGameCanvasController : MonoBehaviour
 
 	public void ShowPlayerWeaponGroup(bool show)
 	{
+		this.playerWeaponGroup.SetActive(show);
 	}
 
 	public void GetRandomCoinsReward()

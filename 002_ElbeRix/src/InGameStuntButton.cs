@@ -26,19 +26,30 @@ public class InGameStuntButton : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The button shows only while a stunt is placed on it ("" or null: none).
+	/// </summary>
 	public void SetStunt(string stunt)
 	{
+		this.currentStunt = stunt;
+		this.ActivateButton(!string.IsNullOrEmpty(stunt));
 	}
 
 	public void SetStuntIcon(Sprite sprite)
 	{
+		this.stuntIconImage.sprite = sprite;
 	}
 
 	public void ActivateButton(bool activate)
 	{
+		base.gameObject.SetActive(activate);
 	}
 
+	/// <summary>
+	/// The player performs the stunt placed on this button.
+	/// </summary>
 	public void OnPointerDown()
 	{
+		GameControllerBase.instance.stickmanPlayer.ActivateStunt(this.currentStunt);
 	}
 }

@@ -7,7 +7,7 @@ using System;
 public class InfiniteAmmoSupplyModule : IAmmoSupplyModule
 {
     public override bool HasAmmo() { 
-        return default;
+        return true;
     }
 
     public override int GetCurrentAmmoCount() { 

@@ -38,8 +38,8 @@ public class InputManager : SinglentonMonoBehaviour<InputManager>
 	/// </summary>
 	public bool PointerIsOverUIElement()
 	{
-		Vector2 vector = SinglentonMonoBehaviour<GameController>.instance.vamTechController.getCurrentTouchPos();
-		return EventSystem.current.IsPointerOverGameObject() || SinglentonMonoBehaviour<GameController>.instance.enableTapPointerCheck && vector.x >= CommonData.GetScreenWidth() / 4f && vector.x <= CommonData.GetScreenWidth() * 0.75f && vector.y <= CommonData.GetScreenHeight() * 0.2f;
+		Vector2 vector = Input.mousePosition;
+		return EventSystem.current.IsPointerOverGameObject() || GameControllerBase.instance.enableTapPointerCheck && vector.x >= CommonData.GetScreenWidth() / 4f && vector.x <= CommonData.GetScreenWidth() * 0.75f && vector.y <= CommonData.GetScreenHeight() * 0.2f;
 	}
 
 	public void TriggerRunJumpInputEvent(JumpEventParams runJumpInput)

@@ -22,5 +22,9 @@ public enum JointsFrequencyState
     [Token(Token = "0x40005D6")]
     strong_1_joint,
     [Token(Token = "0x40005D7")]
-    strong_2_joint
+    strong_2_joint,
+    /// <summary>
+    /// No joints-frequency condition was met.
+    /// </summary>
+    poorConnection
 }

@@ -13,4 +13,12 @@ public struct JumpEventParams
     [Token(Token = "0x40005DC")]
     [FieldOffset(Offset = "0x8")]
     public float jumpForce;
+    /// <summary>
+    /// How far the jump button was charged, 0..100.
+    /// </summary>
+    public float progress;
+    /// <summary>
+    /// A boosted jump, which ends in a flip.
+    /// </summary>
+    public bool buff;
 }

@@ -54,7 +54,7 @@ public class KeyEventHandler : MonoBehaviour
 	{
 		if (this.currentCloseHandler != null)
 		{
-			this.currentCloseHandler.closeWindow();
+			this.currentCloseHandler.CloseEvent();
 			return;
 		}
 		CommonData.ApplicationQuit();

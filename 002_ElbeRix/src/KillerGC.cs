@@ -15,6 +15,11 @@ public class KillerGC : GameControllerBase
 
 	public int startEnemiesCount;
 
+	/// <summary>
+	/// Set once the level is won; later deaths and wins are ignored.
+	/// </summary>
+	public bool levelCompleted;
+
 	private int indexads;
 
 	protected override void Awake()
@@ -30,7 +35,7 @@ public class KillerGC : GameControllerBase
 			stickmanEnemy.OnLose += this.OnLose;
 		}
 		this.levelCompleted = false;
-		AnalyticsManager.ReportCustomEvent("GAME_TYPE_BATTLE_GAME_STARTED");
+		HandleFireBase.PushEvent("GAME_TYPE_BATTLE_GAME_STARTED");
 		int hard_Locations = CommonData.hard_Locations;
 		CommonData.hard_Locations = hard_Locations + 1;
 		this.indexads = (int)AdsManager.TYPEADS.HARD;
@@ -41,13 +46,13 @@ public class KillerGC : GameControllerBase
 		base.Start();
 		for (int i = 0; i < this.enemies.Count; i++)
 		{
-			this.enemies[i].GetStickmanController().CallPlayerSpawn();
+			this.enemies[i].GetStickmanController().Initialize(this.enemies[i].physicsAnimation);
 		}
 	}
 
 	public void InitializeGame()
 	{
-		PoolingData.GetBehavioural<ControllerHeroStickman>().ChangeWeaponByModule(CommonData.currentPlayerWeaponModule);
+		PoolingData.GetBehavioural<StickmanPlayer>().ChangeWeaponByModule(CommonData.currentPlayerWeaponModule);
 	}
 
 	public override void OnStartGameplay()
@@ -97,7 +102,7 @@ public class KillerGC : GameControllerBase
 		// Pays the ammo-based bonus plus the flat win amount. Example: a bonus of 30 with winMoney
 		// 100 pays 130.
 		int winLevelBonusByCurrentAmmo = SinglentonMonoBehaviour<AmmoController>.instance.GetWinLevelBonusByCurrentAmmo();
-		PoolingData.GetBehavioural<ControllerMoney>().AddMoneyGame(winLevelBonusByCurrentAmmo + CommonData.winMoney);
+		GameData.instance.AddMoney(winLevelBonusByCurrentAmmo + CommonData.winMoney);
 	}
 
 	public override void SkipLevel()
@@ -259,9 +264,7 @@ public class KillerGC : GameControllerBase
 	protected void OnLose()
 	{
 		CommonData.levelLost = true;
-		AnalyticsManager.ReportCustomEvent("level_fail", new object[]
-		{
-		});
+		HandleFireBase.PushEvent("level_fail");
 		this.OnPlayerDeath();
 	}
 
@@ -289,7 +292,7 @@ public class KillerGC : GameControllerBase
 		}
 		this.MakeWin();
 		Singleton.ResetInstance<BlackPanel>();
-		PoolingData.GetBehavioural<ControllerHeroStickman>().DisableHero();
+		PoolingData.GetBehavioural<StickmanPlayer>().DisableHero();
 		if (SinglentonMonoBehaviour<DialogController>.instance.IsOpen<TutorialForShotDialog>())
 		{
 			SinglentonMonoBehaviour<DialogController>.instance.HideDialog<TutorialForShotDialog>();
@@ -300,6 +303,6 @@ public class KillerGC : GameControllerBase
 
 	public override GameType GetGameType()
 	{
-		return GameType.KILLER;
+		return GameType.killer_Destroy;
 	}
 }

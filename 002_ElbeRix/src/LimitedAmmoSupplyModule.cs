@@ -11,6 +11,8 @@ public class LimitedAmmoSupplyModule : IAmmoSupplyModule
 
 	public LimitedAmmoSupplyModule(int _maxAmmo, int _currentAmmo)
 	{
+		this.maxAmmo = _maxAmmo;
+		this.currentAmmo = _currentAmmo;
 	}
 
 	/// <summary>

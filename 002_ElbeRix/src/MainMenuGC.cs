@@ -13,18 +13,32 @@ public class MainMenuGC : GameControllerBase
 
     protected override void Awake()
     {
+        base.Awake();
     }
 
     protected override void Start()
     {
+        base.Start();
+        InitializeGame();
     }
 
+    /// <summary>
+    /// The menu's player keeps following playerFollowTarget, at motionSpeed at most.
+    /// </summary>
     private void Update()
     {
+        targetPlayerPosition = playerFollowTarget.position;
+        Transform playerTransform = stickmanPlayer.transform;
+        playerTransform.position = Vector3.SmoothDamp(playerTransform.position, targetPlayerPosition, ref smoothDamp, Time.deltaTime, motionSpeed);
     }
 
+    /// <summary>
+    /// The menu has no level, so no game type.
+    /// </summary>
     public void InitializeGame()
     {
+        gameType = GameType.none;
+        gameState = GameState.before_start;
     }
 
     public void OnStartMotion()

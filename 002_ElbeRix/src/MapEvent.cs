@@ -20,26 +20,41 @@ public class MapEvent : MonoBehaviour, ILevelRestartable
 
     public void OnLevelRestart()
     {
+        this.triggerEnterEvent.currentEventState = EventState.none;
+        this.triggerStayEvent.currentEventState = EventState.none;
+        this.triggerExitEvent.currentEventState = EventState.none;
     }
 
     private void OnTriggerEnter(Collider collider)
     {
+        this.HandleTriggerEventInteraction(collider, this.triggerEnterEvent);
     }
 
     private void OnTriggerStay(Collider collider)
     {
+        this.HandleTriggerEventInteraction(collider, this.triggerStayEvent);
     }
 
     private void OnTriggerExit(Collider collider)
     {
+        this.HandleTriggerEventInteraction(collider, this.triggerExitEvent);
     }
 
+    // none: never used yet; ready_to_use: used, may run again after useDelay; used: spent.
     private void HandleTriggerEventInteraction(Collider collider, MapEvent.MapEventTrigger eventTrigger)
     {
+        if (((1 << collider.gameObject.layer) & this.triggerMask.value) != 0 && eventTrigger.repeatType != EventRepeatType.none
+            && (eventTrigger.currentEventState == EventState.none || (eventTrigger.currentEventState == EventState.ready_to_use && Time.time - eventTrigger.lastUseTime >= eventTrigger.useDelay)))
+        {
+            this.InvokeEvent(eventTrigger);
+        }
     }
 
     public void InvokeEvent(MapEvent.MapEventTrigger eventTrigger)
     {
+        eventTrigger.lastUseTime = Time.time;
+        eventTrigger.currentEventState = eventTrigger.repeatType == EventRepeatType.multiple ? EventState.ready_to_use : EventState.used;
+        eventTrigger.triggerEvent.InvokeAction(this);
     }
 
     private void OnDrawGizmos()
@@ -58,6 +73,14 @@ public class MapEvent : MonoBehaviour, ILevelRestartable
 
         public void InvokeAction(MapEvent _mapEvent)
         {
+            this.mapEvent = _mapEvent;
+            this.mapEvent.StartCoroutine(this.Invoke());
+        }
+
+        private System.Collections.IEnumerator Invoke()
+        {
+            yield return new WaitForSeconds(this.invokeDelay);
+            this.actionEvent.Invoke();
         }
     }
     /// <summary>

@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using DG.Tweening;
 using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class MenuCanvas : MonoBehaviour
@@ -52,14 +54,36 @@ public class MenuCanvas : MonoBehaviour
     /// </summary>
     public void FadeAlpha(bool inOrOut, [Optional] GameObject targetRoot, [Optional] CanvasRenderer[] exceptions)
     {
+        foreach (GameObject handledRoot in gameObject.HandleFadeObjects(targetRoot))
+        {
+            CanvasRenderer[] canvasRenderers = handledRoot.GetComponentsInChildren<CanvasRenderer>().Where((CanvasRenderer cr) => exceptions == null || !exceptions.Contains(cr)).ToArray();
+            foreach (CanvasRenderer cr2 in canvasRenderers)
+            {
+                cr2.SetAlpha(inOrOut ? 1 : 0);
+            }
+        }
     }
 
+    /// <summary>
+    /// Shows the popup growing from nothing, or shrinks it and then hides it (0.2 s, unscaled time).
+    /// </summary>
     public void ScalePopup(bool inOrOut, GameObject popup)
     {
+        if (inOrOut)
+        {
+            popup.SetActive(true);
+            popup.transform.localScale = Vector3.zero;
+            popup.transform.DOScale(1f, 0.2f).SetUpdate(true);
+        }
+        else
+        {
+            popup.transform.DOScale(0f, 0.2f).SetUpdate(true).OnComplete(() => popup.SetActive(false));
+        }
     }
 
     private void Awake()
     {
+        instance = this;
     }
 
     private void OnDisable()
@@ -72,10 +96,14 @@ public class MenuCanvas : MonoBehaviour
 
     private void OpenGame()
     {
+        levelGroup.SetActive(false);
+        mainGroup.SetActive(true);
+        FadeAlpha(true, mainGroup, fadeExceptions);
     }
 
     private void Start()
     {
+        OpenGame();
     }
 
     /// <summary>
@@ -87,65 +115,103 @@ public class MenuCanvas : MonoBehaviour
 
     public void ActivateSettingGroup(bool activate)
     {
+        ScalePopup(activate, settingGroup.gameObject);
     }
 
     public void ActivateDailyRewardPopup(bool activate)
     {
+        ScalePopup(activate, dailyRewardPopup.gameObject);
     }
 
     public void ActivateAchievementPopup(bool activate)
     {
+        ScalePopup(activate, achievementPopUp.gameObject);
     }
 
     public void ActivateRemoveAdsPopup(bool activate)
     {
+        ScalePopup(activate, removeAdsPopup);
     }
 
     public void ActivateGiftBoxPopup(bool activate)
     {
+        ScalePopup(activate, giftBoxPopup);
     }
 
     public void ActivateOutfitCanvasManager(bool activate)
     {
+        FadeAlpha(!activate, mainGroup, fadeExceptions);
+        outfitCanvasManager.Activate(activate);
     }
 
     public void ActivatePoseCanvasManager(bool activate)
     {
+        FadeAlpha(!activate, mainGroup, fadeExceptions);
+        stuntShopManager.Activate(activate);
     }
 
     public void ActivateShopManager(bool activate)
     {
+        FadeAlpha(!activate, mainGroup, fadeExceptions);
+        shopManager.Activate(activate, ShopManager.State.none);
     }
 
     public void ButtonMoreCoin()
     {
+        ActivateShopManager(true);
+        shopManager.SwitchToCoinGroup();
     }
 
     public void ActivateLevelsGroup(bool activate)
     {
+        mainGroup.SetActive(!activate);
+        levelGroup.SetActive(activate);
+        FadeAlpha(true, activate ? levelGroup : mainGroup, fadeExceptions);
     }
 
     public void ActivateModeRunning()
     {
+        ActivateLevelsGroup(true);
+        SwitchModeRunning();
     }
 
     public void ActivateModeDestroy()
     {
+        ActivateLevelsGroup(true);
+        SwitchModeDestroy();
     }
 
     public void SwitchModeRunning()
     {
+        runningButtonsGroup.gameObject.SetActive(true);
+        destroyButtonsGroup.gameObject.SetActive(false);
+        fogRunning.SetActive(true);
+        fogDestroy.SetActive(false);
     }
 
     public void SwitchModeDestroy()
     {
+        runningButtonsGroup.gameObject.SetActive(false);
+        destroyButtonsGroup.gameObject.SetActive(true);
+        fogRunning.SetActive(false);
+        fogDestroy.SetActive(true);
     }
 
     public void SwitchModeCombine()
     {
     }
 
+    /// <summary>
+    /// Starts level id of mode type ((int)GameType): the killer controller reads its level from
+    /// CommonData.currentLevelIndex, and the level's scene builder gives the controller its
+    /// levelID and levelType.
+    /// </summary>
     public void HandleButtonClick(int id, int type)
     {
+        if (type == (int)GameType.killer_Destroy)
+        {
+            CommonData.currentLevelIndex = id - 1;
+        }
+        SceneManager.LoadScene(GameControllerBase.LevelSceneName((GameType)type, id));
     }
 }

@@ -56,24 +56,32 @@ public class MenuLevelButtonsGroup : MonoBehaviour, IEnhancedScrollerDelegate
 	[Address(RVA = "0x817F74", Offset = "0x817F74", VA = "0x817F74")]
 	private void Start()
 	{
+		this.Initialize();
 	}
 
 	[Token(Token = "0x600089A")]
 	[Address(RVA = "0x8180BC", Offset = "0x8180BC", VA = "0x8180BC")]
 	private void JumpToTarget()
 	{
+		this.scroller.JumpToDataIndex(this.target);
+		this.scroll = false;
 	}
 
 	[Token(Token = "0x600089B")]
 	[Address(RVA = "0x817C9C", Offset = "0x817C9C", VA = "0x817C9C")]
 	public void HandleButtonClick(int _levelID, int _levelType)
 	{
+		this.menuCanvas.HandleButtonClick(_levelID, _levelType);
 	}
 
 	[Token(Token = "0x600089C")]
 	[Address(RVA = "0x816364", Offset = "0x816364", VA = "0x816364")]
 	public void Initialize()
 	{
+		this.LoadData();
+		this.scroller.Delegate = this;
+		this.scroller.ReloadData(0f);
+		this.scroll = true;
 	}
 
 	/// <summary>
@@ -84,12 +92,34 @@ public class MenuLevelButtonsGroup : MonoBehaviour, IEnhancedScrollerDelegate
 	[Address(RVA = "0x8180FC", Offset = "0x8180FC", VA = "0x8180FC")]
 	private void OnEnable()
 	{
+		// The scroller is reloaded a frame later, once the shown group has its layout.
+		this._reloadScrollerFrameCountLeft = 1;
 	}
 
 	[Token(Token = "0x600089E")]
 	[Address(RVA = "0x818004", Offset = "0x818004", VA = "0x818004")]
 	private void LoadData()
 	{
+		// One row per cell view, as many levels as a cell view has buttons; the target row holds
+		// the first level not yet won.
+		GamePlayConfig gamePlayConfig = GameConfig.instance.gamePlayConfig;
+		int levelsCount = (this.levelType == (int)GameType.killer_Destroy) ? gamePlayConfig.destroyMode.Count : gamePlayConfig.runningMode.Count;
+		int levelsPerRow = this.cellViewPrefab.GetComponentsInChildren<MenuLevelButton>(true).Length;
+		int firstNotWon = PlayerPrefs.GetInt(DataString.LEVEL_WON_ + this.levelType) + 1;
+		this._dataLevels = new List<DataLevel>();
+		for (int i = 1; i <= levelsCount; i += levelsPerRow)
+		{
+			DataLevel dataLevel = new DataLevel
+			{
+				startLevel = i,
+				endLevel = Mathf.Min(i + levelsPerRow - 1, levelsCount)
+			};
+			if (dataLevel.startLevel <= firstNotWon && firstNotWon <= dataLevel.endLevel)
+			{
+				this.target = this._dataLevels.Count;
+			}
+			this._dataLevels.Add(dataLevel);
+		}
 	}
 
 	/// <summary>
@@ -99,20 +129,32 @@ public class MenuLevelButtonsGroup : MonoBehaviour, IEnhancedScrollerDelegate
 	[Address(RVA = "0x818144", Offset = "0x818144", VA = "0x818144")]
 	private void LateUpdate()
 	{
+		if (this._reloadScrollerFrameCountLeft > 0)
+		{
+			this._reloadScrollerFrameCountLeft--;
+			if (this._reloadScrollerFrameCountLeft == 0)
+			{
+				this.Initialize();
+			}
+		}
+		if (this.scroll)
+		{
+			this.JumpToTarget();
+		}
 	}
 
 	[Token(Token = "0x60008A0")]
 	[Address(RVA = "0x818194", Offset = "0x818194", VA = "0x818194", Slot = "4")]
 	public int GetNumberOfCells(EnhancedScroller scroller)
 	{
-		return default(int);
+		return this._dataLevels.Count;
 	}
 
 	[Token(Token = "0x60008A1")]
 	[Address(RVA = "0x8181E0", Offset = "0x8181E0", VA = "0x8181E0", Slot = "5")]
 	public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
 	{
-		return default(float);
+		return this.cellViewPrefab.GetComponent<RectTransform>().rect.height;
 	}
 
 	/// <summary>
@@ -123,6 +165,13 @@ public class MenuLevelButtonsGroup : MonoBehaviour, IEnhancedScrollerDelegate
 	[Address(RVA = "0x818248", Offset = "0x818248", VA = "0x818248", Slot = "6")]
 	public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
 	{
-		return default(EnhancedScrollerCellView);
+		CellViewGroupLevel cellView = scroller.GetCellView(this.cellViewPrefab) as CellViewGroupLevel;
+		foreach (MenuLevelButton button in cellView.GetComponentsInChildren<MenuLevelButton>(true))
+		{
+			button.manager = this;
+			button.levelType = this.levelType;
+		}
+		cellView.SetData(this._dataLevels[dataIndex]);
+		return cellView;
 	}
 }

@@ -20,5 +20,7 @@ public class MoveTexture : MonoBehaviour
 	[Address(RVA = "0x818398", Offset = "0x818398", VA = "0x818398")]
 	private void Update()
 	{
+		this.offset += this.speed * Time.deltaTime;
+		base.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(this.offset, 0f);
 	}
 }

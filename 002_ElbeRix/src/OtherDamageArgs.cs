@@ -8,4 +8,5 @@ public class OtherDamageArgs
     /// </summary>
     public Type type;
     public object argValue;
+    public OtherDamageType damageType;
 }

@@ -59,25 +59,39 @@ public class OutfitBarPropertyDisplayer : OutfitPropertyDisplayer
 	[Address(RVA = "0x9A04C8", Offset = "0x9A04C8", VA = "0x9A04C8")]
 	public void Initialize()
 	{
+		if (!this.initialized)
+		{
+			this.startSizeDelta = this.propertyValueRect.sizeDelta;
+			this.initialized = true;
+		}
 	}
 
 	[Token(Token = "0x60008AE")]
 	[Address(RVA = "0x9A0508", Offset = "0x9A0508", VA = "0x9A0508", Slot = "4")]
 	public override string PropertyName()
 	{
-		return null;
+		return this.propertyName;
 	}
 
 	[Token(Token = "0x60008AF")]
 	[Address(RVA = "0x9A0510", Offset = "0x9A0510", VA = "0x9A0510", Slot = "5")]
 	public override void ShowProperty(bool show)
 	{
+		base.gameObject.SetActive(show);
 	}
 
+	/// <summary>
+	/// _value is the share of the bar (0 to 1): the bar's width is that share of its full width,
+	/// in whole separations in integer mode.
+	/// </summary>
 	[Token(Token = "0x60008B0")]
 	[Address(RVA = "0x9A0584", Offset = "0x9A0584", VA = "0x9A0584", Slot = "6")]
 	public override void SetPropertyValue(float _value)
 	{
+		this.Initialize();
+		this.value = _value;
+		float share = (this.mode == OutfitBarPropertyDisplayer.FloatPropertyDrawerMode.integer) ? (Mathf.Round(_value * this.separationsAmount) / this.separationsAmount) : _value;
+		this.propertyValueRect.sizeDelta = new Vector2(this.startSizeDelta.x * share, this.startSizeDelta.y);
 	}
 
 	[Token(Token = "0x60008B1")]

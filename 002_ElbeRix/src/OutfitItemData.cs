@@ -9,6 +9,10 @@ public struct OutfitItemData
     public string outfitItemName;
     public int outfitItemID;
     public int price;
+    /// <summary>
+    /// How the item is had in the shop: bought for price, or unlocked by a video (or a reward).
+    /// </summary>
+    public OutfitItemButton.Species species;
     public OutfitItemPurchaseState state;
     public UnityEngine.Transform outfitPrefab;
     public System.Collections.Generic.List<OutfitSerializableFloatProperty> properties;

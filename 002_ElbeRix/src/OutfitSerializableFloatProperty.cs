@@ -6,16 +6,17 @@ public class OutfitSerializableFloatProperty : OutfitProperty<float>
 {
 	public override float GetValue()
 	{
-		return 0f;
+		return this.value;
 	}
 
 	public override void SetValue(float get)
 	{
+		this.value = get;
 	}
 
 	public override string GetPropertyName()
 	{
-		return null;
+		return this.name;
 	}
 
 	/// <summary>

@@ -5,15 +5,17 @@ public class OutfitTextPropertyDisplayer : OutfitPropertyDisplayer
 {
 	public override string PropertyName()
 	{
-		return null;
+		return this.propertyName;
 	}
 
 	public override void ShowProperty(bool show)
 	{
+		base.gameObject.SetActive(show);
 	}
 
 	public override void SetPropertyValue(float value)
 	{
+		this.propertyValueText.text = value.ToString();
 	}
 
 	public OutfitTextPropertyDisplayer()

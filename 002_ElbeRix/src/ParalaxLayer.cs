@@ -15,4 +15,9 @@ public class ParalaxLayer
 
     [HideInInspector]
     public List<Transform> items;
+
+    public Transform paralaxHolder;
+    public Transform paralaxPrefab;
+    public int renderOrder;
+    public float spriteSpace;
 }

@@ -24,6 +24,16 @@ public class Rope : MonoBehaviour
 
     void Start()
     {
+        this.ropePiecesInfo = new TransformInfo[this.ropePieces.Length];
+        for (int i = 0; i < this.ropePieces.Length; i++)
+        {
+            Transform t = this.ropePieces[i].transform;
+            this.ropePiecesInfo[i] = new TransformInfo { localPosition = t.localPosition, localRotation = t.localRotation, localScale = t.localScale };
+        }
+        if (this.activated)
+        {
+            this.ActivateRope();
+        }
     }
 
     // Reset rope (to restart a level).
@@ -32,8 +42,8 @@ public class Rope : MonoBehaviour
         // First reset rope piece transform information and then its ridigbody constraints (because otherwise error show up).
         for (int i = 0; i < this.ropePieces.Length; i++)
         {
-            this.ropePieces[i].transform.localPosition = this.ropePiecesInfo[i].position;
-            this.ropePieces[i].transform.localEulerAngles = this.ropePiecesInfo[i].angles;
+            this.ropePieces[i].transform.localPosition = this.ropePiecesInfo[i].localPosition;
+            this.ropePieces[i].transform.localRotation = this.ropePiecesInfo[i].localRotation;
             this.ropePieces[i].transform.localScale = this.ropePiecesInfo[i].localScale;
             this.ropePieces[i].velocity = Vector3.zero;
             this.ropePieces[i].angularVelocity = Vector3.zero;

@@ -25,13 +25,13 @@ public class RotatingBlade : MonoBehaviour, IMapElement
     // Start using the element.
     public void StartUse()
     {
-
+        isUsed = true;
     }
 
     // Stop using the element.
     public void StopUse()
     {
-
+        isUsed = false;
     }
 
     void Awake()
@@ -45,6 +45,10 @@ public class RotatingBlade : MonoBehaviour, IMapElement
         foreach (Rigidbody rb in this.razorsRb)
         {
             rb.isKinematic = true;
+        }
+        if (isUsed)
+        {
+            transform.Rotate(0f, 0f, this.rotationSpeed * Time.fixedDeltaTime);
         }
     }
 }

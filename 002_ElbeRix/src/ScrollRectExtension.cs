@@ -19,7 +19,7 @@ public class ScrollRectExtension
 		{
 			// The layout is rebuilt first so the positions read below are current.
 			Canvas.ForceUpdateCanvases();
-			content.anchoredPosition = (Vector2)mScrollRect.transform.InverseTransformPoint(content.position) - (Vector2)mScrollRect.transform.InverseTransformPoint(ScrollRectExtension.GetWorldPointInWidget(target, ScrollRectExtension.GetWidgetWorldPoint(target)));
+			content.anchoredPosition = (Vector2)mScrollRect.transform.InverseTransformPoint(content.position) - (Vector2)mScrollRect.transform.InverseTransformPoint(ScrollRectExtension.GetWidgetWorldPoint(target));
 		}
 	}
 

@@ -19,6 +19,11 @@ public partial class Seesaw : MonoBehaviour
 		}
 	}
 
+	private void Activate()
+	{
+		this.rigidbody.isKinematic = false;
+	}
+
 	private void Update()
 	{
 		if (this.rigidbody.isKinematic)

@@ -30,18 +30,29 @@ public class SettingManager : MonoBehaviour
 
 	private void OnEnable()
 	{
+		this.buttonSound.sprite = GameData.instance.sound == 1 ? this.onSound : this.offSound;
+		this.buttonMusic.sprite = GameData.instance.music == 1 ? this.onMusic : this.offMusic;
+		this.buttonVibrate.sprite = GameData.instance.vibrate == 1 ? this.onVibrate : this.offVibrate;
 	}
 
 	public void ButtonSetSound()
 	{
+		GameData.instance.sound = GameData.instance.sound == 1 ? 0 : 1;
+		this.buttonSound.sprite = GameData.instance.sound == 1 ? this.onSound : this.offSound;
+		SoundManager.Instance.setSound(GameData.instance.sound == 1);
 	}
 
 	public void ButtonMussic()
 	{
+		GameData.instance.music = GameData.instance.music == 1 ? 0 : 1;
+		this.buttonMusic.sprite = GameData.instance.music == 1 ? this.onMusic : this.offMusic;
+		SoundManager.Instance.setMusic(GameData.instance.music == 1);
 	}
 
 	public void ButtonSetVibrate()
 	{
+		GameData.instance.vibrate = GameData.instance.vibrate == 1 ? 0 : 1;
+		this.buttonVibrate.sprite = GameData.instance.vibrate == 1 ? this.onVibrate : this.offVibrate;
 	}
 
 	public void ButtonRate()
@@ -57,7 +68,7 @@ public class SettingManager : MonoBehaviour
 
 	public void ButtonFollowUs()
 	{
-
+		Application.OpenURL(ConfigGame.FollowUs_full);
 	}
 
 	public void ButtonPrivacy()
@@ -70,9 +81,9 @@ public class SettingManager : MonoBehaviour
 		string returnString = "";
 		foreach (char character in url)
 		{
-			if (Uri.IsHexDigit(character))
+			if (char.IsWhiteSpace(character))
 			{
-				returnString += '%' + String.Format("{0:X}", (Convert.ToInt32(character)));
+				returnString += '%' + String.Format("{0:X2}", (Convert.ToInt32(character)));
 			}
 			else
 			{
@@ -87,26 +98,26 @@ public class SettingManager : MonoBehaviour
 		set
 		{
 			// The fill is level / 4, so level 2 fills 0.5 and the top level 3 fills 0.75.
-			this.slowMotionImageFill.fillAmount = (float)GlobalProperties.Instance.MyData.SlowMotionTime / 4f;
+			this.slowMotionImageFill.fillAmount = (float)GameData.instance.slowMotionSpeed / 4f;
 		}
 	}
 
 	public void IncreaseSlowMotion()
 	{
 		// Together with the check in ReduceSlowMotion, this keeps the level within 0–3.
-		if (GlobalProperties.Instance.MyData.SlowMotionTime >= 3)
+		if (GameData.instance.slowMotionSpeed >= 3)
 			return;
 
-		GlobalProperties.Instance.MyData.SlowMotionTime += 1;
+		GameData.instance.slowMotionSpeed += 1;
 		this.SetSlowMotionImage = 1;
 	}
 
 	public void ReduceSlowMotion()
 	{
-		if (GlobalProperties.Instance.MyData.SlowMotionTime <= 0)
+		if (GameData.instance.slowMotionSpeed <= 0)
 			return;
 
-		GlobalProperties.Instance.MyData.SlowMotionTime -= 1;
+		GameData.instance.slowMotionSpeed -= 1;
 		this.SetSlowMotionImage = 1;
 	}
 }

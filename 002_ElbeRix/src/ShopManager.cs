@@ -28,6 +28,10 @@ public class ShopManager : MonoBehaviour
     [SerializeField] private GameObject offPose;
     [SerializeField] private GameObject offCoin;
 
+    [SerializeField] private GameObject iconOutfit;
+    [SerializeField] private GameObject iconPose;
+    [SerializeField] private GameObject iconCoin;
+
     [Header("For tweaking only")]
     public CanvasRenderer[] fadeExceptions;
 #pragma warning restore CS0649
@@ -144,18 +148,52 @@ public class ShopManager : MonoBehaviour
 
     public void SwitchToOutfit()
     {
+        outfitGroup.gameObject.SetActive(true);
+        stuntShopManager.gameObject.SetActive(false);
+        coinManager.gameObject.SetActive(false);
+        SwitchIcon(State.outfit);
     }
 
     public void SwitchToPose()
     {
+        outfitGroup.gameObject.SetActive(false);
+        stuntShopManager.gameObject.SetActive(true);
+        coinManager.gameObject.SetActive(false);
+        SwitchIcon(State.pose);
     }
 
     public void SwitchToCoinGroup()
     {
+        outfitGroup.gameObject.SetActive(false);
+        stuntShopManager.gameObject.SetActive(false);
+        coinManager.gameObject.SetActive(true);
+        SwitchIcon(State.coin);
     }
 
     void SwitchIcon(State state)
     {
+        iconOutfit.SetActive(state == State.outfit);
+        iconPose.SetActive(state == State.pose);
+        iconCoin.SetActive(state == State.coin);
+    }
+
+    /// <summary>
+    /// Adds the coins through the coin effect, which counts the shown balance up.
+    /// </summary>
+    public void cashCoin(int get)
+    {
+        EffectMoreCoin.instance.MoreMoney(get);
+    }
+
+    /// <summary>
+    /// Adds add coins (0 adds none) and, when refresh is set, shows the balance from GameData,
+    /// grouped by thousands when formatted is set.
+    /// </summary>
+    public void Money(bool refresh, bool formatted, int add)
+    {
+        GameData.instance.AddMoney(add);
+        if (refresh)
+            moneyText.text = formatted ? GameData.instance.GetFormatedMoneyText() : GameData.instance.money.ToString();
     }
 
     public CoinManager GetCoinManager()

@@ -24,8 +24,8 @@ public class SoundManager : MonoBehaviour
 
 	void Start()
 	{
-		setSound(TormeMexUtilities.SaveLocal.GetSound());
-		setMusic(TormeMexUtilities.SaveLocal.GetMusic());
+		setSound(GameData.instance.sound == 1);
+		setMusic(GameData.instance.music == 1);
 	}
 
 	public void setSound(bool isMute)
@@ -48,12 +48,12 @@ public class SoundManager : MonoBehaviour
 
 	public bool isSoundON()
 	{
-		return TormeMexUtilities.SaveLocal.GetSound();
+		return GameData.instance.sound == 1;
 	}
 
 	private bool isMusicON()
 	{
-		return TormeMexUtilities.SaveLocal.GetMusic();
+		return GameData.instance.music == 1;
 	}
 
 	public void setMusic(bool isMute)

@@ -3,17 +3,11 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
-[ExecuteInEditMode]
-public class StartMoveCamera : MonoBehaviour
+public partial class StartMoveCamera : MonoBehaviour
 {
     public float xPos = 10;
     public float yPos = 0;
     public float zPos = -20;
-
-    void Start()
-    {
-        StartCoroutine(Enter());
-    }
 
     IEnumerator Enter()
     {

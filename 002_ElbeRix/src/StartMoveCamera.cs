@@ -14,6 +14,7 @@ public partial class StartMoveCamera : MonoBehaviour
 	private void Start()
 	{
 		base.StartCoroutine(this.StartCamera());
+		base.StartCoroutine(this.Enter());
 	}
 
 	/// <summary>
@@ -24,17 +25,17 @@ public partial class StartMoveCamera : MonoBehaviour
 	{
 		if (Application.isPlaying)
 		{
-			MasterManager.Instance.CanControl = false;
-			// Waits for the end of the frame before reading the player from MasterManager.
+			SinglentonMonoBehaviour<InputManager>.instance.gameObject.SetActive(false);
+			// Waits for the end of the frame before reading the player from the game controller.
 			yield return new UnityEngine.WaitForEndOfFrame();
 			CameraFollow cameraFollow = this.cameraFollow;
-			cameraFollow.target = MasterManager.Instance.player.transform;
+			cameraFollow.target = GameControllerBase.instance.stickmanPlayer.transform;
 			Camera component = this.GetComponent<Camera>();
 			component.orthographic = true;
 			this.CheckTarget();
 			yield return new UnityEngine.WaitForEndOfFrame();
 			// Control returns one frame after the target check.
-			MasterManager.Instance.CanControl = true;
+			SinglentonMonoBehaviour<InputManager>.instance.gameObject.SetActive(true);
 		}
 		yield break;
 	}
@@ -46,7 +47,7 @@ public partial class StartMoveCamera : MonoBehaviour
 		component.orthographic = true;
 		this.CheckTarget();
 		yield return new UnityEngine.WaitForEndOfFrame();
-		MasterManager.Instance.CanControl = true;
+		SinglentonMonoBehaviour<InputManager>.instance.gameObject.SetActive(true);
 		yield break;
 	}
 
@@ -72,6 +73,11 @@ public partial class StartMoveCamera : MonoBehaviour
 	private void EndMoveCamera()
 	{
 		this.CameraMoveToTarget();
+	}
+
+	private void CameraMoveToTarget()
+	{
+		this.cameraFollow.transform.position = this.cameraFollow.target.position + this.cameraFollow.followOffset;
 	}
 
 	[SerializeField]

@@ -35,11 +35,13 @@ public partial class StickmanEnemy : MonoBehaviour
 		this.Initialize();
 	}
 	/// <summary>
-	/// Runs from Awake. Custom health is applied before the healthbar is sized. The head collider
-	/// must be assigned before HandleEvents, which looks up its StickmanPhysicsLimb.
+	/// Runs from Awake. Health starts at maxHealth unless custom settings give one, applied before
+	/// the healthbar is sized. The head collider must be assigned before HandleEvents, which looks up
+	/// its StickmanPhysicsLimb.
 	/// </summary>
 	private void Initialize()
 	{
+		this.health = this.maxHealth;
 		if (this.useCustomSettings)
 		{
 			EnemyWeaponCustomSettings enemyWeaponCustomSettings = this.enemyWeaponCustomSettings;
@@ -76,8 +78,8 @@ public partial class StickmanEnemy : MonoBehaviour
 		this.physicsAnimation.physicsController.headSphereCollider = transform.GetComponent(component.colliderSettings.colliderComponent) as Collider;
 		this.enemyWeapon.physicsAnimation = this.physicsAnimation;
 		this.stickmanWeaponIK.weaponSettings = this.enemyWeapon.weaponSettings;
-		// GameController.instance and its player must already exist when this enemy wakes.
-		this.stickmanWeaponIK.aimTarget = GameController.instance.player.stickmanController.comSphere.transform;
+		// GameControllerBase.instance and its player must already exist when this enemy wakes.
+		this.stickmanWeaponIK.aimTarget = GameControllerBase.instance.stickmanPlayer.physicsAnimationController.physicsController.comSphere.transform;
 		this.HandleEvents();
 		if (this.stickmanEnemyState == StickmanEnemyState.RunningToPlayer)
 		{
@@ -107,7 +109,7 @@ public partial class StickmanEnemy : MonoBehaviour
 	}
 	public float DistanceToPlayer()
 	{
-		return Vector2.Distance(this.physicsAnimation.physicsController.comSphere.transform.position, GameController.instance.player.stickmanController.comSphere.transform.position);
+		return Vector2.Distance(this.physicsAnimation.physicsController.comSphere.transform.position, GameControllerBase.instance.stickmanPlayer.physicsAnimationController.physicsController.comSphere.transform.position);
 	}
 	private void OnDestroy()
 	{
@@ -142,7 +144,7 @@ public partial class StickmanEnemy : MonoBehaviour
 	{
 		float damage = args.getDamage(1500f);
 		Debug.Log("On Collision Damage " + damage.ToString());
-		this.OnLimbCollision(args.collision, limb, null);
+		this.OnLimbCollision(args.collision, limb, default(LimbCollisionDamage));
 	}
 	public void OnLimbBulletDamage(BulletDamageArgs args, StickmanPhysicsLimb limb)
 	{
@@ -158,6 +160,7 @@ public partial class StickmanEnemy : MonoBehaviour
 			float damage = 15f;
 			this.health -= damage;
 			Debug.Log("Enemy Damage " + damage.ToString());
+			this.OnHealthChange();
 		}
 		else if (args.damageType == OtherDamageType.RotatingSaw)
 		{
@@ -170,18 +173,27 @@ public partial class StickmanEnemy : MonoBehaviour
 		{
 			float damage = 25000f;
 			this.health -= damage;
+			this.OnHealthChange();
 		}
 	}
+	/// <summary>
+	/// Runs once: a dead enemy takes no second death.
+	/// </summary>
 	private void OnDeath()
 	{
+		if (this.stickmanEnemyState == StickmanEnemyState.dead)
+		{
+			return;
+		}
+		this.stickmanEnemyState = StickmanEnemyState.dead;
 		// Only the head's listeners are removed here; the per-limb listeners added in Initialize
 		// stay attached.
 		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.RemoveAllListeners();
 		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.RemoveAllListeners();
 		EnemyDeathEvent enemyDeathEvent = new EnemyDeathEvent(this);
-		EventManager.Broadcast<EnemyDeathEvent>(enemyDeathEvent);
+		EventDispatcher<EnemyDeathEvent>.Dispatch(EnemyDeathEvent.eventName, enemyDeathEvent);
 		this.healthbar.Hide(0f);
-		base.StartCoroutine(this.death());
+		base.StartCoroutine(this.deathRoutine());
 		if (this.enemyWeapon.spawnedWeapon != null)
 		{
 			this.enemyWeapon.Drop(0f);
@@ -199,7 +211,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		{
 			// The fade starts 3 seconds after the thrown weapon breaks and lasts 3 seconds,
 			// shrinking down to scale 0.1.
-			this.enemyWeapon.spawnedWeapon.GetComponentInChildren<Weapon>().breakEvent.AddListener(delegate()
+			this.enemyWeapon.spawnedWeapon.GetComponentInChildren<WeaponBase>().breakEvent.AddListener(delegate()
 			{
 				DOVirtual.DelayedCall(3f, delegate()
 				{
@@ -224,6 +236,63 @@ public partial class StickmanEnemy : MonoBehaviour
 	{
 		this.playerJumped = true;
 	}
+	/// <summary>
+	/// The enemy's physics body.
+	/// </summary>
+	public StickmanPhysicsController GetStickmanController()
+	{
+		return this.physicsAnimation.physicsController;
+	}
+	/// <summary>
+	/// Kills the enemy from outside (a skipped level): its health goes to 0.
+	/// </summary>
+	public void CallDeath()
+	{
+		this.health = 0f;
+		this.OnHealthChange();
+	}
+	/// <summary>
+	/// Killed from outside (the circular saw), as CallDeath.
+	/// </summary>
+	public void Death(DeathData deathData, float delay, bool splitLimbs, bool disintegrate)
+	{
+		this.CallDeath();
+	}
+	/// <summary>
+	/// The body goes limp the frame the enemy dies; OnDeath removes it after destroyDelay.
+	/// </summary>
+	private IEnumerator deathRoutine()
+	{
+		this.physicsAnimation.usePhysicsAnimation = false;
+		yield break;
+	}
+	/// <summary>
+	/// While the enemy lives, every randomAnimatinosDelay seconds one of its random animations plays
+	/// with randomAnimationChance.
+	/// </summary>
+	private IEnumerator randomAnimationLoop()
+	{
+		while (this.stickmanEnemyState != StickmanEnemyState.dead)
+		{
+			yield return new WaitForSeconds(this.randomAnimatinosDelay);
+			if (UnityEngine.Random.value < this.randomAnimationChance)
+			{
+				this.physicsAnimation.PlayNonPhysicsAnimation(this.randomAnimationsNames[UnityEngine.Random.Range(0, this.randomAnimationsNames.Count)]);
+			}
+		}
+	}
+	/// <summary>
+	/// While the enemy lives, its limbs' spin is stopped after every physics step, so it keeps its
+	/// pose until it dies.
+	/// </summary>
+	private IEnumerator stabilizeStickmanLimbs()
+	{
+		while (this.stickmanEnemyState != StickmanEnemyState.dead)
+		{
+			yield return new WaitForFixedUpdate();
+			this.physicsAnimation.physicsController.StabilizePose();
+		}
+	}
 	private void EquipWeapon(EnemyWeaponCustomSettings s)
 	{
 		this.enemyWeapon.distToEnemy = s.distToEnemy;
@@ -244,8 +313,8 @@ public partial class StickmanEnemy : MonoBehaviour
 			this.playerJumped = false;
 			if (UnityEngine.Random.value < this.chanceToSplitLimbs)
 			{
-				StickmanController stickmanController = UnityEngine.Object.FindObjectOfType<StickmanController>();
-				Vector2 direction = stickmanController.comSphere.transform.position - this.physicsAnimation.physicsController.comSphere.transform.position;
+				StickmanPlayer stickmanController = UnityEngine.Object.FindObjectOfType<StickmanPlayer>();
+				Vector2 direction = stickmanController.physicsAnimationController.physicsController.comSphere.transform.position - this.physicsAnimation.physicsController.comSphere.transform.position;
 				// Force grows with distance to the player: 4 units at splitAwayForce 100 gives
 				// 400.
 				float force = direction.magnitude * this.splitAwayForce;
@@ -253,7 +322,7 @@ public partial class StickmanEnemy : MonoBehaviour
 				// gives 3. A percentage above 1 makes GetRange throw.
 				IEnumerable<Collider> colliders = this.physicsAnimation.physicsController.limbColliders.ToList<Collider>().GetRange(0, (int)((float)this.physicsAnimation.physicsController.limbColliders.Count * this.splitLimbsPercent));
 				this.physicsAnimation.physicsController.SplitOut(colliders, direction, force);
-				StickmanPhysicsController component = UnityEngine.Object.FindObjectOfType<StickmanController>().GetComponent<StickmanPhysicsController>();
+				StickmanPhysicsController component = UnityEngine.Object.FindObjectOfType<StickmanPlayer>().GetComponent<StickmanPhysicsController>();
 				// The player's joint-attach mode is switched off for the split. It is set again
 				// with a last argument of 0.05 once the limbs are gone.
 				component.EnableJointsAttachMode(false, 0f, 0f);
@@ -277,6 +346,14 @@ public partial class StickmanEnemy : MonoBehaviour
 	[SerializeField]
 	public StickmanEnemyWeaponType weaponType;
 	public StickmanEnemyState stickmanEnemyState;
+	/// <summary>
+	/// The enemy's death: the camera follow to run when it dies (tFollowSettings).
+	/// </summary>
+	public DeathData death;
+	/// <summary>
+	/// Raised when this enemy makes the level lost; the killer level's controller listens.
+	/// </summary>
+	public event Action OnLose;
 	[Header("Health")]
 	public float maxHealth;
 	private float _health;

@@ -1,7 +1,8 @@
 /// <summary>
-/// alive is 0, so a default-initialized enemy state reads as alive.
+/// alive is 0, so a default-initialized enemy state reads as alive. RunningToPlayer,
+/// MirroringPlayer and Boss are living enemies' behaviours; any enemy is dead once it dies.
 /// </summary>
 public enum StickmanEnemyState
 {
-    alive, dead
+    alive, dead, RunningToPlayer, MirroringPlayer, Boss
 }

@@ -37,6 +37,9 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 	/// </summary>
 	public void Initialize()
 	{
+		this.connectedSpecializedLimbs = StickmanSkeletonUtils.GetConnectedSpecializedLimbs(this.animationController, this.physicsController);
+		StickmanPhysicsAnimation.PhysicsLimbs.AddRange(this.connectedSpecializedLimbs.Values);
+		this.animationControllerStartPosition = this.animationController.transform.position;
 		this.connectedLimbs = new Dictionary<StickmanSkeletonLimb, StickmanSkeletonLimb>();
 		foreach (StickmanSkeletonLimb limb in this.physicsController.limbs)
 		{
@@ -58,13 +61,13 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 		StickmanAnimationLimb extendedHandLimb = this.connectedSpecializedLimbs.Keys.ToList<StickmanAnimationLimb>().Find((StickmanAnimationLimb s) => s.physicsLimb.ToLower().Contains("l") && s.physicsLimb.ToLower().Contains("forearm"));
 		this.stickmanWeaponIK.extendedHand = extendedHandLimb;
 		this.stickmanWeaponIK.extendedHandPhysicsLimb = this.connectedSpecializedLimbs[extendedHandLimb];
-		// Every "forearm" name contains "r", so this filter also passes the left forearm. The
-		// first forearm in list order is taken.
+		// Picks the right forearm: the name must contain "forearm" and an "r" outside that word
+		// (every "forearm" has one of its own).
 		StickmanSkeletonLimb stickmanSkeletonLimbPocket = (from s in this.physicsController.limbs
-		where s.physicsLimb.ToLower().Contains("r")
+		where s.physicsLimb.ToLower().Replace("forearm", "").Contains("r")
 		select s).ToList<StickmanSkeletonLimb>().Find((StickmanSkeletonLimb s) => s.physicsLimb.ToLower().Contains("forearm"));
 		StickmanSkeletonLimb pocketAnimatedLimb = this.connectedLimbs[stickmanSkeletonLimbPocket];
-		StickmanAnimationLimb twistHandLimb = this.connectedSpecializedLimbs.Keys.ToList<StickmanAnimationLimb>().Find((StickmanAnimationLimb s) => s.physicsLimb.ToLower().Contains("r") && s.physicsLimb.ToLower().Contains("forearm"));
+		StickmanAnimationLimb twistHandLimb = this.connectedSpecializedLimbs.Keys.ToList<StickmanAnimationLimb>().Find((StickmanAnimationLimb s) => s.physicsLimb.ToLower().Replace("forearm", "").Contains("r") && s.physicsLimb.ToLower().Contains("forearm"));
 		this.stickmanWeaponIK.twistHand = twistHandLimb;
 		this.stickmanWeaponIK.twistHandPhysicsLimb = this.connectedSpecializedLimbs[twistHandLimb];
 	}
@@ -166,7 +169,7 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 	}
 	public void PlayJointsFrequencyAnimation(JointsFrequencyState jointFrequencyState, float crossFadeValue = 0.5f)
 	{
-		this.animationController.SetCurrentAnimation(jointFrequencyState.name, jointFrequencyState.t);
+		this.animationController.SetCurrentAnimation(jointFrequencyState.ToString(), crossFadeValue);
 		this.useDynamicJointsFrequency = true;
 	}
 	public void PlayPhysicsAnimation()
@@ -196,9 +199,16 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 		// matches.
 		return this.connectedSpecializedLimbs.First((KeyValuePair<StickmanAnimationLimb, StickmanPhysicsLimb> p) => p.Key.physicsLimb.ToLower() == name.ToLower());
 	}
+	/// <summary>
+	/// The animated limb with that place in StickmanSkeletonUtils.skeletonLimbs, or null.
+	/// </summary>
+	public StickmanAnimationLimb GetLimbByAlias(int order)
+	{
+		return this.animationController.GetLimbByAlias(order);
+	}
 	private void MatchJointAngle()
 	{
-		List<StickmanPhysicsLimb> arms = this.physicsController.limbs.FindAll((StickmanPhysicsLimb s) => s.type == PhysicsLimbType.Arm);
+		List<StickmanPhysicsLimb> arms = this.physicsController.limbs.FindAll((StickmanPhysicsLimb s) => s.GetLimbName().ToLower().Contains("arm"));
 		float averageAngle = 0f;
 		foreach (StickmanPhysicsLimb limb in arms)
 		{
@@ -231,4 +241,19 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 	private Vector3 animationControllerStartPosition;
 	[HideInInspector]
 	public bool playerBuffPhysic;
+	/// <summary>
+	/// Physics limbs that have an animated limb of the same name, gathered by Initialize from every
+	/// stickman; their joint springs get the physical-limbs multiplier.
+	/// </summary>
+	public static List<StickmanPhysicsLimb> PhysicsLimbs = new List<StickmanPhysicsLimb>();
+	public StickmanPhysicsAnimation.EyeLimbs eyeLimbs;
+	/// <summary>
+	/// The eyes: the torso-to-eyes limb with its drive spring, and the eye joint of the skeleton.
+	/// </summary>
+	[Serializable]
+	public class EyeLimbs
+	{
+		public StickmanPhysicsLimb torsoEyesJoint;
+		public StickmanAnimationLimb eyeJoint;
+	}
 }

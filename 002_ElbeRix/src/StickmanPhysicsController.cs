@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,6 +22,52 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	public StickmanPhysicsLimb[] torqueControllPhysicsLimbs;
 
 	public LayerMask groundedLayerMask;
+
+	/// <summary>
+	/// The body's centre sphere (the head); the animated skeleton's sphere is pinned to it.
+	/// </summary>
+	public Transform comSphere;
+
+	[HideInInspector]
+	public Collider headSphereCollider;
+
+	public ColliderSettings colliderSettings = new ColliderSettings();
+
+	public List<StickmanPhysicsLimb> limbs
+	{
+		get
+		{
+			return new List<StickmanPhysicsLimb>(physicsLimbs);
+		}
+	}
+
+	public List<Collider> limbColliders
+	{
+		get
+		{
+			return new List<Collider>(Array.ConvertAll(physicsLimbs, limb => limb.GetComponent<Collider>()));
+		}
+	}
+
+	/// <summary>
+	/// The direction the centre sphere moves in (zero while it stands still).
+	/// </summary>
+	public Vector2 velocityDirection
+	{
+		get
+		{
+			return comSphere.GetComponent<Rigidbody>().velocity.normalized;
+		}
+	}
+
+	[System.Serializable]
+	public class ColliderSettings
+	{
+		/// <summary>
+		/// The collider type of the centre sphere.
+		/// </summary>
+		public Type colliderComponent = typeof(SphereCollider);
+	}
 
 	[System.Serializable]
 	public class GrabLimb
@@ -144,6 +191,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	private void FixedUpdate()
 	{
+		isGrounded = GetGroundedLimbsCount() > 0;
 	}
 
 	///CHARACTER PHYSICS PART ENDS
@@ -210,7 +258,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public StickmanSkeletonLimb[] GetSkeletonLimbs()
 	{
-		return null;
+		return physicsLimbs;
 	}
 
 	public void ShowAllGraphics(bool show)
@@ -237,8 +285,17 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 		}
 	}
 
+	/// <summary>
+	/// Stops every intact limb's spin, so the pose holds.
+	/// </summary>
 	public void StabilizePose()
 	{
+		ApplyRbFuncToAllLimbs(rb => rb.angularVelocity = Vector3.zero);
+	}
+
+	public void StabilizeStickman()
+	{
+		StabilizePose();
 	}
 
 	public void ApplyJointsFrequency()
@@ -351,8 +408,19 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 		return false;
 	}
 
+	/// <summary>
+	/// Turns the torque limbs about Z: with groundTorque while grounded, else with airTorque. A
+	/// positive torque turns counter-clockwise.
+	/// </summary>
 	public void ApplyTorque(float airTorque, float groundTorque)
 	{
+		float torque = isGrounded ? groundTorque : airTorque;
+
+		foreach (var i in torqueControllPhysicsLimbs)
+		{
+			if (!i.isLimbLose)
+				i.rb.AddTorque(Vector3.forward * torque);
+		}
 	}
 
 	public void VisuallyActivateLimbs(bool activate)
@@ -369,7 +437,100 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void Initialize(StickmanPhysicsAnimation controller)
 	{
+		animationPhysicsController = controller;
 		ActivateLimbs(true);
+	}
+
+	/// <summary>
+	/// Sets every intact limb running at runForce along the run direction, or the way the character
+	/// faces when the direction is zero.
+	/// </summary>
+	public void StartRun(RunStartEventParams runStartEventParams)
+	{
+		Vector2 direction = runStartEventParams.runDirection;
+		if (direction == Vector2.zero)
+			direction = physicsCharacterOrientation == PhysicsCharacterOrientation.right ? Vector2.right : Vector2.left;
+
+		ApplyRbFuncToAllLimbs(rb => rb.velocity = direction * runStartEventParams.runForce);
+	}
+
+	/// <summary>
+	/// A jump while running; a buffed one also flips at once.
+	/// </summary>
+	public void RunJump(Vector2 jumpDirection, float jumpForce, bool buff)
+	{
+		ApplyJumpForce(jumpDirection, jumpForce);
+
+		if (buff)
+			StartCoroutine(FlipWithMomentum(0f, buff));
+	}
+
+	public void JumpFromPosition(Vector2 jumpDirection, float jumpForce)
+	{
+		ApplyJumpForce(jumpDirection, jumpForce);
+	}
+
+	/// <summary>
+	/// After the delay, spins every intact limb from the centre sphere's horizontal momentum: moving
+	/// right at 3 turns it clockwise at 3 (6 when buffed).
+	/// </summary>
+	public IEnumerator FlipWithMomentum(float delay, bool buff)
+	{
+		yield return new WaitForSeconds(delay);
+
+		float spin = -comSphere.GetComponent<Rigidbody>().velocity.x * (buff ? 2f : 1f);
+		ApplyRbFuncToAllLimbs(rb => rb.angularVelocity = new Vector3(0, 0, spin));
+	}
+
+	public void ActivateStunt(string stuntName)
+	{
+		animationPhysicsController.PlayStuntAnimation(stuntName);
+	}
+
+	/// <summary>
+	/// Cuts the limbs of these colliders off the body (their joints go) and throws them along the
+	/// direction at the given speed.
+	/// </summary>
+	public void SplitOut(IEnumerable<Collider> colliders, Vector2 direction, float force)
+	{
+		foreach (var i in colliders)
+		{
+			var limb = i.GetComponent<StickmanPhysicsLimb>();
+			limb.isLimbLose = true;
+			Destroy(limb.hj);
+			limb.rb.velocity = direction.normalized * force;
+		}
+	}
+
+	/// <summary>
+	/// Removes up to count of the cut-off limbs after time seconds.
+	/// </summary>
+	public void DisintigrateLimb(int count, float time)
+	{
+		foreach (var i in Array.FindAll(physicsLimbs, limb => limb != null && limb.isLimbLose))
+		{
+			if (count-- <= 0)
+				break;
+
+			Destroy(i.gameObject, time);
+		}
+	}
+
+	/// <summary>
+	/// Sets how the intact limbs' joints attach: whether joined bodies collide and how much each
+	/// side's mass counts.
+	/// </summary>
+	public void EnableJointsAttachMode(bool enableCollision, float massScale, float connectedMassScale)
+	{
+		foreach (var i in physicsLimbs)
+		{
+			if (i.hj != null && !i.isLimbLose)
+			{
+				i.hj.enableCollision = enableCollision;
+				i.hj.massScale = massScale;
+				i.hj.connectedMassScale = connectedMassScale;
+			}
+		}
 	}
 
 	public void ApplyJumpForce(Vector2 jumpDirection, float jumpForce)
@@ -420,7 +581,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 				physLimb.limb.transform.localRotation = Quaternion.Euler(0, 0, 0);
 				physLimb.limb.transform.localScale = Vector3.one;
 
-				if (physLimb.limb.transform != limb.limb.lastRenderingAnimationTransform)
+				if (physLimb.GetLimbName() != limb.GetLimbName())
 				{
 					Debug.LogError("1: CloneAnimationLimbsToPhysicsLimbs: Something wrong with cloning!");
 				}
@@ -462,21 +623,21 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 			var ps = new JointSpring();
 
 			// The skeleton spring is scaled per limb, for example 200 × 0.5 = 100.
-			ps.spring = bky.limb.spring.spring * limb.jointSpringMultiplier;
-			ps.damper = bky.limb.spring.damper * limb.jointDamperMultiplier;
+			ps.spring = bky.spring * limb.jointSpringMultiplier;
+			ps.damper = bky.damper * limb.jointDamperMultiplier;
 
-			limb.limb.SetSpring(ps);
+			limb.SetSpring(ps);
 
-			HingeJointLimits lims = bky.limb.limits;
+			JointLimitsStruct lims = bky.limits;
 
-			limb.limb.SetLimits(lims);
+			limb.SetLimits(lims);
 
 			var joint = limb.limb.GetComponent<HingeJoint>();
 			if (joint != null)
 			{
 				var jointLimits = joint.limits;
-				jointLimits.min = lims.max;
-				jointLimits.max = lims.min;
+				jointLimits.min = lims.min;
+				jointLimits.max = lims.max;
 				joint.limits = jointLimits;
 			}
 		}
@@ -499,7 +660,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 			var ko = dic[i.Key].GetComponentInParent<StickmanMeshTransform>().connectedBone;
 			var bky = StickmanAnimationController.GetLimbByAlias(limb.order, ko.GetComponent<StickmanSkeletonLimb>().GetParentCachedBone<StickmanSkeletonLimb>());
 
-			var alm = bky.limb.spring;
+			var alm = bky;
 			var blm = limb.limb.GetComponent<HingeJoint>().spring;
 
 			// This compares floats exactly and only logs; the joints themselves are not changed.
@@ -508,7 +669,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 				Debug.LogError("Joints are not matching with animation!");
 			}
 
-			var alim = bky.limb.limits;
+			var alim = bky.limits;
 			var blim = limb.limb.GetComponent<HingeJoint>().limits;
 
 			if (alim.min != blim.min || alim.max != blim.max)

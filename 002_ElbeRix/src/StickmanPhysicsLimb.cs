@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.Events;
 
 public class StickmanPhysicsLimb : StickmanSkeletonLimb, IDamageable
 {
@@ -31,31 +32,132 @@ public class StickmanPhysicsLimb : StickmanSkeletonLimb, IDamageable
 
 	public Color normalLimbColor;
 
+	/// <summary>
+	/// Set once the limb is cut off the body; lost limbs are left out of the body's motion.
+	/// </summary>
+	[HideInInspector]
+	public bool isLimbLose;
+
+	public float jointSpringMultiplier = 1f;
+
+	public float jointDamperMultiplier = 1f;
+
+	/// <summary>
+	/// The drive spring last given by SetSpring.
+	/// </summary>
+	[HideInInspector]
+	public JointDriveSpring spring;
+
+	public UnityEvent<CollisionDamageArgs> collisionDamage = new UnityEvent<CollisionDamageArgs>();
+
+	public UnityEvent<BulletDamageArgs> bulletDamage = new UnityEvent<BulletDamageArgs>();
+
+	public UnityEvent<OtherDamageArgs> otherDamage = new UnityEvent<OtherDamageArgs>();
+
+	/// <summary>
+	/// The limb's body, as the physics controller hands it to its rigidbody functions.
+	/// </summary>
+	public new Rigidbody limb
+	{
+		get
+		{
+			return this.rb;
+		}
+	}
+
+	public Rigidbody rigidbody
+	{
+		get
+		{
+			return this.rb;
+		}
+	}
+
+	public ConfigurableJoint ConfigurableJoint
+	{
+		get
+		{
+			return base.GetComponent<ConfigurableJoint>();
+		}
+	}
+
 	public override string GetLimbName()
 	{
-		return null;
+		return base.GetLimbName();
 	}
 
 	public override Transform GetLimbTransform()
 	{
-		return null;
+		return base.transform;
 	}
 
 	public override PhysicsLimbType GetPhysicsLimbType()
 	{
-		return default(PhysicsLimbType);
+		return this.physicsLimbType;
+	}
+
+	/// <summary>
+	/// Drives the hinge toward baseAngle + targetAngleOffset with the spring's force and damper.
+	/// </summary>
+	public void SetSpring(JointDriveSpring jointDriveSpring)
+	{
+		this.spring = jointDriveSpring;
+		this.SetSpring(new JointSpring
+		{
+			spring = jointDriveSpring.spring,
+			damper = jointDriveSpring.damper,
+			targetPosition = jointDriveSpring.baseAngle + jointDriveSpring.targetAngleOffset
+		});
+	}
+
+	/// <summary>
+	/// The root limb has no hinge, so the joint setters leave it as it is.
+	/// </summary>
+	public void SetSpring(JointSpring jointSpring)
+	{
+		if (this.hj != null)
+		{
+			this.hj.spring = jointSpring;
+			this.hj.useSpring = true;
+		}
+	}
+
+	public void SetLimits(JointLimitsStruct limits)
+	{
+		if (this.hj != null)
+		{
+			this.hj.limits = limits.GetJointLimit();
+			this.hj.useLimits = true;
+		}
+	}
+
+	public void EnableMotor(bool enable, float force)
+	{
+		if (this.hj != null)
+		{
+			JointMotor motor = this.hj.motor;
+			motor.force = force;
+			this.hj.motor = motor;
+			this.hj.useMotor = enable;
+		}
 	}
 
 	public void GetCollisionDamage(CollisionDamageArgs args)
 	{
+		this.collisionDamage.Invoke(args);
+		this.physicsController.GetLimbCollisionDamage(args, this);
 	}
 
 	public void GetBulletDamage(BulletDamageArgs args)
 	{
+		this.bulletDamage.Invoke(args);
+		this.physicsController.GetLimbBulletDamage(args, this);
 	}
 
 	public void GetOtherDamage(OtherDamageArgs args)
 	{
+		this.otherDamage.Invoke(args);
+		this.physicsController.GetLimbOtherDamage(args, this);
 	}
 
 	public void DamageColorAnimation(Color startColor, Color finalColor, float transitionIn, float transitionOut)
@@ -82,6 +184,12 @@ public class StickmanPhysicsLimb : StickmanSkeletonLimb, IDamageable
 	/// </summary>
 	public void OnCollisionEnter(Collision _collision)
 	{
+		if ((this.physicsController.groundedLayerMask.value & (1 << _collision.gameObject.layer)) != 0)
+		{
+			this.isGrounded = true;
+		}
+		// The hit's damage is its relative speed scaled by this limb's modificator.
+		this.GetCollisionDamage(new CollisionDamageArgs(_collision, _collision.relativeVelocity.magnitude * this.collisionDamageModificator));
 	}
 
 	/// <summary>
@@ -89,5 +197,9 @@ public class StickmanPhysicsLimb : StickmanSkeletonLimb, IDamageable
 	/// </summary>
 	public void OnCollisionExit(Collision collision)
 	{
+		if ((this.physicsController.groundedLayerMask.value & (1 << collision.gameObject.layer)) != 0)
+		{
+			this.isGrounded = false;
+		}
 	}
 }

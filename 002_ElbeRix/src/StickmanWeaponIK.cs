@@ -34,6 +34,31 @@ public class StickmanWeaponIK : MonoBehaviour
 
 	public StickmanPlayer targetPlayer;
 
+	/// <summary>
+	/// The hands that hold the weapon (the left forearm reaches out, the right one twists), paired by
+	/// StickmanPhysicsAnimation.Initialize.
+	/// </summary>
+	[HideInInspector]
+	public StickmanAnimationLimb extendedHand;
+
+	[HideInInspector]
+	public StickmanPhysicsLimb extendedHandPhysicsLimb;
+
+	[HideInInspector]
+	public StickmanAnimationLimb twistHand;
+
+	[HideInInspector]
+	public StickmanPhysicsLimb twistHandPhysicsLimb;
+
+	/// <summary>
+	/// What the weapon aims at (the player's centre sphere for an enemy).
+	/// </summary>
+	public Transform aimTarget;
+
+	public bool useConstraint = true;
+
+	public AIWeaponSettings weaponSettings;
+
 	public LayerMask shotBlockMask;
 
 	public float targetResolveDelay = 0.5f;
@@ -45,9 +70,12 @@ public class StickmanWeaponIK : MonoBehaviour
 
 	private Dictionary<Transform, Color> debugSpheres;
 
+	/// <summary>
+	/// The unit direction from directionStartPoint to aimTarget.
+	/// </summary>
 	public Vector3 GetTargetDirection()
 	{
-		return default(Vector3);
+		return (this.aimTarget.position - this.directionStartPoint.position).normalized;
 	}
 
 	/// <summary>
@@ -71,8 +99,14 @@ public class StickmanWeaponIK : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Turns the current weapon toward the target, weaponIKFollowRotation of the way each call.
+	/// </summary>
 	public void UpdateIK()
 	{
+		Vector3 direction = this.GetTargetDirection();
+		Quaternion aim = Quaternion.Euler(0f, 0f, Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg);
+		this.currentWeapon.transform.rotation = Quaternion.Slerp(this.currentWeapon.transform.rotation, aim, this.currentWeapon.weaponIKFollowRotation);
 	}
 
 	private void OnDrawGizmos()

@@ -19,22 +19,40 @@ public class StuntShopDragBack : CustomButton
 
 	public void SetRaycastTarget(bool raycastTarget)
 	{
+		foreach (Graphic graphic in this.raycastTargets)
+		{
+			graphic.raycastTarget = raycastTarget;
+		}
 	}
 
+	/// <summary>
+	/// Gives every graphic under this object that alpha (a lower one greys the drag back out).
+	/// </summary>
 	public void SetAllGraphicsAlpha(float alphaValue)
 	{
+		foreach (Graphic graphic in base.GetComponentsInChildren<Graphic>())
+		{
+			Color color = graphic.color;
+			color.a = alphaValue;
+			graphic.color = color;
+		}
 	}
 
 	public void SetActive(bool active)
 	{
+		base.gameObject.SetActive(active);
 	}
 
 	public override void OnPointerEnter(PointerEventData eventData)
 	{
+		base.OnPointerEnter(eventData);
+		base.StartCoroutine(this.delay(true, 1));
 	}
 
 	public override void OnPointerExit(PointerEventData eventData)
 	{
+		base.OnPointerExit(eventData);
+		base.StartCoroutine(this.delay(false, 1));
 	}
 
 	/// <summary>
@@ -42,6 +60,11 @@ public class StuntShopDragBack : CustomButton
 	/// </summary>
 	private IEnumerator delay(bool _isHovered, int ticksDelay = 1)
 	{
-		return null;
+		for (int i = 0; i < ticksDelay; i++)
+		{
+			yield return null;
+		}
+		this.isHovered = _isHovered;
+		this.animator.SetBool("isHovered", _isHovered);
 	}
 }

@@ -4,8 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Serializable so Unity saves these settings inline in the component that holds them.
 /// </summary>
-[Serializable]
-public class TempFollowSettings
+public partial class TempFollowSettings
 {
     // pre
     public float delayBeforeFollow = 0;

@@ -13,7 +13,7 @@ public partial class TempFollowSettings
 	public IEnumerator RunFollow()
 	{
 		startTime = Time.time;
-		endTime = startTime + followDuration + returnToPlayerDelay;
+		endTime = startTime + followTime + outTransitionTime;
 		cameraFollowScript = CameraFollow.instance;
 		startCameraPosition = cameraFollowScript.transform.position;
 		startCameraSize = cameraFollowScript.cam.orthographicSize;
@@ -31,13 +31,43 @@ public partial class TempFollowSettings
 				// The ratio reaches 1 halfway through cameraZoomDelay + zoomOutDelay +
 				// followDuration. For example, a 4 s total gives 1 at 2 s, before the curve is
 				// applied.
-				sizeRatio = (Time.time - startTime) / (cameraZoomDelay + zoomOutDelay + followDuration) * 2f;
+				sizeRatio = (Time.time - startTime) / (delayBeforeFollow + outTransitionTime + followTime) * 2f;
 				sizeRatio = cameraFollowScript.tempFollowCurve.Evaluate(sizeRatio);
-				cameraFollowScript.cam.orthographicSize = (1f - sizeRatio) * startCameraSize + sizeRatio * cameraZoomSize;
+				cameraFollowScript.cam.orthographicSize = (1f - sizeRatio) * startCameraSize + sizeRatio * targetCamSize;
 			}
 			yield return new WaitForEndOfFrame();
 		}
-		cameraFollowScript.targetPosition = down;
+		cameraFollowScript.targetPosition = startPosition;
 		cameraFollowScript = null;
 	}
+
+	public TempCameraFollowEvent tFollowEvent;
+
+	public bool onlyOnce;
+
+	public bool canPlay = true;
+
+	public bool forceFollow;
+
+	public bool useCameraSizeZoom;
+
+	public Transform behaviourHolderTransform;
+
+	private float startTime;
+
+	private float endTime;
+
+	private CameraFollow cameraFollowScript;
+
+	private Vector3 startCameraPosition;
+
+	private float startCameraSize;
+
+	private Vector3 startPosition;
+
+	private Vector3 followOffset;
+
+	private Vector3 followPosition;
+
+	private float sizeRatio;
 }

@@ -23,13 +23,13 @@ public class TooHardPopup : MonoBehaviour
     /// </summary>
     public void ButtonRestart()
     {
-        var videoManager = AdsManager.Instance.VideoAdsManager;
+        var videoManager = AdsManager.Instance;
 
         AdsManager.Instance.dialogRequest.text = "Loading...";
         AdsManager.Instance.buttonRequest.SetActive(false);
         AdsManager.Instance.dialogRequest.gameObject.SetActive(true);
 
-        videoManager.ShowAd(() => { SuccessVideo(); });
+        videoManager.showVideoReward(typeads => { if (typeads == AdsManager.TYPEADS.WATCH_SUCC) SuccessVideo(); });
     }
 
 
@@ -43,8 +43,8 @@ public class TooHardPopup : MonoBehaviour
         // Each press adds the listener again. OnAdFinished removes it on the first finish, so
         // pressing repeatedly does not stack calls.
         AdsManager.Instance.Typeads.AddListener(this.OnAdFinished);
-        var videoAdManager = AdsManager.Instance.VideoAdsManager;
-        videoAdManager.ShowAd(() => { SuccessVideo(); });
+        var videoAdManager = AdsManager.Instance;
+        videoAdManager.showVideoReward(typeads => { if (typeads == AdsManager.TYPEADS.WATCH_SUCC) SuccessVideo(); });
     }
 
     private void SuccessVideo()

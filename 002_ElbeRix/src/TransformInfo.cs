@@ -16,5 +16,8 @@ public class TransformInfo
 
     public void Apply(Transform target)
     {
+        target.localPosition = this.localPosition;
+        target.localRotation = this.localRotation;
+        target.localScale = this.localScale;
     }
 }

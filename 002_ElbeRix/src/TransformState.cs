@@ -15,5 +15,8 @@ public class TransformState
 
     public void Apply(Transform t)
     {
+        t.localPosition = this.localPosition;
+        t.localRotation = this.localRotation;
+        t.localScale = this.localScale;
     }
 }

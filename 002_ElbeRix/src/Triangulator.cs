@@ -9,6 +9,11 @@ public class Triangulator
 {
     List<Vector2> m_points;
 
+    public Triangulator(Vector2[] points)
+    {
+        m_points = new List<Vector2>(points);
+    }
+
     public int[] Triangulate()
     {
         int n = m_points.Count;

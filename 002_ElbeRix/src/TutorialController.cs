@@ -72,7 +72,7 @@ public class TutorialController : MonoBehaviour
 
     void OnDisable()
     {
-        if (!StageManager.instance)
+        if (!GameControllerBase.instance)
             return;
     }
 

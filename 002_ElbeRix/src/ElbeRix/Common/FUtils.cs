@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 namespace ElbeRix.Common
@@ -5,35 +6,42 @@ namespace ElbeRix.Common
 	public class FUtils : MonoBehaviour
 	{
 		/// <summary>
-		/// Both static getters return null, so callers building paths must handle null.
+		/// The app's persistent data folder.
 		/// </summary>
 		public static string DATA_PATH
 		{
 			get
 			{
-				return null;
+				return Application.persistentDataPath;
 			}
 		}
 
+		/// <summary>
+		/// The app identifier (bundle id).
+		/// </summary>
 		public static string BUNDLE_ID
 		{
 			get
 			{
-				return null;
+				return Application.identifier;
 			}
 		}
 
 		public void Initialize()
 		{
+			FUtils.instance = this;
 		}
 
 		public bool FileExists(string path)
 		{
-			return default(bool);
+			return File.Exists(path);
 		}
 
 		public static FUtils instance;
 
-		public const string SERVER_URL = "http://game-data.example/";
+		/// <summary>
+		/// The game-data server; a setting, so it can point at another host.
+		/// </summary>
+		public static string SERVER_URL = "http://game-data.example/";
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using AppodealAds.Unity.Api;
 using AppodealAds.Unity.Common;
 using UnityEngine;
 
@@ -13,20 +14,35 @@ namespace ElbeRix.Monetization
 	{
 		public override bool Initialize(AdProviderInitParams initParams, AdManagerConfiguration _configuration)
 		{
-			bool result = default(bool);
-			return result;
+			this.configuration = _configuration;
+			if (this.disabledNetworks != null)
+			{
+				foreach (string network in this.disabledNetworks)
+				{
+					Appodeal.disableNetwork(network);
+				}
+			}
+			Appodeal.setInterstitialCallbacks(this);
+			Appodeal.setRewardedVideoCallbacks(this);
+			Appodeal.initialize(this.configuration.appodealKey, Appodeal.INTERSTITIAL | Appodeal.REWARDED_VIDEO, initParams.consentValue);
+			return true;
 		}
 
 		public override bool DisplayInterstitial(InterstitialParams interstitialParams)
 		{
-			bool result = default(bool);
-			return result;
+			return Appodeal.show(Appodeal.INTERSTITIAL, interstitialParams.placement ?? "default");
 		}
 
 		public override bool DisplayRewarded(RewardedParams rewardedParams)
 		{
-			bool result = default(bool);
-			return result;
+			this.rewardedCallback = rewardedParams.callback;
+			if (Appodeal.show(Appodeal.REWARDED_VIDEO, rewardedParams.placement ?? "default"))
+			{
+				return true;
+			}
+			this.rewardedCallback?.Invoke(RewardedResult.failed);
+			this.rewardedCallback = null;
+			return false;
 		}
 
 		public void onInterstitialClicked()
@@ -70,10 +86,14 @@ namespace ElbeRix.Monetization
 		/// </summary>
 		public void onRewardedVideoFinished(int amount, string name)
 		{
+			this.rewardedCallback?.Invoke(RewardedResult.complete);
+			this.rewardedCallback = null;
 		}
 
 		public void onRewardedVideoClosed(bool finished)
 		{
+			this.rewardedCallback?.Invoke(RewardedResult.closed);
+			this.rewardedCallback = null;
 		}
 
 		public AdManagerConfiguration configuration;

@@ -8,16 +8,23 @@ namespace ElbeRix.Monetization
 	{
 		public override void Initialize()
 		{
+			this.currentThreshold = 0;
 		}
 
 		public override bool ShowInterstitial(AdProvider _adProvider, InterstitialParams p)
 		{
-			bool result = default(bool);
-			return result;
+			this.currentThreshold++;
+			if (this.currentThreshold < this.maxThreshold || !_adProvider.DisplayInterstitial(p))
+			{
+				return false;
+			}
+			this.currentThreshold = 0;
+			return true;
 		}
 
 		public override void ShowRewarded(AdProvider _adProvider, RewardedParams p)
 		{
+			_adProvider.DisplayRewarded(p);
 		}
 
 		public const string MAX_THRESHOLD_PARAM_NAME = "maxThreshold";

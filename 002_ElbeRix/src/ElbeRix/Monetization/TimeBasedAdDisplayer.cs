@@ -10,16 +10,25 @@ namespace ElbeRix.Monetization
 	{
 		public override void Initialize()
 		{
+			this.lastInterstitialShowTime = Time.time - this.interstitialShowRate;
 		}
 
 		public override bool ShowInterstitial(AdProvider _adProvider, InterstitialParams p)
 		{
-			bool result = default(bool);
-			return result;
+			if (Time.time - this.lastInterstitialShowTime < this.interstitialShowRate || !_adProvider.DisplayInterstitial(p))
+			{
+				return false;
+			}
+			this.lastInterstitialShowTime = Time.time;
+			return true;
 		}
 
 		public override void ShowRewarded(AdProvider _adProvider, RewardedParams p)
 		{
+			if (_adProvider.DisplayRewarded(p) && this.rewardedAffects)
+			{
+				this.lastInterstitialShowTime = Time.time;
+			}
 		}
 
 		public const string SHOW_RATE_PARAM_NAME = "showRate";

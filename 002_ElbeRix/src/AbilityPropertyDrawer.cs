@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows one AbilityProperty (its drawer field points back here): the price of the next click and
+/// the used / unlocked / locked marks of the levels above the starting one.
+/// </summary>
+public abstract class AbilityPropertyDrawer : MonoBehaviour
+{
+	public AbilityProperty property;
+
+	public void UpdateRoot()
+	{
+		// The price that ClickProperty would take: the next level's, or the current one's at the top.
+		int price = this.property.GetNextValueExists(1) ? this.property.GetNextPrice() : this.property.price[this.property.GetCurrentValue()];
+		this.SetPrice(price.ToString());
+		this.ShowProgress(new int[] { this.property.GetUsedIndex(), this.property.GetUsedOrUnlockedIndex() });
+	}
+
+	public abstract void SetPrice(string text);
+
+	public abstract void ShowProgress(int[] values);
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// What an OtherDamageArgs hit is.
+/// </summary>
+public enum OtherDamageType
+{
+	Fire,
+	RotatingSaw,
+	Explosion
+}

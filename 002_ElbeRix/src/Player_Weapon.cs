@@ -1,0 +1,5 @@
+public enum Player_Weapon
+{
+	Pistol,
+	Sniper
+}

@@ -1,0 +1,232 @@
+// The player stickman as a scene holds it: the StickmanPlayer root with its physics animation, the animated
+// skeleton and the physics ragdoll (a Rigidbody, hinge and collider per limb), and on request the in-game input
+// (InputManager canvas with the jump, run-start and rotation buttons). The level and menu scene builders call it;
+// the enemy builder reuses BuildRagdoll.
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class PlayerBuilder
+{
+	/// <summary>
+	/// The stickman limbs (names as StickmanSkeletonUtils.skeletonLimbs), each one's parent limb (-1: none)
+	/// and local position. hips is the root limb (the master body, no hinge); head is a sphere, the rest
+	/// capsules.
+	/// </summary>
+	private static readonly string[] LimbNames = { "hips", "body", "head", "upperarm_l", "forearm_l", "upperarm_r", "forearm_r", "thigh_l", "shin_l", "thigh_r", "shin_r" };
+
+	private static readonly int[] LimbParents = { -1, 0, 1, 1, 3, 1, 5, 0, 7, 0, 9 };
+
+	private static readonly Vector3[] LimbPositions =
+	{
+		new Vector3(0f, 1f, 0f), new Vector3(0f, 0.5f, 0f), new Vector3(0f, 0.6f, 0f),
+		new Vector3(-0.15f, 0.4f, 0f), new Vector3(0f, -0.3f, 0f), new Vector3(0.15f, 0.4f, 0f), new Vector3(0f, -0.3f, 0f),
+		new Vector3(-0.1f, -0.1f, 0f), new Vector3(0f, -0.45f, 0f), new Vector3(0.1f, -0.1f, 0f), new Vector3(0f, -0.45f, 0f)
+	};
+
+	public const int PlayerLayer = 8;
+
+	/// <summary>
+	/// The player under parent (tag "StickmanPlayer", limbs on the "Player" layer). With input, the scene
+	/// also gets the InputManager canvas and the player its jump direction arrow.
+	/// </summary>
+	public static StickmanPlayer BuildPlayer(Transform parent, bool withInput = false)
+	{
+		LayerMask.SetLayerName(PlayerBuilder.PlayerLayer, "Player");
+		GameObject root = new GameObject("StickmanPlayer");
+		root.SetActive(false);
+		root.transform.SetParent(parent, false);
+		root.tag = "StickmanPlayer";
+		StickmanPlayer player = root.AddComponent<StickmanPlayer>();
+		StickmanPhysicsAnimation physicsAnimation = root.AddComponent<StickmanPhysicsAnimation>();
+		physicsAnimation.physicsController = PlayerBuilder.BuildRagdoll(root);
+		physicsAnimation.animationController = PlayerBuilder.BuildSkeleton(root.transform);
+		physicsAnimation.stickmanWeaponIK = root.AddComponent<StickmanWeaponIK>();
+		physicsAnimation.stickmanWeaponIK.animationController = physicsAnimation.animationController;
+		foreach (Transform limb in root.GetComponentsInChildren<Transform>(true))
+		{
+			if (limb.GetComponent<StickmanPhysicsLimb>() != null)
+			{
+				limb.gameObject.layer = PlayerBuilder.PlayerLayer;
+			}
+		}
+		EquipmentPlayerHolder equipment = root.AddComponent<EquipmentPlayerHolder>();
+		equipment.physicsController = physicsAnimation.physicsController;
+		equipment.animationController = physicsAnimation.animationController;
+		player.physicsAnimationController = physicsAnimation;
+		player.equipmentHolder = equipment;
+		player.death = new DeathData();
+		player.maxHealth = 100f;
+		player.jumpForce = 20f;
+		player.defaultJumpFromPositionForce = 8f;
+		player.airTorqueForce = 5f;
+		player.groundTorqueForce = 10f;
+		player.minMaxRunAnimationSpeed = new Vector2(0.5f, 1.5f);
+		player.maxCollisionDamageReducted = 80f;
+		player.maxBulletDamageReducted = 80f;
+		if (withInput)
+		{
+			InputManager input = PlayerBuilder.BuildInput(parent);
+			player.jumpDirectionArrow = input.GetComponentInChildren<JumpDirectionArrow>(true);
+		}
+		root.SetActive(true);
+		return player;
+	}
+
+	/// <summary>
+	/// Adds a StickmanPhysicsController to root and builds the ragdoll under it: one limb per entry of
+	/// Limbs, each with a Rigidbody, a collider, a StickmanPhysicsLimb and (all but hips) a HingeJoint to its
+	/// parent limb. The head is the centre sphere, the forearms are the grab limbs.
+	/// </summary>
+	public static StickmanPhysicsController BuildRagdoll(GameObject root)
+	{
+		StickmanPhysicsController controller = root.AddComponent<StickmanPhysicsController>();
+		controller.groundedLayerMask = LayerMask.GetMask("Default");
+		StickmanPhysicsLimb[] limbs = new StickmanPhysicsLimb[PlayerBuilder.LimbNames.Length];
+		for (int i = 0; i < limbs.Length; i++)
+		{
+			string name = PlayerBuilder.LimbNames[i];
+			StickmanPhysicsLimb parentLimb = PlayerBuilder.LimbParents[i] < 0 ? null : limbs[PlayerBuilder.LimbParents[i]];
+			GameObject go = new GameObject(name);
+			go.transform.SetParent(parentLimb != null ? parentLimb.transform : root.transform, false);
+			go.transform.localPosition = PlayerBuilder.LimbPositions[i];
+			Rigidbody rb = go.AddComponent<Rigidbody>();
+			if (name == "head")
+			{
+				go.AddComponent<SphereCollider>().radius = 0.2f;
+			}
+			else
+			{
+				go.AddComponent<CapsuleCollider>().height = 0.45f;
+			}
+			StickmanPhysicsLimb limb = go.AddComponent<StickmanPhysicsLimb>();
+			PlayerBuilder.Set(limb, "limbName", name);
+			limb.physicsController = controller;
+			limb.rb = rb;
+			limb.physicsLimbType = parentLimb == null ? PhysicsLimbType.root : PhysicsLimbType.child;
+			limb.collisionDamageModificator = 1f;
+			limb.defaultLimbMass = rb.mass;
+			limb.normalLimbColor = Color.white;
+			if (parentLimb != null)
+			{
+				HingeJoint hj = go.AddComponent<HingeJoint>();
+				hj.connectedBody = parentLimb.rb;
+				hj.axis = Vector3.forward;
+				hj.limits = new JointLimits { min = -90f, max = 90f };
+				hj.useLimits = true;
+				limb.hj = hj;
+			}
+			limbs[i] = limb;
+		}
+		controller.physicsLimbs = limbs;
+		controller.torqueControllPhysicsLimbs = limbs;
+		controller.comSphere = limbs[2].transform;
+		controller.grabLimbs = new StickmanPhysicsController.GrabLimb[] { PlayerBuilder.GrabLimb(limbs[4]), PlayerBuilder.GrabLimb(limbs[6]) };
+		controller.jointsFrequencyConditions = new StickmanPhysicsController.JointsFrequencyStateCondition[0];
+		return controller;
+	}
+
+	/// <summary>
+	/// The InputManager canvas (Canvas, CanvasScaler, InputManager) under parent, with an EventSystem when the
+	/// scene has none: the jump start button (its force bar and the jump direction arrow), the run start
+	/// button and the left (1, counter-clockwise) and right (-1) rotation buttons.
+	/// </summary>
+	public static InputManager BuildInput(Transform parent)
+	{
+		if (EventSystem.current == null)
+		{
+			new GameObject("EventSystem").AddComponent<EventSystem>();
+		}
+		GameObject canvas = new GameObject("InputCanvas", typeof(RectTransform));
+		canvas.SetActive(false);
+		canvas.transform.SetParent(parent, false);
+		canvas.AddComponent<Canvas>();
+		canvas.AddComponent<CanvasScaler>().referenceResolution = new Vector2(1080f, 1920f);
+		InputManager input = canvas.AddComponent<InputManager>();
+
+		GameObject arrowObject = PlayerBuilder.Ui("JumpDirectionArrow", canvas.transform);
+		JumpDirectionArrow arrow = arrowObject.AddComponent<JumpDirectionArrow>();
+		arrow.minAngle = 30f;
+		arrow.maxAngle = 80f;
+		arrow.progress = 50f;
+
+		JumpStartButton jump = PlayerBuilder.Button<JumpStartButton>("JumpStartButton", canvas.transform);
+		Image forceBarBackground = PlayerBuilder.Ui("ForceBar", jump.transform).AddComponent<Image>();
+		jump.forceBarImage = PlayerBuilder.Ui("Fill", forceBarBackground.transform).AddComponent<Image>();
+		jump.jumpDirectionArrow = arrow;
+		jump.progressRaiseSpeed = 50f;
+
+		RunStartButton run = PlayerBuilder.Button<RunStartButton>("RunStartButton", canvas.transform);
+		run.runForce = 6f;
+
+		PlayerBuilder.Button<InGameRotationButton>("LeftRotationButton", canvas.transform).direction = 1;
+		PlayerBuilder.Button<InGameRotationButton>("RightRotationButton", canvas.transform).direction = -1;
+		canvas.SetActive(true);
+		return input;
+	}
+
+	private static T Button<T>(string name, Transform parent) where T : CustomButton
+	{
+		GameObject go = PlayerBuilder.Ui(name, parent);
+		go.AddComponent<Image>();
+		T button = go.AddComponent<T>();
+		button.mainButtonHolder = go.transform;
+		return button;
+	}
+
+	/// <summary>
+	/// The animated skeleton: the same limbs with StickmanAnimationLimbs (their physics limb types), under an
+	/// Animator; its centre sphere is its head.
+	/// </summary>
+	private static StickmanAnimationController BuildSkeleton(Transform parent)
+	{
+		GameObject go = new GameObject("AnimationSkeleton");
+		go.transform.SetParent(parent, false);
+		StickmanAnimationController controller = go.AddComponent<StickmanAnimationController>();
+		controller.animator = go.AddComponent<Animator>();
+		StickmanAnimationLimb[] limbs = new StickmanAnimationLimb[PlayerBuilder.LimbNames.Length];
+		for (int i = 0; i < limbs.Length; i++)
+		{
+			StickmanAnimationLimb parentLimb = PlayerBuilder.LimbParents[i] < 0 ? null : limbs[PlayerBuilder.LimbParents[i]];
+			GameObject limbObject = new GameObject(PlayerBuilder.LimbNames[i]);
+			limbObject.transform.SetParent(parentLimb != null ? parentLimb.transform : go.transform, false);
+			limbObject.transform.localPosition = PlayerBuilder.LimbPositions[i];
+			StickmanAnimationLimb limb = limbObject.AddComponent<StickmanAnimationLimb>();
+			PlayerBuilder.Set(limb, "limbName", PlayerBuilder.LimbNames[i]);
+			limb.limb = limbObject.transform;
+			limb.physicsLimbType = parentLimb == null ? PhysicsLimbType.root : PhysicsLimbType.child;
+			limb.limits = new JointLimitsStruct { min = -90f, max = 90f };
+			limbs[i] = limb;
+		}
+		controller.animationLimbs = limbs;
+		controller.comSphere = limbs[2].transform;
+		controller.defaultStuntCrossFade = 0.2f;
+		return controller;
+	}
+
+	private static StickmanPhysicsController.GrabLimb GrabLimb(StickmanPhysicsLimb limb)
+	{
+		return new StickmanPhysicsController.GrabLimb { limb = limb.rb, grabPoint = limb.transform };
+	}
+
+	private static GameObject Ui(string name, Transform parent)
+	{
+		GameObject go = new GameObject(name, typeof(RectTransform));
+		go.transform.SetParent(parent, false);
+		return go;
+	}
+
+	/// <summary>
+	/// Sets a [SerializeField] field as the inspector would (declared on the type or a base type).
+	/// </summary>
+	private static void Set(object target, string field, object value)
+	{
+		System.Type type = target.GetType();
+		while (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+		{
+			type = type.BaseType;
+		}
+		type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+	}
+}

@@ -1,0 +1,45 @@
+// The start: does Unity's part and no more. It registers the scene builders (scenes are not written: each builder
+// creates the objects and inspector fields a scene would hold), loads the main menu, runs the frame loop for a few
+// seconds and prints what the menu shows.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		Program.Boot();
+		SceneManager.LoadScene("MainMenu");
+		Frames.Run(3f);
+		Console.WriteLine(Program.DescribeScreen());
+	}
+
+	/// <summary>
+	/// What Unity does before the first scene: the scene list and the packages' initializers.
+	/// </summary>
+	public static void Boot()
+	{
+		SceneManager.RegisterBuilder(MenuScene.Name, MenuScene.Build);
+		MenuScene.RegisterLevelScenes(ParkourScene.Build, KillerScene.Build);
+	}
+
+	/// <summary>
+	/// The active texts and buttons of the loaded scene, in hierarchy order.
+	/// </summary>
+	public static string DescribeScreen()
+	{
+		string text = "Scene " + SceneManager.GetActiveScene().name + ":";
+		foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+		{
+			text += "\n  [" + t.transform.parent.name + "] " + t.text;
+		}
+		foreach (Button b in UnityEngine.Object.FindObjectsOfType<Button>())
+		{
+			text += "\n  (button) " + b.name;
+		}
+		return text;
+	}
+}
