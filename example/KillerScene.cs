@@ -37,6 +37,7 @@ public static class KillerScene
 			KillerScene.BuildEnemy(root.transform, "Enemy1", new Vector3(6f, 0f, 0f)),
 			KillerScene.BuildEnemy(root.transform, "Enemy2", new Vector3(9f, 0f, 0f))
 		};
+		CameraBuilder.BuildCamera(root.transform, player.transform);
 		root.SetActive(true);
 	}
 

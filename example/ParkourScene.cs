@@ -48,6 +48,7 @@ public static class ParkourScene
 		canvasManager.fog = ParkourScene.Ui("Fog", canvas.transform).AddComponent<Image>();
 		canvasManager.inGameCanvasController = ParkourScene.BuildHud(canvas.transform, root);
 		canvasManager.gameResultCanvas = ParkourScene.BuildResult(canvas.transform, canvasManager.inGameCanvasController);
+		CameraBuilder.BuildCamera(root.transform, player.transform);
 		root.SetActive(true);
 	}
 

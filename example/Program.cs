@@ -24,6 +24,8 @@ public static class Program
 	{
 		SceneManager.RegisterBuilder(MenuScene.Name, MenuScene.Build);
 		MenuScene.RegisterLevelScenes(ParkourScene.Build, KillerScene.Build);
+		Unity.Services.Core.Environments.Internal.EnvironmentsInitializer.Register();
+		Unity.Services.Core.UnityServices.InitializeAsync().Wait();
 	}
 
 	/// <summary>

@@ -59,10 +59,11 @@ public class PurchaseTests
 	}
 
 	[Fact]
-	public void LevelStartPushLogsLevelStart()
+	public void StartingParkourLevelOneLogsLevelStart()
 	{
 		Menu();
-		HandleFireBase.PushEventRuningPlay(1);
-		Assert.Equal("level_1_start", FirebaseAnalytics.LoggedEventNames[FirebaseAnalytics.LoggedEventNames.Count - 1]);
+		SceneManager.LoadScene(GameControllerBase.LevelSceneName(GameType.parkour_Running, 1));
+		Frames.Step();
+		Assert.Contains("level_1_start", FirebaseAnalytics.LoggedEventNames);
 	}
 }

@@ -41,7 +41,8 @@ public partial class CameraFollow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Start and run-start entries play immediately. Death entries hook the settings' own event.
+	/// Start and run-start entries play immediately. Death entries hook the enemy death event and the
+	/// player's onPlayerDeath (the player must exist by then).
 	/// Horn entries need an OutfitItem on behaviourHolderTransform, or the subscription fails.
 	/// </summary>
 	private void AddDefaultTempCameraFollow()

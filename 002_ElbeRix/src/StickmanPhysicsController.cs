@@ -173,6 +173,26 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void StepGrab()
 	{
+		foreach (var i in grabLimbs)
+		{
+			if (i.state == GrabLimbState.grab)
+				continue;
+			foreach (var c in Physics.OverlapSphere(i.grabPoint.position, grabRadius, grabMask))
+			{
+				if (c.attachedRigidbody == null)
+					continue;
+				i.connectionHJ = i.limb.gameObject.AddComponent<HingeJoint>();
+				i.connectionHJ.connectedBody = c.attachedRigidbody;
+				i.connectionHJ.breakForce = grabBreakForce;
+				i.connectionHJ.breakTorque = grabBreakTorque;
+				i.state = GrabLimbState.grab;
+				i.lastGrabTime = Time.time;
+				i.lastGrabObject = c.transform;
+				foreach (var l in c.GetComponentsInParent<IGrabListener>())
+					l.OnGrab(i, c.attachedRigidbody);
+				break;
+			}
+		}
 	}
 	
 	public void Ungrab(bool backend = false)
@@ -183,6 +203,9 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 		foreach (var i in grabLimbs)
 		{
+			if (i.state == GrabLimbState.grab)
+				foreach (var l in i.lastGrabObject.GetComponentsInParent<IGrabListener>())
+					l.OnUngrab(i);
 			i.state = GrabLimbState.none;
 			// Destroy takes effect at the end of the frame, so the hinge still holds until then.
 			Destroy(i.connectionHJ);
@@ -192,6 +215,11 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	private void FixedUpdate()
 	{
 		isGrounded = GetGroundedLimbsCount() > 0;
+		if (useAutoGrab && Time.time - lastAutoGrabUpdate >= autoGrabUpdateRate)
+		{
+			lastAutoGrabUpdate = Time.time;
+			StepGrab();
+		}
 	}
 
 	///CHARACTER PHYSICS PART ENDS

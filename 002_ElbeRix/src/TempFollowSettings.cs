@@ -7,8 +7,8 @@ using UnityEngine;
 public partial class TempFollowSettings
 {
 	/// <summary>
-	/// Runs for followDuration plus returnToPlayerDelay seconds, blending the orthographic size
-	/// between its start value and cameraZoomSize.
+	/// Runs for followTime plus outTransitionTime seconds, blending the orthographic size
+	/// between its start value and targetCamSize.
 	/// </summary>
 	public IEnumerator RunFollow()
 	{
@@ -28,8 +28,8 @@ public partial class TempFollowSettings
 			followPosition = target.position - followOffset;
 			if (useCameraSizeZoom)
 			{
-				// The ratio reaches 1 halfway through cameraZoomDelay + zoomOutDelay +
-				// followDuration. For example, a 4 s total gives 1 at 2 s, before the curve is
+				// The ratio reaches 1 halfway through delayBeforeFollow + outTransitionTime +
+				// followTime. For example, a 4 s total gives 1 at 2 s, before the curve is
 				// applied.
 				sizeRatio = (Time.time - startTime) / (delayBeforeFollow + outTransitionTime + followTime) * 2f;
 				sizeRatio = cameraFollowScript.tempFollowCurve.Evaluate(sizeRatio);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine physics): plain state, no simulation; queries find nothing.
+// Stand-in for the Unity engine (UnityEngine physics): plain state, no simulation; queries find nothing but OverlapSphere (bounds).
 using System;
 using System.Collections.Generic;
 
@@ -295,7 +295,8 @@ namespace UnityEngine
 		public static bool BoxCast(Vector3 center, Vector3 halfExtents, Vector3 direction, out RaycastHit hitInfo, Quaternion orientation = default, float maxDistance = Inf, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = Global) { hitInfo = default; return false; }
 		public static RaycastHit[] BoxCastAll(Vector3 center, Vector3 halfExtents, Vector3 direction, Quaternion orientation = default, float maxDistance = Inf, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => new RaycastHit[0];
 
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => new Collider[0];
+		// Enabled colliders on active objects of the mask's layers whose bounds touch the sphere.
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => Array.FindAll(Object.FindObjectsOfType<Collider>(), c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.bounds.SqrDistance(position) <= radius * radius);
 		public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => 0;
 		public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => new Collider[0];
 		public static int OverlapBoxNonAlloc(Vector3 center, Vector3 halfExtents, Collider[] results, Quaternion orientation = default, int mask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => 0;
