@@ -13,14 +13,7 @@ namespace AppodealAds.Unity.Api
         public const int BANNER_TOP = 16;
         public const int BANNER_VIEW = 64;
         public const int REWARDED_VIDEO = 128;
-        public const int NON_SKIPPABLE_VIDEO = 128;
         public const int MREC = 256;
-        public const int BANNER_HORIZONTAL_SMART = -1;
-        public const int BANNER_HORIZONTAL_CENTER = -2;
-        public const int BANNER_HORIZONTAL_RIGHT = -3;
-        public const int BANNER_HORIZONTAL_LEFT = -4;
-
-        public enum LogLevel { None, Debug, Verbose }
 
         static readonly HashSet<int> s_Loaded = new HashSet<int>();
         static readonly HashSet<int> s_Initialized = new HashSet<int>();
@@ -33,11 +26,6 @@ namespace AppodealAds.Unity.Api
         public static readonly List<string> DisabledNetworks = new List<string>();
         public static string AppKey { get; private set; }
         public static bool HasConsent { get; private set; }
-        public static bool Testing { get; private set; }
-        public static LogLevel CurrentLogLevel { get; private set; }
-        public static bool VideosMutedIfCallsMuted { get; private set; }
-        public static bool ChildDirectedTreatment { get; private set; }
-        public static string UserId { get; private set; }
         public static int RewardAmount = 1;
         public static string RewardName = "reward";
 
@@ -56,8 +44,6 @@ namespace AppodealAds.Unity.Api
             return NONE;
         }
 
-        public static void initialize(string appKey, int adTypes) => initialize(appKey, adTypes, true);
-
         public static void initialize(string appKey, int adTypes, bool hasConsent)
         {
             AppKey = appKey;
@@ -66,12 +52,6 @@ namespace AppodealAds.Unity.Api
         }
 
         public static bool isInitialized(int adType) => s_Initialized.Contains(Kind(adType));
-        public static bool isLoaded(int adType) => s_Loaded.Contains(Kind(adType));
-        public static bool isPrecache(int adType) => false;
-        public static bool canShow(int adType) => isLoaded(adType);
-        public static bool canShow(int adType, string placement) => isLoaded(adType);
-
-        public static bool show(int adType) => show(adType, "default");
 
         // A shown ad is no longer loaded; its listener gets shown, (finished,) closed at once.
         public static bool show(int adType, string placement)
@@ -98,36 +78,10 @@ namespace AppodealAds.Unity.Api
             return true;
         }
 
-        public static void hide(int adType) { }
-        public static void cache(int adTypes) { }
-        public static void setAutoCache(int adTypes, bool autoCache) { foreach (var k in Kinds(adTypes)) s_AutoCache[k] = autoCache; }
-        public static bool isAutoCacheEnabled(int adType) => !s_AutoCache.TryGetValue(Kind(adType), out var on) || on;
-        public static void setTriggerOnLoadedOnPrecache(int adTypes, bool onLoadedTriggerBoth) { }
-
         public static void setInterstitialCallbacks(IInterstitialAdListener listener) => s_Interstitial = listener;
         public static void setRewardedVideoCallbacks(IRewardedVideoAdListener listener) => s_Rewarded = listener;
-        public static void setBannerCallbacks(IBannerAdListener listener) => s_Banner = listener;
 
         public static void disableNetwork(string network) => DisabledNetworks.Add(network);
-        public static void disableNetwork(string network, int adType) => DisabledNetworks.Add(network);
-        public static void disableLocationPermissionCheck() { }
-        public static void disableWriteExternalStoragePermissionCheck() { }
-        public static void setTesting(bool test) => Testing = test;
-        public static void setLogLevel(LogLevel logging) => CurrentLogLevel = logging;
-        public static void muteVideosIfCallsMuted(bool value) => VideosMutedIfCallsMuted = value;
-        public static void setChildDirectedTreatment(bool value) => ChildDirectedTreatment = value;
-        public static void updateConsent(bool value) => HasConsent = value;
-        public static void setUserId(string id) => UserId = id;
-        public static void setSmartBanners(bool value) { }
-        public static void setBannerAnimation(bool value) { }
-        public static void setTabletBanners(bool value) { }
-        public static void setExtraData(string key, string value) { }
-        public static void setCustomFilter(string name, string value) { }
-        public static void trackInAppPurchase(double amount, string currency) { }
-        public static string getNativeSDKVersion() => "0.0.0-stand-in";
-        public static string getPluginVersion() => "0.0.0-stand-in";
-        public static KeyValuePair<string, double> getRewardParameters() => new KeyValuePair<string, double>(RewardName, RewardAmount);
-        public static KeyValuePair<string, double> getRewardParameters(string placement) => getRewardParameters();
 
         // Test-only: marks an ad type loaded (its listener gets the loaded callback) or not loaded (failed to load).
         public static void SetLoaded(int adType, bool loaded)
@@ -138,9 +92,6 @@ namespace AppodealAds.Unity.Api
             else if (kind == REWARDED_VIDEO) { if (loaded) s_Rewarded?.onRewardedVideoLoaded(); else s_Rewarded?.onRewardedVideoFailedToLoad(); }
             else if (kind == BANNER) { if (loaded) s_Banner?.onBannerLoaded(false); else s_Banner?.onBannerFailedToLoad(); }
         }
-
-        // Test-only: whether a shown rewarded video is watched to the end (default false: closed early, no reward).
-        public static void SetOutcome(bool finished) => s_Finished = finished;
 
         // Test-only: forget loaded ads, listeners and settings.
         public static void Reset()

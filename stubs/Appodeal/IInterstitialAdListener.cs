@@ -7,6 +7,5 @@ namespace AppodealAds.Unity.Common
         void onInterstitialFailedToLoad();
         void onInterstitialShown();
         void onInterstitialClosed();
-        void onInterstitialClicked();
     }
 }

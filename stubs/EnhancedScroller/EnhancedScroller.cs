@@ -7,61 +7,6 @@ using UnityEngine.UI;
 
 namespace EnhancedUI
 {
-    public partial class SmallList<T>
-    {
-        public T[] data;
-        public int Count;
-
-        public T this[int i] { get => data[i]; set => data[i] = value; }
-
-        void Grow(int min)
-        {
-            if (data != null && data.Length >= min) return;
-            var bigger = new T[Math.Max(min, data == null ? 64 : data.Length * 2)];
-            if (data != null) Array.Copy(data, bigger, Count);
-            data = bigger;
-        }
-
-        public void Clear() => Count = 0;
-        public T First() => Count == 0 ? default(T) : data[0];
-        public T Last() => Count == 0 ? default(T) : data[Count - 1];
-        public void Add(T item) { Grow(Count + 1); data[Count++] = item; }
-        public void AddStart(T item) => Insert(item, 0);
-
-        public void Insert(T item, int index)
-        {
-            Grow(Count + 1);
-            Array.Copy(data, index, data, index + 1, Count - index);
-            data[index] = item;
-            Count++;
-        }
-
-        public T RemoveStart() => RemoveAt(0);
-
-        public T RemoveAt(int index)
-        {
-            if (index < 0 || index >= Count) return default(T);
-            T item = data[index];
-            Array.Copy(data, index + 1, data, index, Count - index - 1);
-            Count--;
-            data[Count] = default(T);
-            return item;
-        }
-
-        public T Remove(T item)
-        {
-            for (int i = 0; i < Count; i++) if (Equals(data[i], item)) return RemoveAt(i);
-            return default(T);
-        }
-
-        public T RemoveEnd() => Count == 0 ? default(T) : RemoveAt(Count - 1);
-
-        public bool Contains(T item)
-        {
-            for (int i = 0; i < Count; i++) if (Equals(data[i], item)) return true;
-            return false;
-        }
-    }
 }
 
 namespace EnhancedUI.EnhancedScroller
@@ -75,8 +20,6 @@ namespace EnhancedUI.EnhancedScroller
         [NonSerialized] public int cellIndex;
         [NonSerialized] public int dataIndex;
         [NonSerialized] public bool active;
-
-        public virtual void RefreshCellView() { }
     }
 
     [RequireComponent(typeof(ScrollRect))]
@@ -84,7 +27,6 @@ namespace EnhancedUI.EnhancedScroller
     {
         public enum ScrollDirectionEnum { Vertical, Horizontal }
         public enum CellViewPositionEnum { Before, After }
-        public enum ScrollbarVisibilityEnum { OnlyIfNeeded, Always, Never }
         public enum LoopJumpDirectionEnum { Closest, Up, Down }
 
         public enum TweenType
@@ -99,32 +41,15 @@ namespace EnhancedUI.EnhancedScroller
         public float spacing;
         public RectOffset padding = new RectOffset();
         [SerializeField] bool loop;
-        public ScrollbarVisibilityEnum scrollbarVisibility;
-        public bool snapping;
-        public float snapVelocityThreshold;
-        public float snapWatchOffset;
-        public float snapJumpToOffset;
-        public float snapCellCenterOffset;
-        public bool snapUseCellSpacing;
-        public TweenType snapTweenType;
-        public float snapTweenTime;
-        public bool snapWhileDragging;
-        public bool interruptTweeningOnDrag;
-        public Vector2 maxVelocity;
-        public float lookAheadBefore;
-        public float lookAheadAfter;
 
         public CellViewVisibilityChangedDelegate cellViewVisibilityChanged;
         public CellViewInstantiated cellViewInstantiated;
         public CellViewReused cellViewReused;
         public ScrollerScrolledDelegate scrollerScrolled;
-        public ScrollerSnappedDelegate scrollerSnapped;
-        public ScrollerScrollingChangedDelegate scrollerScrollingChanged;
         public ScrollerTweeningChangedDelegate scrollerTweeningChanged;
 
         public List<EnhancedScrollerCellView> ActiveCellViews { get; } = new List<EnhancedScrollerCellView>();
         public int JumpedToDataIndex { get; private set; } = -1;
-        public bool IsScrolling { get; private set; }
         public bool IsTweening { get; private set; }
 
         ScrollRect _scrollRect;
@@ -139,14 +64,7 @@ namespace EnhancedUI.EnhancedScroller
         readonly List<float> _cellOffsets = new List<float>();
 
         public IEnhancedScrollerDelegate Delegate { get => _delegate; set => _delegate = value; }
-        public bool Loop { get => loop; set => loop = value; }
-        public ScrollRect ScrollRect { get { EnsureSetup(); return _scrollRect; } }
-        public RectTransform Container { get { EnsureSetup(); return _container; } }
         public int NumberOfCells => _delegate != null ? _delegate.GetNumberOfCells(this) : 0;
-        public int StartCellViewIndex => 0;
-        public int EndCellViewIndex => ActiveCellViews.Count - 1;
-        public int StartDataIndex => 0;
-        public int EndDataIndex => ActiveCellViews.Count - 1;
         bool Vertical => scrollDirection == ScrollDirectionEnum.Vertical;
 
         public float ScrollRectSize
@@ -194,14 +112,6 @@ namespace EnhancedUI.EnhancedScroller
                 _settingPosition = false;
                 scrollerScrolled?.Invoke(this, _scrollRect.normalizedPosition, _scrollPosition);
             }
-        }
-
-        public Vector2 Velocity { get => ScrollRect.velocity; set => ScrollRect.velocity = value; }
-
-        public float LinearVelocity
-        {
-            get => Vertical ? ScrollRect.velocity.y : ScrollRect.velocity.x;
-            set => ScrollRect.velocity = Vertical ? new Vector2(0f, value) : new Vector2(value, 0f);
         }
 
         protected virtual void Awake() => EnsureSetup();
@@ -304,11 +214,6 @@ namespace EnhancedUI.EnhancedScroller
             ScrollPosition = scrollPositionFactor * ScrollSize;
         }
 
-        public void RefreshActiveCellViews()
-        {
-            foreach (var cellView in ActiveCellViews.ToArray()) if (cellView != null) cellView.RefreshCellView();
-        }
-
         void RecycleCell(EnhancedScrollerCellView cellView)
         {
             _recycledCellViews.Add(cellView);
@@ -324,41 +229,6 @@ namespace EnhancedUI.EnhancedScroller
             var views = ActiveCellViews.ToArray();
             ActiveCellViews.Clear();
             foreach (var cellView in views) if (cellView != null) RecycleCell(cellView);
-        }
-
-        public void ClearRecycled()
-        {
-            foreach (var cellView in _recycledCellViews) if (cellView != null) UnityEngine.Object.DestroyImmediate(cellView.gameObject);
-            _recycledCellViews.Clear();
-        }
-
-        public void ClearAll()
-        {
-            ClearActive();
-            ClearRecycled();
-        }
-
-        public void ToggleLoop() => loop = !loop;
-        public void IgnoreLoopJump(bool ignore) { }
-        public void SetScrollPositionImmediately(float scrollPosition) => ScrollPosition = scrollPosition;
-
-        public void UpdateSpacing(float spacing)
-        {
-            this.spacing = spacing;
-            ReloadData(NormalizedScrollPosition);
-        }
-
-        public EnhancedScrollerCellView GetCellViewAtDataIndex(int dataIndex)
-        {
-            foreach (var cellView in ActiveCellViews) if (cellView != null && cellView.dataIndex == dataIndex) return cellView;
-            return null;
-        }
-
-        public int GetCellViewIndexAtPosition(float position)
-        {
-            for (int i = 0; i < _cellOffsets.Count; i++)
-                if (position < _cellOffsets[i] + _cellSizes[i] + spacing) return i;
-            return Math.Max(0, _cellOffsets.Count - 1);
         }
 
         public float GetScrollPositionForCellViewIndex(int cellViewIndex, CellViewPositionEnum insertPosition)
@@ -405,14 +275,6 @@ namespace EnhancedUI.EnhancedScroller
             IsTweening = false;
             scrollerTweeningChanged?.Invoke(this, false);
             jumpComplete?.Invoke();
-        }
-
-        public void Snap()
-        {
-            if (NumberOfCells == 0) return;
-            int index = GetCellViewIndexAtPosition(_scrollPosition + snapWatchOffset * ScrollRectSize);
-            JumpToDataIndex(index, snapJumpToOffset, snapCellCenterOffset, snapUseCellSpacing, snapTweenType, snapTweenTime,
-                () => scrollerSnapped?.Invoke(this, index, index));
         }
     }
 }

@@ -8,15 +8,6 @@ namespace DG.Tweening.Core.Easing
 		const float PiOver2 = (float)(Math.PI * 0.5);
 		const float TwoPi = (float)(Math.PI * 2);
 
-		public static float Evaluate(Tween t, float time, float duration, float overshootOrAmplitude, float period)
-			=> Evaluate(t.easeType, t.customEase, time, duration, overshootOrAmplitude, period);
-
-		public static float Evaluate(Ease easeType, EaseFunction customEase, float time, float duration, float overshootOrAmplitude, float period)
-		{
-			if (easeType == Ease.INTERNAL_Custom && customEase != null) return customEase(time, duration, overshootOrAmplitude, period);
-			return Evaluate(easeType, duration <= 0 ? 1f : time / duration, overshootOrAmplitude, period);
-		}
-
 		internal static float Evaluate(Ease ease, float t, float s, float period)
 		{
 			switch (ease)

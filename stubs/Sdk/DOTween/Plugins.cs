@@ -30,35 +30,6 @@ namespace DG.Tweening.Plugins.Core
 		}
 	}
 
-	internal sealed class IntPlugin : TweenPlugin<int, int, NoOptions>
-	{
-		public static readonly IntPlugin Instance = new IntPlugin();
-		public override int ConvertToStartValue(TweenerCore<int, int, NoOptions> t, int value) => value;
-		public override int Add(int a, int b) => a + b;
-		public override void SetChangeValue(TweenerCore<int, int, NoOptions> t) => t.changeValue = t.endValue - t.startValue;
-		public override float GetSpeedBasedDuration(TweenerCore<int, int, NoOptions> t, float unitsXSecond) => Math.Abs(t.changeValue / unitsXSecond);
-		public override int Evaluate(TweenerCore<int, int, NoOptions> t, float eased, int inc)
-			=> (int)Math.Round(t.startValue + t.changeValue * (double)(eased + inc));
-	}
-
-	internal sealed class Vector2Plugin : TweenPlugin<Vector2, Vector2, VectorOptions>
-	{
-		public static readonly Vector2Plugin Instance = new Vector2Plugin();
-		public override Vector2 ConvertToStartValue(TweenerCore<Vector2, Vector2, VectorOptions> t, Vector2 value) => value;
-		public override Vector2 Add(Vector2 a, Vector2 b) => a + b;
-		public override void SetChangeValue(TweenerCore<Vector2, Vector2, VectorOptions> t) => t.changeValue = t.endValue - t.startValue;
-		public override float GetSpeedBasedDuration(TweenerCore<Vector2, Vector2, VectorOptions> t, float unitsXSecond) => t.changeValue.magnitude / unitsXSecond;
-		public override Vector2 Evaluate(TweenerCore<Vector2, Vector2, VectorOptions> t, float eased, int inc)
-		{
-			Vector2 v = t.startValue + t.changeValue * (eased + inc);
-			if (t.plugOptions.snapping) v = new Vector2((float)Math.Round(v.x), (float)Math.Round(v.y));
-			if (t.plugOptions.axisConstraint == AxisConstraint.None) return v;
-			Vector2 cur = t.getter();
-			if (t.plugOptions.axisConstraint == AxisConstraint.X) cur.x = v.x; else cur.y = v.y;
-			return cur;
-		}
-	}
-
 	internal sealed class Vector3Plugin : TweenPlugin<Vector3, Vector3, VectorOptions>
 	{
 		public static readonly Vector3Plugin Instance = new Vector3Plugin();
@@ -77,30 +48,6 @@ namespace DG.Tweening.Plugins.Core
 				case AxisConstraint.Z: { var cur = t.getter(); cur.z = v.z; return cur; }
 				default: return v;
 			}
-		}
-	}
-
-	internal sealed class Vector4Plugin : TweenPlugin<Vector4, Vector4, VectorOptions>
-	{
-		public static readonly Vector4Plugin Instance = new Vector4Plugin();
-		public override Vector4 ConvertToStartValue(TweenerCore<Vector4, Vector4, VectorOptions> t, Vector4 value) => value;
-		public override Vector4 Add(Vector4 a, Vector4 b) => a + b;
-		public override void SetChangeValue(TweenerCore<Vector4, Vector4, VectorOptions> t) => t.changeValue = t.endValue - t.startValue;
-		public override float GetSpeedBasedDuration(TweenerCore<Vector4, Vector4, VectorOptions> t, float unitsXSecond) => t.changeValue.magnitude / unitsXSecond;
-		public override Vector4 Evaluate(TweenerCore<Vector4, Vector4, VectorOptions> t, float eased, int inc)
-		{
-			Vector4 v = t.startValue + t.changeValue * (eased + inc);
-			if (t.plugOptions.snapping) v = new Vector4((float)Math.Round(v.x), (float)Math.Round(v.y), (float)Math.Round(v.z), (float)Math.Round(v.w));
-			if (t.plugOptions.axisConstraint == AxisConstraint.None) return v;
-			var cur = t.getter();
-			switch (t.plugOptions.axisConstraint)
-			{
-				case AxisConstraint.X: cur.x = v.x; break;
-				case AxisConstraint.Y: cur.y = v.y; break;
-				case AxisConstraint.Z: cur.z = v.z; break;
-				default: cur.w = v.w; break;
-			}
-			return cur;
 		}
 	}
 
@@ -126,30 +73,6 @@ namespace DG.Tweening.Plugins.Core
 				return cur;
 			}
 			return new Color(s.r + c.r * k, s.g + c.g * k, s.b + c.b * k, s.a + c.a * k);
-		}
-	}
-
-	internal sealed class StringPlugin : TweenPlugin<string, string, StringOptions>
-	{
-		public static readonly StringPlugin Instance = new StringPlugin();
-		static readonly System.Random s_Random = new System.Random();
-		public override string ConvertToStartValue(TweenerCore<string, string, StringOptions> t, string value) => value ?? "";
-		public override string Add(string a, string b) => (a ?? "") + (b ?? "");
-		public override void SetChangeValue(TweenerCore<string, string, StringOptions> t) => t.changeValue = t.endValue ?? "";
-		public override float GetSpeedBasedDuration(TweenerCore<string, string, StringOptions> t, float unitsXSecond) => Math.Abs((t.endValue ?? "").Length / unitsXSecond);
-		public override string Evaluate(TweenerCore<string, string, StringOptions> t, float eased, int inc)
-		{
-			string start = t.startValue ?? "", end = t.endValue ?? "";
-			int n = (int)Math.Round(end.Length * Math.Max(0f, Math.Min(1f, eased)));
-			string shown = end.Substring(0, n);
-			if (t.plugOptions.scrambleMode == ScrambleMode.None) return shown + (start.Length > n ? start.Substring(n) : "");
-			string chars = t.plugOptions.scrambledChars != null && t.plugOptions.scrambledChars.Length > 0 ? new string(t.plugOptions.scrambledChars)
-				: t.plugOptions.scrambleMode == ScrambleMode.Numerals ? "0123456789"
-				: t.plugOptions.scrambleMode == ScrambleMode.Lowercase ? "abcdefghijklmnopqrstuvwxyz"
-				: "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
-			var sb = new System.Text.StringBuilder(shown);
-			for (int i = n; i < end.Length; i++) sb.Append(chars[s_Random.Next(chars.Length)]);
-			return sb.ToString();
 		}
 	}
 
@@ -203,17 +126,6 @@ namespace DG.Tweening.Plugins.Core
 				default: return Quaternion.Euler(t.startValue + delta);
 			}
 		}
-	}
-
-	internal sealed class PureQuaternionPlugin : TweenPlugin<Quaternion, Quaternion, NoOptions>
-	{
-		public static readonly PureQuaternionPlugin Instance = new PureQuaternionPlugin();
-		public override Quaternion ConvertToStartValue(TweenerCore<Quaternion, Quaternion, NoOptions> t, Quaternion value) => value;
-		public override Quaternion Add(Quaternion a, Quaternion b) => a * b;
-		public override void SetChangeValue(TweenerCore<Quaternion, Quaternion, NoOptions> t) => t.changeValue = t.endValue;
-		public override void SetRelativeEndValue(TweenerCore<Quaternion, Quaternion, NoOptions> t) => t.endValue = t.startValue * t.endValue;
-		public override Quaternion Evaluate(TweenerCore<Quaternion, Quaternion, NoOptions> t, float eased, int inc)
-			=> Quaternion.SlerpUnclamped(t.startValue, t.endValue, eased);
 	}
 
 	// Punch and shake: the value is the start value plus an offset curve that ends at zero.

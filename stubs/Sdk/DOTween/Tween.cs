@@ -19,16 +19,12 @@ namespace DG.Tweening
 		public string stringId;
 		public int intId = -1;
 		public object target;
-		public TweenCallback onPlay, onPause, onRewind, onUpdate, onStepComplete, onComplete, onKill;
-		public TweenCallback<int> onWaypointChange;
+		public TweenCallback onPlay,onRewind,onUpdate,onStepComplete,onComplete,onKill;
 		public float easeOvershootOrAmplitude = DOTween.defaultEaseOvershootOrAmplitude;
 		public float easePeriod = DOTween.defaultEasePeriod;
 
 		public bool active { get; internal set; } = true;
 		public bool playedOnce { get; private set; }
-		public bool hasLoops => loops == -1 || loops > 1;
-		public float position => duration <= 0f ? 0f : (isComplete ? duration : elapsed - completedLoops * duration);
-		public float fullPosition { get => elapsed; set => GotoFull(value); }
 
 		internal TweenType tweenType;
 		internal TweenCallback onStart;
@@ -41,10 +37,9 @@ namespace DG.Tweening
 		internal bool autoKill = DOTween.defaultAutoKill;
 		internal bool isIndependentUpdate = DOTween.defaultTimeScaleIndependent;
 		internal UpdateType updateType = DOTween.defaultUpdateType;
-		internal bool isPlaying, isRelative, isSpeedBased, isFrom, startupDone, isComplete, isRecyclable;
+		internal bool isPlaying,isRelative,isSpeedBased,isFrom,startupDone,isComplete;
 		internal Sequence sequenceParent;
 		internal GameObject linkTarget;
-		internal LinkBehaviour linkBehaviour;
 		bool m_Started, m_Applied;
 		List<TaskCompletionSource<bool>> m_Waiters;
 
@@ -161,19 +156,6 @@ namespace DG.Tweening
 			finally { Sequence.suppressCallbacks = suppressed; }
 		}
 
-		internal virtual void DoRewind(bool includeDelay)
-		{
-			if (includeDelay) { elapsedDelay = 0f; delayComplete = delay <= 0f; }
-			if (m_Applied) GotoFull(0f);
-			isComplete = false;
-		}
-
-		internal void AddWaiter(TaskCompletionSource<bool> tcs)
-		{
-			if (!active || isComplete) { tcs.TrySetResult(true); return; }
-			(m_Waiters ?? (m_Waiters = new List<TaskCompletionSource<bool>>())).Add(tcs);
-		}
-
 		void ResolveWaiters()
 		{
 			if (m_Waiters == null) return;
@@ -192,11 +174,6 @@ namespace DG.Tweening
 	public abstract partial class Tweener : Tween
 	{
 		internal Tweener() { tweenType = TweenType.Tweener; }
-
-		public abstract Tweener ChangeStartValue(object newStartValue, float newDuration = -1f);
-		public abstract Tweener ChangeEndValue(object newEndValue, float newDuration = -1f, bool snapStartValue = false);
-		public abstract Tweener ChangeEndValue(object newEndValue, bool snapStartValue);
-		public abstract Tweener ChangeValues(object newStartValue, object newEndValue, float newDuration = -1f);
 		internal abstract void SetFrom(bool relative, bool setImmediately);
 	}
 
@@ -248,20 +225,6 @@ namespace DG.Tweening
 			return this;
 		}
 
-		internal Sequence DoInsertCallback(float at, TweenCallback callback)
-		{
-			if (at > duration) duration = at;
-			InsertItem(new Item { at = at, callback = callback });
-			return this;
-		}
-
-		internal Sequence Shift(float by)
-		{
-			foreach (var item in m_Items) item.at += by;
-			duration += by;
-			return this;
-		}
-
 		internal override void Startup() { startupDone = true; }
 
 		float Pos(int loop, float t) => Eval(loopType == LoopType.Yoyo && loop % 2 == 1 ? 1f - t : t) * duration;
@@ -304,12 +267,6 @@ namespace DG.Tweening
 				if (it.tween != null) { if (prev >= it.at) it.tween.GotoFull(Math.Max(0f, p - it.at)); }
 				else if (!suppressCallbacks && p <= it.at && it.at < prev) it.callback?.Invoke();
 			}
-		}
-
-		internal override void DoRewind(bool includeDelay)
-		{
-			base.DoRewind(includeDelay);
-			m_LastP = -1f;
 		}
 
 		internal override void DoKill()
@@ -371,17 +328,6 @@ namespace DG.Tweening.Core
 			if (setImmediately) setter(tweenPlugin.Evaluate(this, 0f, 0));
 		}
 
-		internal void SetFrom(T2 fromValue, bool relative, bool setImmediately)
-		{
-			isFrom = true;
-			m_ValuesSet = true;
-			T2 current = tweenPlugin.ConvertToStartValue(this, getter());
-			startValue = relative ? tweenPlugin.Add(current, fromValue) : fromValue;
-			endValue = current;
-			tweenPlugin.SetChangeValue(this);
-			if (setImmediately) setter(tweenPlugin.Evaluate(this, 0f, 0));
-		}
-
 		internal override void ApplyLoop(int fromLoop, int toLoop, float t)
 		{
 			if (IsTargetDestroyed()) return;
@@ -397,31 +343,6 @@ namespace DG.Tweening.Core
 			elapsed = 0f;
 			completedLoops = 0;
 			isComplete = false;
-		}
-
-		public override Tweener ChangeStartValue(object newStartValue, float newDuration = -1f)
-		{
-			startValue = (T2)newStartValue;
-			Reset(newDuration);
-			return this;
-		}
-
-		public override Tweener ChangeEndValue(object newEndValue, float newDuration = -1f, bool snapStartValue = false)
-		{
-			endValue = (T2)newEndValue;
-			if (snapStartValue || !m_ValuesSet) startValue = tweenPlugin.ConvertToStartValue(this, getter());
-			Reset(newDuration);
-			return this;
-		}
-
-		public override Tweener ChangeEndValue(object newEndValue, bool snapStartValue) => ChangeEndValue(newEndValue, -1f, snapStartValue);
-
-		public override Tweener ChangeValues(object newStartValue, object newEndValue, float newDuration = -1f)
-		{
-			startValue = (T2)newStartValue;
-			endValue = (T2)newEndValue;
-			Reset(newDuration);
-			return this;
 		}
 	}
 
@@ -496,12 +417,5 @@ namespace DG.Tweening.Core
 				}
 			}
 		}
-
-		internal static IEnumerator WaitWhile(Func<bool> condition)
-		{
-			while (condition()) yield return null;
-		}
-
-		internal static Coroutine StartWait(Func<bool> condition) => Runner.StartCoroutine(WaitWhile(condition));
 	}
 }

@@ -2,7 +2,6 @@
 namespace DG.Tweening
 {
 	public delegate void TweenCallback();
-	public delegate void TweenCallback<in T>(T value);
 	public delegate T DOGetter<out T>();
 	public delegate void DOSetter<in T>(T pNewValue);
 	public delegate float EaseFunction(float time, float duration, float overshootOrAmplitude, float period);
@@ -18,27 +17,15 @@ namespace DG.Tweening
 	public enum LoopType { Restart, Yoyo, Incremental }
 	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
 	public enum UpdateType { Normal, Late, Fixed, Manual }
-	public enum PathType { Linear, CatmullRom, CubicBezier }
-	public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
-	public enum ScrambleMode { None, All, Uppercase, Lowercase, Numerals, Custom }
 	public enum AxisConstraint { None = 0, X = 2, Y = 4, Z = 8, W = 16 }
-	public enum LogBehaviour { Default, Verbose, ErrorsOnly }
 	public enum TweenType { Tweener, Sequence, Callback }
 	public enum AutoPlay { None, AutoPlaySequences, AutoPlayTweeners, All }
-	public enum LinkBehaviour { PauseOnDisable, PauseOnDisablePlayOnEnable, PauseOnDisableRestartOnEnable, PlayOnEnable, RestartOnEnable, KillOnDisable, KillOnDestroy, CompleteOnDisable, CompleteAndKillOnDisable, RewindOnDisable, RewindAndKillOnDisable }
-
-	public interface IDOTweenInit
-	{
-		IDOTweenInit SetCapacity(int tweenersCapacity, int sequencesCapacity);
-	}
 }
 
 namespace DG.Tweening.Plugins.Options
 {
 	public interface IPlugOptions { void Reset(); }
-	public struct NoOptions : IPlugOptions { public void Reset() { } }
 	public struct FloatOptions : IPlugOptions { public bool snapping; public void Reset() { snapping = false; } }
-	public struct UintOptions : IPlugOptions { public bool isNegativeChangeValue; public void Reset() { isNegativeChangeValue = false; } }
 	public struct VectorOptions : IPlugOptions
 	{
 		public AxisConstraint axisConstraint;
@@ -46,14 +33,6 @@ namespace DG.Tweening.Plugins.Options
 		public void Reset() { axisConstraint = AxisConstraint.None; snapping = false; }
 	}
 	public struct ColorOptions : IPlugOptions { public bool alphaOnly; public void Reset() { alphaOnly = false; } }
-	public struct RectOptions : IPlugOptions { public bool snapping; public void Reset() { snapping = false; } }
-	public struct StringOptions : IPlugOptions
-	{
-		public bool richTextEnabled;
-		public ScrambleMode scrambleMode;
-		public char[] scrambledChars;
-		public void Reset() { richTextEnabled = false; scrambleMode = ScrambleMode.None; scrambledChars = null; }
-	}
 	public struct QuaternionOptions : IPlugOptions
 	{
 		public RotateMode rotateMode;

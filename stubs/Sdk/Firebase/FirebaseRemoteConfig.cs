@@ -13,15 +13,8 @@ namespace Firebase.RemoteConfig
 	public partial class ConfigInfo
 	{
 		public DateTime FetchTime { get; internal set; } = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-		public DateTime ThrottledEndTime { get; internal set; } = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		public LastFetchStatus LastFetchStatus { get; internal set; } = LastFetchStatus.Pending;
 		public FetchFailureReason LastFetchFailureReason { get; internal set; } = FetchFailureReason.Invalid;
-	}
-
-	public partial class ConfigSettings
-	{
-		public ulong FetchTimeoutInMilliseconds { get; set; } = 30000;
-		public ulong MinimumFetchInternalInMilliseconds { get; set; } = 43200000;
 	}
 
 	public struct ConfigValue
@@ -36,7 +29,6 @@ namespace Firebase.RemoteConfig
 
 		public ValueSource Source { get; }
 		public string StringValue => m_Value ?? "";
-		public IEnumerable<byte> ByteArrayValue => System.Text.Encoding.UTF8.GetBytes(StringValue);
 
 		public long LongValue
 		{
@@ -49,18 +41,6 @@ namespace Firebase.RemoteConfig
 
 		public double DoubleValue
 			=> double.TryParse(StringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : 0.0;
-
-		public bool BooleanValue
-		{
-			get
-			{
-				switch (StringValue.Trim().ToLowerInvariant())
-				{
-					case "1": case "true": case "t": case "yes": case "y": case "on": return true;
-					default: return false;
-				}
-			}
-		}
 	}
 
 	public partial class FirebaseRemoteConfig
@@ -68,7 +48,6 @@ namespace Firebase.RemoteConfig
 		static FirebaseRemoteConfig s_Default;
 
 		public static FirebaseRemoteConfig DefaultInstance => s_Default ?? (s_Default = new FirebaseRemoteConfig());
-		public static FirebaseRemoteConfig GetInstance(FirebaseApp app) => DefaultInstance;
 
 		readonly Dictionary<string, string> m_Defaults = new Dictionary<string, string>();
 		readonly Dictionary<string, string> m_Server = new Dictionary<string, string>();
@@ -77,8 +56,6 @@ namespace Firebase.RemoteConfig
 		bool m_FetchSucceeds = true;
 
 		public ConfigInfo Info { get; } = new ConfigInfo();
-		public ConfigSettings ConfigSettings { get; private set; } = new ConfigSettings();
-		public FirebaseApp App => FirebaseApp.DefaultInstance;
 
 		public Task SetDefaultsAsync(IDictionary<string, object> defaults)
 		{
@@ -86,16 +63,6 @@ namespace Firebase.RemoteConfig
 				foreach (var kv in defaults) m_Defaults[kv.Key] = ToText(kv.Value);
 			return Task.CompletedTask;
 		}
-
-		public Task SetConfigSettingsAsync(ConfigSettings settings)
-		{
-			ConfigSettings = settings ?? new ConfigSettings();
-			return Task.CompletedTask;
-		}
-
-		public Task EnsureInitializedAsync() => Task.FromResult(Info);
-
-		public Task FetchAsync() => FetchAsync(TimeSpan.FromHours(12));
 
 		public Task FetchAsync(TimeSpan cacheExpiration)
 		{
@@ -123,51 +90,12 @@ namespace Firebase.RemoteConfig
 			return Task.FromResult(true);
 		}
 
-		public Task<bool> FetchAndActivateAsync()
-		{
-			FetchAsync(TimeSpan.Zero);
-			return ActivateAsync();
-		}
-
 		public ConfigValue GetValue(string key)
 		{
 			if (key != null && m_Active.TryGetValue(key, out var remote)) return new ConfigValue(remote, ValueSource.RemoteValue);
 			if (key != null && m_Defaults.TryGetValue(key, out var def)) return new ConfigValue(def, ValueSource.DefaultValue);
 			return new ConfigValue("", ValueSource.StaticValue);
 		}
-
-		public IEnumerable<string> Keys
-		{
-			get
-			{
-				var keys = new List<string>(m_Defaults.Keys);
-				foreach (var k in m_Active.Keys) if (!m_Defaults.ContainsKey(k)) keys.Add(k);
-				return keys;
-			}
-		}
-
-		public IEnumerable<string> GetKeysByPrefix(string prefix)
-		{
-			var keys = new List<string>();
-			foreach (var k in Keys) if (string.IsNullOrEmpty(prefix) || k.StartsWith(prefix, StringComparison.Ordinal)) keys.Add(k);
-			return keys;
-		}
-
-		public IDictionary<string, ConfigValue> AllValues
-		{
-			get
-			{
-				var all = new Dictionary<string, ConfigValue>();
-				foreach (var k in Keys) all[k] = GetValue(k);
-				return all;
-			}
-		}
-
-		// Test-only: a value the (absent) server serves from the next fetch on.
-		public void SetRemoteValue(string key, object value) => m_Server[key] = ToText(value);
-
-		// Test-only: whether fetches succeed (default true).
-		public void SetFetchSucceeds(bool succeeds) => m_FetchSucceeds = succeeds;
 
 		// Test-only: forget defaults, server values and fetch state.
 		public static void Reset() => s_Default = null;

@@ -6,15 +6,11 @@ using UnityEngine;
 public partial class IronSource
 {
 	public static IronSource Agent { get; } = new IronSource();
-	public static string unityVersion() => "7.3.0";
-	public static string pluginVersion() => "7.3.0";
 
 	bool m_InterstitialReady, m_RewardedAvailable, m_NextRewarded, m_NextBannerLoads;
 	public string AppKey { get; private set; }
 	public bool Initialized { get; private set; }
 	public bool BannerShown { get; private set; }
-	public bool ConsentGiven { get; private set; }
-	public string UserId { get; private set; }
 	public readonly Dictionary<string, string[]> MetaData = new Dictionary<string, string[]>();
 	public readonly List<string> ShownPlacements = new List<string>();
 
@@ -28,19 +24,7 @@ public partial class IronSource
 	}
 
 	public void validateIntegration() { }
-	public void launchTestSuite() { }
 	public void setMetaData(string key, string value) => MetaData[key] = new[] { value };
-	public void setMetaData(string key, params string[] values) => MetaData[key] = values;
-	public void setConsent(bool consent) => ConsentGiven = consent;
-	public void shouldTrackNetworkState(bool track) { }
-	public void setAdaptersDebug(bool enabled) { }
-	public void setUserId(string userId) => UserId = userId;
-	public string getAdvertiserId() => "";
-	public void onApplicationPause(bool isPaused) { }
-	public void setManualLoadRewardedVideo(bool isOn) { }
-	public bool isRewardedVideoPlacementCapped(string placementName) => false;
-	public bool isInterstitialPlacementCapped(string placementName) => false;
-	public bool isBannerPlacementCapped(string placementName) => false;
 	public IronSourcePlacement getPlacementInfo(string placementName) => new IronSourcePlacement(placementName ?? "DefaultRewardedVideo", "Reward", 1);
 
 	// ---- test-only switches
@@ -64,9 +48,6 @@ public partial class IronSource
 	// Test-only: whether the next shown rewarded video (one) is watched to the reward (default: closed early, no reward).
 	public void SetNextRewardedOutcome(bool rewarded) => m_NextRewarded = rewarded;
 
-	// Test-only: the next loadBanner (one) fills.
-	public void SetNextBannerLoadSucceeds(bool succeeds) => m_NextBannerLoads = succeeds;
-
 	// Test-only: forget readiness, settings and every event subscription.
 	public void Reset()
 	{
@@ -75,15 +56,6 @@ public partial class IronSource
 		MetaData.Clear();
 		ShownPlacements.Clear();
 		IronSourceEvents.ClearAll();
-	}
-
-	static IronSourceError NoFill() => new IronSourceError(509, "No ads to show");
-
-	// ---- rewarded video
-	public void loadRewardedVideo()
-	{
-		if (m_RewardedAvailable) IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdReady);
-		else IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdLoadFailed, NoFill());
 	}
 
 	public bool isRewardedVideoAvailable() => m_RewardedAvailable;
@@ -109,13 +81,6 @@ public partial class IronSource
 		IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdClosed);
 	}
 
-	// ---- interstitial
-	public void loadInterstitial()
-	{
-		if (m_InterstitialReady) IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdReady);
-		else IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdLoadFailed, NoFill());
-	}
-
 	public bool isInterstitialReady() => m_InterstitialReady;
 	public void showInterstitial() => showInterstitial("DefaultInterstitial");
 
@@ -134,24 +99,6 @@ public partial class IronSource
 		IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdClosed);
 	}
 
-	// ---- banner
-	// The position enum (IronSourceBannerPosition) lives in the game's own code, so these take any enum.
-	public void loadBanner<TPosition>(IronSourceBannerSize size, TPosition position) where TPosition : struct, Enum => loadBanner(size, position, null);
-
-	public void loadBanner<TPosition>(IronSourceBannerSize size, TPosition position, string placementName) where TPosition : struct, Enum
-	{
-		bool fills = m_NextBannerLoads;
-		m_NextBannerLoads = false;
-		if (!fills) { IronSourceEvents.Raise(IronSourceEvents.s_onBannerAdLoadFailed, NoFill()); return; }
-		BannerShown = true;
-		IronSourceEvents.Raise(IronSourceEvents.s_onBannerAdLoaded);
-		RaiseImpression(IronSourceAdUnits.BANNER, placementName ?? "DefaultBanner");
-	}
-
-	public void destroyBanner() => BannerShown = false;
-	public void displayBanner() => BannerShown = true;
-	public void hideBanner() => BannerShown = false;
-
 	static void RaiseImpression(string adUnit, string placement)
 	{
 		var data = new IronSourceImpressionData { adUnit = adUnit, placement = placement, adNetwork = "stand-in", country = "US", revenue = 0.0, precision = "UNDISCLOSED" };
@@ -164,13 +111,8 @@ public partial class IronSourceConfig
 {
 	public static IronSourceConfig Instance { get; } = new IronSourceConfig();
 	public bool ClientSideCallbacks { get; private set; }
-	public string Language { get; private set; }
-	public Dictionary<string, string> RewardedVideoCustomParams { get; private set; } = new Dictionary<string, string>();
 
 	public void setClientSideCallbacks(bool status) => ClientSideCallbacks = status;
-	public void setLanguage(string language) => Language = language;
-	public void setRewardedVideoCustomParams(Dictionary<string, string> rewardedVideoCustomParams) => RewardedVideoCustomParams = rewardedVideoCustomParams ?? new Dictionary<string, string>();
-	public void setOfferwallCustomParams(Dictionary<string, string> offerwallCustomParams) { }
 }
 
 public partial class IronSourceError
@@ -185,7 +127,6 @@ public partial class IronSourceError
 	}
 
 	public int getErrorCode() => m_Code;
-	public int getCode() => m_Code;
 	public string getDescription() => m_Description;
 	public override string ToString() => m_Code + " : " + m_Description;
 }
@@ -201,21 +142,15 @@ public partial class IronSourcePlacement
 		m_RewardName = rewardName;
 		m_RewardAmount = rewardAmount;
 	}
-
-	public string getPlacementName() => m_Name;
-	public string getRewardName() => m_RewardName;
-	public int getRewardAmount() => m_RewardAmount;
 	public override string ToString() => m_Name + " : " + m_RewardName + " : " + m_RewardAmount;
 }
 
 public partial class IronSourceImpressionData
 {
-	public string auctionId, adUnit, adNetwork, instanceName, instanceId, country, placement, ab, segmentName, precision, encryptedCPM, allData;
-	public double? revenue, lifetimeRevenue;
-	public int? conversionValue;
+	public string adUnit,adNetwork,country,placement,precision;
+	public double? revenue;
 
 	public IronSourceImpressionData() { }
-	public IronSourceImpressionData(string json) { allData = json; }
 
 	public override string ToString() => "IronSourceImpressionData{adUnit=" + adUnit + ", adNetwork=" + adNetwork + ", placement=" + placement + ", country=" + country + ", revenue=" + revenue + "}";
 }
@@ -224,27 +159,7 @@ public static partial class IronSourceAdUnits
 {
 	public const string REWARDED_VIDEO = "rewardedvideo";
 	public const string INTERSTITIAL = "interstitial";
-	public const string OFFERWALL = "offerwall";
 	public const string BANNER = "banner";
-}
-
-public partial class IronSourceBannerSize
-{
-	public static readonly IronSourceBannerSize BANNER = new IronSourceBannerSize("BANNER");
-	public static readonly IronSourceBannerSize LARGE = new IronSourceBannerSize("LARGE");
-	public static readonly IronSourceBannerSize RECTANGLE = new IronSourceBannerSize("RECTANGLE");
-	public static readonly IronSourceBannerSize SMART = new IronSourceBannerSize("SMART");
-
-	public string Description { get; }
-	public int Width { get; }
-	public int Height { get; }
-	bool m_Adaptive;
-
-	public IronSourceBannerSize(int width, int height) { Description = "CUSTOM"; Width = width; Height = height; }
-	public IronSourceBannerSize(string description) { Description = description; }
-
-	public void SetAdaptive(bool adaptive) => m_Adaptive = adaptive;
-	public bool IsAdaptiveEnabled() => m_Adaptive;
 }
 
 public partial class IronSourceEvents : MonoBehaviour
@@ -299,20 +214,12 @@ public partial class IronSourceEvents : MonoBehaviour
 	public static event Action onRewardedVideoAdOpenedEvent { add => Add(ref s_onRewardedVideoAdOpened, value); remove => Sub(ref s_onRewardedVideoAdOpened, value); }
 	public static event Action onRewardedVideoAdClosedEvent { add => Add(ref s_onRewardedVideoAdClosed, value); remove => Sub(ref s_onRewardedVideoAdClosed, value); }
 	public static event Action onRewardedVideoAdStartedEvent { add => Add(ref s_onRewardedVideoAdStarted, value); remove => Sub(ref s_onRewardedVideoAdStarted, value); }
-	public static event Action onRewardedVideoAdEndedEvent { add => Add(ref s_onRewardedVideoAdEnded, value); remove => Sub(ref s_onRewardedVideoAdEnded, value); }
 	public static event Action onRewardedVideoAdReadyEvent { add => Add(ref s_onRewardedVideoAdReady, value); remove => Sub(ref s_onRewardedVideoAdReady, value); }
 	public static event Action<bool> onRewardedVideoAvailabilityChangedEvent { add => Add(ref s_onRewardedVideoAvailabilityChanged, value); remove => Sub(ref s_onRewardedVideoAvailabilityChanged, value); }
 	public static event Action<IronSourcePlacement> onRewardedVideoAdRewardedEvent { add => Add(ref s_onRewardedVideoAdRewarded, value); remove => Sub(ref s_onRewardedVideoAdRewarded, value); }
 	public static event Action<IronSourcePlacement> onRewardedVideoAdClickedEvent { add => Add(ref s_onRewardedVideoAdClicked, value); remove => Sub(ref s_onRewardedVideoAdClicked, value); }
 	public static event Action<IronSourceError> onRewardedVideoAdShowFailedEvent { add => Add(ref s_onRewardedVideoAdShowFailed, value); remove => Sub(ref s_onRewardedVideoAdShowFailed, value); }
 	public static event Action<IronSourceError> onRewardedVideoAdLoadFailedEvent { add => Add(ref s_onRewardedVideoAdLoadFailed, value); remove => Sub(ref s_onRewardedVideoAdLoadFailed, value); }
-
-	public static event Action onBannerAdLoadedEvent { add => Add(ref s_onBannerAdLoaded, value); remove => Sub(ref s_onBannerAdLoaded, value); }
-	public static event Action<IronSourceError> onBannerAdLoadFailedEvent { add => Add(ref s_onBannerAdLoadFailed, value); remove => Sub(ref s_onBannerAdLoadFailed, value); }
-	public static event Action onBannerAdClickedEvent { add => Add(ref s_onBannerAdClicked, value); remove => Sub(ref s_onBannerAdClicked, value); }
-	public static event Action onBannerAdScreenPresentedEvent { add => Add(ref s_onBannerAdScreenPresented, value); remove => Sub(ref s_onBannerAdScreenPresented, value); }
-	public static event Action onBannerAdScreenDismissedEvent { add => Add(ref s_onBannerAdScreenDismissed, value); remove => Sub(ref s_onBannerAdScreenDismissed, value); }
-	public static event Action onBannerAdLeftApplicationEvent { add => Add(ref s_onBannerAdLeftApplication, value); remove => Sub(ref s_onBannerAdLeftApplication, value); }
 
 	public static event Action<IronSourceImpressionData> onImpressionSuccessEvent { add => Add(ref s_onImpressionSuccess, value); remove => Sub(ref s_onImpressionSuccess, value); }
 	public static event Action<IronSourceImpressionData> onImpressionDataReadyEvent { add => Add(ref s_onImpressionDataReady, value); remove => Sub(ref s_onImpressionDataReady, value); }

@@ -15,19 +15,9 @@ namespace Spine.Unity
 		public float timeScale = 1f;
 		public bool freeze;
 		public bool unscaledTime;
-		public UpdateMode updateMode = UpdateMode.FullUpdate;
 		protected Skeleton skeleton;
 		protected AnimationState state;
-
-		public SkeletonDataAsset SkeletonDataAsset => skeletonDataAsset;
-		public SkeletonData SkeletonData => skeleton != null ? skeleton.Data : SkeletonSetup.Data(skeletonDataAsset);
 		public bool IsValid => skeleton != null;
-
-		public Skeleton Skeleton
-		{
-			get { Initialize(false); return skeleton; }
-			set => skeleton = value;
-		}
 
 		public AnimationState AnimationState { get { Initialize(false); return state; } }
 
@@ -57,12 +47,6 @@ namespace Spine.Unity
 			OnRebuild?.Invoke(this);
 		}
 
-		public void Clear()
-		{
-			skeleton = null;
-			state = null;
-		}
-
 		public virtual void Update()
 		{
 			if (freeze) return;
@@ -83,22 +67,5 @@ namespace Spine.Unity
 		}
 
 		public void LateUpdate() { }
-		public void MatchRectTransformWithBounds() { }
-
-		public static SkeletonGraphic AddSkeletonGraphicComponent(GameObject gameObject, SkeletonDataAsset skeletonDataAsset, Material material)
-		{
-			var sg = gameObject.AddComponent<SkeletonGraphic>();
-			sg.skeletonDataAsset = skeletonDataAsset;
-			if (material != null) sg.material = material;
-			sg.Initialize(true);
-			return sg;
-		}
-
-		public static SkeletonGraphic NewSkeletonGraphicGameObject(SkeletonDataAsset skeletonDataAsset, Transform parent, Material material)
-		{
-			var go = new GameObject("New Spine GameObject", typeof(RectTransform));
-			go.transform.SetParent(parent, false);
-			return AddSkeletonGraphicComponent(go, skeletonDataAsset, material);
-		}
 	}
 }

@@ -7,9 +7,6 @@ namespace Spine
 	public partial class ExposedList<T> : List<T>
 	{
 		public ExposedList() { }
-		public ExposedList(int capacity) : base(capacity) { }
-		public ExposedList(IEnumerable<T> items) : base(items) { }
-		public T[] Items => ToArray();
 	}
 
 	public interface Timeline { }
@@ -32,35 +29,11 @@ namespace Spine
 		public override string ToString() => Name;
 	}
 
-	public partial class EventData
-	{
-		public string Name { get; }
-		public int Int;
-		public float Float;
-		public string String;
-		public string AudioPath;
-		public EventData(string name) { Name = name; }
-		public override string ToString() => Name;
-	}
-
-	public partial class Event
-	{
-		public EventData Data { get; }
-		public float Time { get; }
-		public int Int;
-		public float Float;
-		public string String;
-		public Event(float time, EventData data) { Time = time; Data = data; }
-		public override string ToString() => Data?.Name;
-	}
-
 	public partial class BoneData
 	{
-		public int Index { get; }
 		public string Name { get; }
 		public BoneData Parent { get; }
-		public float Length, X, Y, Rotation, ScaleX = 1f, ScaleY = 1f, ShearX, ShearY;
-		public BoneData(int index, string name, BoneData parent) { Index = index; Name = name; Parent = parent; }
+		public float X,Y,Rotation,ScaleX = 1f,ScaleY = 1f,ShearX,ShearY;
 		public override string ToString() => Name;
 	}
 
@@ -71,8 +44,7 @@ namespace Spine
 		public Bone Parent { get; }
 		public ExposedList<Bone> Children { get; } = new ExposedList<Bone>();
 		public float X, Y, Rotation, ScaleX = 1f, ScaleY = 1f, ShearX, ShearY;
-		public float WorldX, WorldY, A = 1f, B, C, D = 1f;
-		public bool Active = true;
+		public float WorldX,WorldY;
 
 		public Bone(BoneData data, Skeleton skeleton, Bone parent)
 		{
@@ -94,31 +66,21 @@ namespace Spine
 			WorldX = (Parent?.WorldX ?? Skeleton?.X ?? 0f) + X;
 			WorldY = (Parent?.WorldY ?? Skeleton?.Y ?? 0f) + Y;
 		}
-
-		public float WorldRotationX => (Parent?.WorldRotationX ?? 0f) + Rotation;
 		public override string ToString() => Data?.Name;
 	}
 
 	public partial class SlotData
 	{
-		public int Index { get; }
 		public string Name { get; }
 		public BoneData BoneData { get; }
-		public string AttachmentName;
-		public SlotData(int index, string name, BoneData boneData) { Index = index; Name = name; BoneData = boneData; }
 		public override string ToString() => Name;
 	}
-
-	public interface Attachment { string Name { get; } }
 
 	public partial class Slot
 	{
 		public SlotData Data { get; }
 		public Bone Bone { get; }
-		public Attachment Attachment { get; set; }
-		public float R = 1f, G = 1f, B = 1f, A = 1f;
 		public Slot(SlotData data, Bone bone) { Data = data; Bone = bone; }
-		public void SetToSetupPose() { R = G = B = A = 1f; }
 		public override string ToString() => Data?.Name;
 	}
 
@@ -126,20 +88,15 @@ namespace Spine
 	{
 		public string Name { get; }
 		public Skin(string name) { Name = name ?? throw new ArgumentNullException(nameof(name)); }
-		public void AddSkin(Skin skin) { }
-		public void CopySkin(Skin skin) { }
 		public override string ToString() => Name;
 	}
 
 	public partial class SkeletonData
 	{
 		public string Name;
-		public float X, Y, Width, Height, Fps = 30f;
-		public string Version = "stand-in", Hash = "";
 		public ExposedList<BoneData> Bones { get; } = new ExposedList<BoneData>();
 		public ExposedList<SlotData> Slots { get; } = new ExposedList<SlotData>();
 		public ExposedList<Skin> Skins { get; } = new ExposedList<Skin>();
-		public ExposedList<EventData> Events { get; } = new ExposedList<EventData>();
 		public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
 		public Skin DefaultSkin;
 
@@ -162,24 +119,6 @@ namespace Spine
 			return created;
 		}
 
-		public BoneData FindBone(string boneName)
-		{
-			foreach (var b in Bones) if (b.Name == boneName) return b;
-			return null;
-		}
-
-		public SlotData FindSlot(string slotName)
-		{
-			foreach (var s in Slots) if (s.Name == slotName) return s;
-			return null;
-		}
-
-		public EventData FindEvent(string eventDataName)
-		{
-			foreach (var e in Events) if (e.Name == eventDataName) return e;
-			return null;
-		}
-
 		public override string ToString() => Name ?? base.ToString();
 	}
 
@@ -190,11 +129,7 @@ namespace Spine
 		public ExposedList<Slot> Slots { get; } = new ExposedList<Slot>();
 		public ExposedList<Slot> DrawOrder { get; } = new ExposedList<Slot>();
 		public Skin Skin { get; set; }
-		public float R = 1f, G = 1f, B = 1f, A = 1f;
 		public float X, Y, ScaleX = 1f, ScaleY = 1f, Time;
-		public bool FlipX { get => ScaleX < 0f; set { if (value != FlipX) ScaleX = -ScaleX; } }
-		public bool FlipY { get => ScaleY < 0f; set { if (value != FlipY) ScaleY = -ScaleY; } }
-		public Bone RootBone => Bones.Count == 0 ? null : Bones[0];
 
 		public Skeleton(SkeletonData data)
 		{
@@ -223,11 +158,7 @@ namespace Spine
 		}
 
 		public void SetSkin(Skin newSkin) => Skin = newSkin;
-		public void SetToSetupPose() { SetBonesToSetupPose(); SetSlotsToSetupPose(); }
-		public void SetBonesToSetupPose() { foreach (var b in Bones) b.SetToSetupPose(); }
-		public void SetSlotsToSetupPose() { foreach (var s in Slots) s.SetToSetupPose(); }
 		public void UpdateWorldTransform() { foreach (var b in Bones) b.UpdateWorldTransform(); }
-		public void UpdateCache() { }
 		public void Update(float delta) => Time += delta;
 
 		public Bone FindBone(string boneName)
@@ -235,16 +166,6 @@ namespace Spine
 			foreach (var b in Bones) if (b.Data.Name == boneName) return b;
 			return null;
 		}
-
-		public Slot FindSlot(string slotName)
-		{
-			foreach (var s in Slots) if (s.Data.Name == slotName) return s;
-			return null;
-		}
-
-		public Attachment GetAttachment(string slotName, string attachmentName) => null;
-		public void SetAttachment(string slotName, string attachmentName) { }
-		public void SetColor(float r, float g, float b, float a) { R = r; G = g; B = b; A = a; }
 	}
 
 	public partial class AnimationStateData
@@ -261,19 +182,15 @@ namespace Spine
 	}
 
 	public delegate void TrackEntryDelegate(TrackEntry trackEntry);
-	public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
 
 	public partial class TrackEntry
 	{
 		public Animation Animation { get; internal set; }
 		public TrackEntry Next { get; internal set; }
 		public TrackEntry Previous { get; internal set; }
-		public TrackEntry MixingFrom { get; internal set; }
 		public TrackEntry MixingTo { get; internal set; }
 		public int TrackIndex { get; internal set; }
 		public bool Loop { get; set; }
-		public bool HoldPrevious { get; set; }
-		public bool Reverse { get; set; }
 		public float Delay { get; set; }
 		public float TrackTime { get; set; }
 		public float TrackEnd { get; set; } = float.MaxValue;
@@ -281,50 +198,26 @@ namespace Spine
 		public float AnimationEnd { get; set; }
 		public float AnimationLast { get; set; } = -1f;
 		public float TimeScale { get; set; } = 1f;
-		public float Alpha { get; set; } = 1f;
-		public float EventThreshold { get; set; }
-		public float AttachmentThreshold { get; set; }
-		public float DrawOrderThreshold { get; set; }
-		public float MixTime { get; set; }
 		public float MixDuration { get; set; }
-		public object UserData { get; set; }
 
-		public float AnimationTime
-		{
-			get
-			{
-				float duration = AnimationEnd - AnimationStart;
-				if (Loop && duration != 0f) return AnimationStart + TrackTime % duration;
-				return Math.Min(TrackTime + AnimationStart, AnimationEnd);
-			}
-		}
-
-		public bool IsComplete => TrackTime >= AnimationEnd - AnimationStart;
-
-		public event TrackEntryDelegate Start, Interrupt, End, Dispose, Complete;
-		public event TrackEntryEventDelegate Event;
+		public event TrackEntryDelegate Start,Interrupt,End,Dispose,Complete;
 
 		internal void OnStart() => Start?.Invoke(this);
 		internal void OnInterrupt() => Interrupt?.Invoke(this);
 		internal void OnEnd() => End?.Invoke(this);
 		internal void OnDispose() => Dispose?.Invoke(this);
 		internal void OnComplete() => Complete?.Invoke(this);
-		internal void OnEvent(Event e) => Event?.Invoke(this, e);
-
-		public void ResetRotationDirections() { }
 		public override string ToString() => Animation == null ? "<none>" : Animation.Name;
 	}
 
 	public partial class AnimationState
 	{
-		static readonly Animation EmptyAnimation = new Animation("<empty>", 0f);
 
 		public AnimationStateData Data { get; }
 		public ExposedList<TrackEntry> Tracks { get; } = new ExposedList<TrackEntry>();
 		public float TimeScale { get; set; } = 1f;
 
-		public event TrackEntryDelegate Start, Interrupt, End, Dispose, Complete;
-		public event TrackEntryEventDelegate Event;
+		public event TrackEntryDelegate Start,Interrupt,End,Dispose,Complete;
 
 		public AnimationState(AnimationStateData data) { Data = data ?? throw new ArgumentNullException(nameof(data)); }
 
@@ -385,69 +278,6 @@ namespace Spine
 			return entry;
 		}
 
-		public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay) => AddAnimation(trackIndex, Find(animationName), loop, delay);
-
-		// A delay of 0 or less starts the entry when the previous one completes (plus that delay).
-		public TrackEntry AddAnimation(int trackIndex, Animation animation, bool loop, float delay)
-		{
-			if (animation == null) throw new ArgumentNullException(nameof(animation));
-			var last = GetCurrent(trackIndex);
-			if (last == null)
-			{
-				var first = SetAnimation(trackIndex, animation, loop);
-				first.Delay = Math.Max(0f, delay);
-				return first;
-			}
-			while (last.Next != null) last = last.Next;
-			var entry = NewEntry(trackIndex, animation, loop, last);
-			if (delay <= 0f)
-			{
-				float duration = last.AnimationEnd - last.AnimationStart;
-				if (duration != 0f) delay += last.Loop ? duration * (1 + (int)(last.TrackTime / duration)) : Math.Max(duration, last.TrackTime);
-				else delay = last.TrackTime;
-				delay = Math.Max(0f, delay - entry.MixDuration);
-			}
-			entry.Delay = delay;
-			entry.Previous = last;
-			last.Next = entry;
-			return entry;
-		}
-
-		public TrackEntry SetEmptyAnimation(int trackIndex, float mixDuration)
-		{
-			var entry = SetAnimation(trackIndex, EmptyAnimation, false);
-			entry.MixDuration = mixDuration;
-			return entry;
-		}
-
-		public TrackEntry AddEmptyAnimation(int trackIndex, float mixDuration, float delay)
-		{
-			var entry = AddAnimation(trackIndex, EmptyAnimation, false, delay);
-			entry.MixDuration = mixDuration;
-			return entry;
-		}
-
-		public void SetEmptyAnimations(float mixDuration)
-		{
-			for (int i = 0; i < Tracks.Count; i++) if (Tracks[i] != null) SetEmptyAnimation(i, mixDuration);
-		}
-
-		public void ClearTrack(int trackIndex)
-		{
-			var current = GetCurrent(trackIndex);
-			if (current == null) return;
-			Tracks[trackIndex] = null;
-			for (var e = current; e != null; e = e.Next) FireEnd(e);
-		}
-
-		public void ClearTracks()
-		{
-			for (int i = 0; i < Tracks.Count; i++) ClearTrack(i);
-			Tracks.Clear();
-		}
-
-		public void ClearListenerNotifications() { }
-
 		// Advances every track; Complete fires at each loop end (once for a non-looping entry); queued entries take over when due.
 		public void Update(float delta)
 		{
@@ -498,6 +328,5 @@ namespace Spine
 
 	public interface IAnimationStateComponent
 	{
-		AnimationState AnimationState { get; }
 	}
 }

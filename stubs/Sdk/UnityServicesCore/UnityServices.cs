@@ -45,7 +45,6 @@ namespace Unity.Services.Core
 	public class ServicesInitializationException : Exception
 	{
 		public ServicesInitializationException() { }
-		public ServicesInitializationException(string message) : base(message) { }
 		public ServicesInitializationException(string message, Exception inner) : base(message, inner) { }
 	}
 
@@ -54,7 +53,6 @@ namespace Unity.Services.Core
 		static Task s_Initialization;
 
 		public static ServicesInitializationState State { get; private set; }
-		public static string ExternalUserId { get; set; }
 		public static event Action Initialized;
 		public static event Action<Exception> InitializeFailed;
 
@@ -133,17 +131,6 @@ namespace Unity.Services.Core.Internal
 		{
 			if (m_Components.TryGetValue(typeof(T), out var component)) return (T)component;
 			throw new KeyNotFoundException("No service component registered for " + typeof(T).FullName);
-		}
-
-		public bool TryGetServiceComponent<T>(out T component) where T : IServiceComponent
-		{
-			if (m_Components.TryGetValue(typeof(T), out var found))
-			{
-				component = (T)found;
-				return true;
-			}
-			component = default(T);
-			return false;
 		}
 	}
 }

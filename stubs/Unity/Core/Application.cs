@@ -21,22 +21,16 @@ namespace UnityEngine
 		Turkish = 37, Ukrainian = 38, Vietnamese = 39, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42, Hindi = 43
 	}
 	public enum ApplicationInstallMode { Unknown = 0, Store = 1, DeveloperBuild = 2, Adhoc = 3, Enterprise = 4, Editor = 5 }
-	public enum StackTraceLogType { None = 0, ScriptOnly = 1, Full = 2 }
 	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
 
 	public partial class Application
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
-		public delegate void LowMemoryCallback();
-		public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
 
 		public static event LogCallback logMessageReceived;
 		public static event LogCallback logMessageReceivedThreaded;
-		public static event LowMemoryCallback lowMemory;
 		public static event Action quitting;
 		public static event Func<bool> wantsToQuit;
-		public static event Action<bool> focusChanged;
-		public static event Action<string> deepLinkActivated;
 
 		// Test-visible records.
 		public static readonly List<string> openedURLs = new List<string>();
@@ -51,7 +45,6 @@ namespace UnityEngine
 		public static string unityVersion { get; set; }
 		public static string installerName { get; set; }
 		public static string absoluteURL { get; set; }
-		public static string buildGUID => "00000000000000000000000000000000";
 		public static RuntimePlatform platform { get; set; }
 		public static SystemLanguage systemLanguage { get; set; }
 		public static NetworkReachability internetReachability { get; set; }
@@ -60,13 +53,8 @@ namespace UnityEngine
 		public static bool isPlaying { get; set; }
 		public static bool isEditor { get; set; }
 		public static bool isFocused { get; set; }
-		public static bool isBatchMode => true;
 		public static bool runInBackground { get; set; }
-		public static bool genuine => true;
-		public static bool genuineCheckAvailable => true;
 		public static int targetFrameRate { get; set; }
-		public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-		public static bool isConsolePlatform => false;
 
 		static string s_Persistent, s_Data, s_Streaming, s_Cache;
 		static string Dir(string name)
@@ -87,10 +75,6 @@ namespace UnityEngine
 			}
 			set => s_Persistent = value;
 		}
-		public static string dataPath { get => s_Data ?? Dir("stickman-data"); set => s_Data = value; }
-		public static string streamingAssetsPath { get => s_Streaming ?? Path.Combine(dataPath, "StreamingAssets"); set => s_Streaming = value; }
-		public static string temporaryCachePath { get => s_Cache ?? Dir("stickman-cache"); set => s_Cache = value; }
-		public static string consoleLogPath => "";
 
 		static Application() => Reset();
 
@@ -114,25 +98,11 @@ namespace UnityEngine
 			quitRequested = true; quitExitCode = exitCode;
 			quitting?.Invoke();
 		}
-		public static void Unload() { }
-		public static bool CanStreamedLevelBeLoaded(string levelName) => SceneManagement.SceneUtility.GetBuildIndexByScenePath(levelName) >= 0;
-		public static bool CanStreamedLevelBeLoaded(int levelIndex) => levelIndex >= 0 && levelIndex < SceneManagement.SceneManager.sceneCountInBuildSettings;
-		public static bool HasUserAuthorization(UserAuthorization mode) => false;
-		public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { var op = new AsyncOperation(); op.Complete(); return op; }
-		public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod) => false;
-		public static StackTraceLogType GetStackTraceLogType(LogType logType) => StackTraceLogType.ScriptOnly;
-		public static void SetStackTraceLogType(LogType logType, StackTraceLogType stackTraceType) { }
 
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
 			logMessageReceived?.Invoke(condition, stackTrace, type);
 			logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
 		}
-		// Test hooks for the events Unity raises by itself.
-		public static void RaiseLowMemory() => lowMemory?.Invoke();
-		public static void RaiseFocusChanged(bool focus) { isFocused = focus; focusChanged?.Invoke(focus); }
-		public static void RaiseDeepLink(string url) { absoluteURL = url; deepLinkActivated?.Invoke(url); }
 	}
-
-	public enum UserAuthorization { WebCam = 1, Microphone = 2 }
 }

@@ -25,8 +25,6 @@ namespace UnityEngine
 		internal static Phase phase;
 		internal static bool inStep;
 
-		internal static IEnumerable<GameObject> LiveGameObjects() => gameObjects.ToArray().Where(g => !g.m_Destroyed && !g.m_IsAsset);
-
 		// ---------- reflection ----------
 		const BindingFlags Inst = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		static readonly ConcurrentDictionary<(Type, string), MethodInfo> s_Lifecycle = new ConcurrentDictionary<(Type, string), MethodInfo>();
@@ -91,16 +89,6 @@ namespace UnityEngine
 		internal static bool IsDisallowMultiple(Type t) => t.IsDefined(typeof(DisallowMultipleComponent), true);
 		internal static IEnumerable<Type> RequiredComponents(Type t) =>
 			t.GetCustomAttributes<RequireComponent>(true).SelectMany(r => new[] { r.m_Type0, r.m_Type1, r.m_Type2 }).Where(x => x != null);
-		internal static Type FindType(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t;
-				try { t = a.GetTypes().FirstOrDefault(x => x.Name == name || x.FullName == name); } catch (ReflectionTypeLoadException) { continue; }
-				if (t != null) return t;
-			}
-			return null;
-		}
 
 		// ---------- activation ----------
 		internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.m_Enabled;
@@ -518,8 +506,6 @@ namespace UnityEngine
 		{
 			foreach (InvokeTimer i in invokes) if (ReferenceEquals(i.owner, owner) && (name == null || i.name == name)) i.cancelled = true;
 		}
-		internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-			invokes.Any(i => !i.cancelled && ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
 		internal static void PollOperations()
 		{
 			foreach (AsyncOperation op in watchedOperations.ToArray()) if (op.isDone) watchedOperations.Remove(op);

@@ -57,14 +57,6 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) Step(dt);
 		}
 
-		// Steps until the condition holds (checked before each frame) or maxSeconds pass; returns whether it held.
-		public static bool RunUntil(Func<bool> condition, float maxSeconds = 10f, float dt = 0.02f)
-		{
-			int n = (int)Math.Ceiling(maxSeconds / dt - 1e-4);
-			for (int i = 0; i < n; i++) { if (condition()) return true; Step(dt); }
-			return condition();
-		}
-
 		// Destroys every object (DontDestroyOnLoad and prefabs too) and clears scenes, Resources, Time, Input, Screen,
 		// Application records and Debug.logs. Registered scene builders and PlayerPrefs stay.
 		public static void Reset()
@@ -90,13 +82,6 @@ namespace UnityEngine
 			go.SetAssetRecursive(true);
 			go.SetSceneRecursive(0);
 			return go;
-		}
-
-		// Sends a message (e.g. "OnApplicationPause", true) to every component of every active GameObject.
-		public static void SendToAll(string methodName, object value = null)
-		{
-			foreach (GameObject g in Engine.LiveGameObjects())
-				if (g.activeInHierarchy) g.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -32,8 +32,6 @@ namespace UnityEngine
 				foreach (Type t in components)
 					if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
 		}
-
-		public GameObject gameObject => this;
 		public Transform transform => m_Transform;
 		public bool activeSelf => m_ActiveSelf;
 		public bool activeInHierarchy => !m_IsAsset && ActiveChain;
@@ -41,8 +39,6 @@ namespace UnityEngine
 		public int layer { get => m_Layer; set => m_Layer = value; }
 		public string tag { get => m_Tag; set => m_Tag = value ?? "Untagged"; }
 		public bool isStatic { get; set; }
-		public Scene scene => new Scene(m_SceneHandle);
-		public ulong sceneCullingMask => ulong.MaxValue;
 		public bool CompareTag(string tag) => m_Tag == tag;
 
 		internal void Attach(Component c)
@@ -71,7 +67,6 @@ namespace UnityEngine
 			bool now = activeInHierarchy;
 			if (was != now) { if (now) Engine.ActivateTree(this); else Engine.DeactivateTree(this); }
 		}
-		[Obsolete] public bool active { get => activeSelf; set => SetActive(value); }
 
 		// ---- AddComponent ----
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -100,7 +95,6 @@ namespace UnityEngine
 			if (activeInHierarchy) Engine.AwakeAndEnable(c);
 			return c;
 		}
-		public Component AddComponent(string className) => AddComponent(Engine.FindType(className));
 
 		// A plain Transform becomes a RectTransform keeping its values, parent, children and sibling index.
 		internal void ReplaceTransform(Transform rt)
@@ -134,17 +128,7 @@ namespace UnityEngine
 			foreach (Component c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components) if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-			return null;
-		}
-		public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
-		public bool TryGetComponent(Type type, out Component component) { component = GetComponent(type); return component != null; }
 		public T[] GetComponents<T>() => m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray();
-		public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
-		public Component[] GetComponents(Type type) => m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToArray();
-		public void GetComponents(Type type, List<Component> results) { results.Clear(); results.AddRange(GetComponents(type)); }
 
 		// Depth-first over this object and its children; inactive objects only when asked.
 		internal IEnumerable<Component> ChildComponents(bool includeInactive)
@@ -164,84 +148,18 @@ namespace UnityEngine
 		}
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => ChildComponents(includeInactive).OfType<T>().FirstOrDefault();
-		public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-		public Component GetComponentInChildren(Type type, bool includeInactive) => ChildComponents(includeInactive).FirstOrDefault(type.IsInstanceOfType);
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => ChildComponents(includeInactive).OfType<T>().ToArray();
-		public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-		public Component[] GetComponentsInChildren(Type type) => GetComponentsInChildren(type, false);
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) => ChildComponents(includeInactive).Where(type.IsInstanceOfType).ToArray();
 		public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
 		public T GetComponentInParent<T>(bool includeInactive) => ParentComponents(includeInactive).OfType<T>().FirstOrDefault();
-		public Component GetComponentInParent(Type type) => GetComponentInParent(type, false);
-		public Component GetComponentInParent(Type type, bool includeInactive) => ParentComponents(includeInactive).FirstOrDefault(type.IsInstanceOfType);
 		public T[] GetComponentsInParent<T>() => GetComponentsInParent<T>(false);
 		public T[] GetComponentsInParent<T>(bool includeInactive) => ParentComponents(includeInactive).OfType<T>().ToArray();
-		public void GetComponentsInParent<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInParent<T>(includeInactive)); }
-		public Component[] GetComponentsInParent(Type type) => GetComponentsInParent(type, false);
-		public Component[] GetComponentsInParent(Type type, bool includeInactive) => ParentComponents(includeInactive).Where(type.IsInstanceOfType).ToArray();
-
-		// ---- Messages (by reflection, methods with 0 or 1 parameter) ----
-		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool any = false;
 			foreach (Component c in m_Components.ToArray()) if (!c.m_Destroyed && Engine.SendTo(c, methodName, value)) any = true;
 			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			foreach (Component c in ParentComponents(true).ToArray()) if (!c.m_Destroyed && Engine.SendTo(c, methodName, value)) any = true;
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			var list = new List<Component>(m_Components);
-			foreach (Transform ch in m_Transform.m_Children.ToArray()) list.AddRange(ch.m_GameObject.ChildComponents(false));
-			foreach (Component c in list) if (!c.m_Destroyed && Engine.SendTo(c, methodName, parameter)) any = true;
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-
-		// ---- Find ----
-		public static GameObject Find(string name)
-		{
-			if (name == null) return null;
-			if (name.Contains('/'))
-			{
-				string path = name.TrimStart('/');
-				int slash = path.IndexOf('/');
-				string rootName = slash < 0 ? path : path.Substring(0, slash);
-				foreach (GameObject r in Engine.roots.ToArray())
-				{
-					if (!r.activeInHierarchy || r.name != rootName) continue;
-					if (slash < 0) return r;
-					Transform t = r.transform.Find(path.Substring(slash + 1));
-					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-				}
-				if (!name.StartsWith("/"))
-					foreach (GameObject g in Engine.LiveGameObjects())
-					{
-						if (!g.activeInHierarchy || g.name != rootName || slash < 0) continue;
-						Transform t = g.transform.Find(path.Substring(slash + 1));
-						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-					}
-				return null;
-			}
-			return Engine.LiveGameObjects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-		}
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-		public static GameObject FindGameObjectWithTag(string tag) => Engine.LiveGameObjects().FirstOrDefault(g => g.activeInHierarchy && g.m_Tag == tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.LiveGameObjects().Where(g => g.activeInHierarchy && g.m_Tag == tag).ToArray();
 	}
 }

@@ -5,26 +5,11 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-	public enum TouchType { Direct = 0, Indirect = 1, Stylus = 2 }
 	public enum DeviceOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, FaceUp = 5, FaceDown = 6 }
-	public enum IMECompositionMode { Auto = 0, On = 1, Off = 2 }
 
 	public partial struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public Vector2 rawPosition { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
-		public float pressure { get; set; }
-		public float maximumPossiblePressure { get; set; }
-		public TouchType type { get; set; }
-		public float altitudeAngle { get; set; }
-		public float azimuthAngle { get; set; }
-		public float radius { get; set; }
-		public float radiusVariance { get; set; }
 	}
 
 	public partial class Input
@@ -35,83 +20,23 @@ namespace UnityEngine
 		static Touch[] s_Touches = new Touch[0];
 
 		public static bool multiTouchEnabled { get; set; } = true;
-		public static bool touchSupported { get; set; } = true;
-		public static bool mousePresent { get; set; }
-		public static bool simulateMouseWithTouches { get; set; } = true;
-		public static bool backButtonLeavesApp { get; set; }
-		public static bool compensateSensors { get; set; } = true;
-		public static bool imeIsSelected => false;
-		public static IMECompositionMode imeCompositionMode { get; set; }
-		public static string compositionString => "";
-		public static Vector2 compositionCursorPos { get; set; }
 		public static Vector3 mousePosition { get; set; }
 		public static Vector2 mouseScrollDelta { get; set; }
 		public static Vector3 acceleration { get; set; }
 		public static DeviceOrientation deviceOrientation { get; set; }
 		public static string inputString { get; set; } = "";
-		public static bool anyKey => s_Held.Count > 0 || s_Down.Count > 0 || s_ButtonHeld.Count > 0;
-		public static bool anyKeyDown => s_Down.Count > 0 || s_ButtonDown.Count > 0;
 
 		public static int touchCount => s_Touches.Length;
-		public static Touch[] touches => (Touch[])s_Touches.Clone();
 		public static Touch GetTouch(int index)
 		{
 			if (index < 0 || index >= s_Touches.Length) throw new ArgumentException("Index out of bounds.");
 			return s_Touches[index];
 		}
-
-		public static bool GetKey(KeyCode key) => s_Held.Contains(key) || s_Down.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-		public static bool GetKey(string name) => GetKey(KeyFromName(name));
-		public static bool GetKeyDown(string name) => GetKeyDown(KeyFromName(name));
-		public static bool GetKeyUp(string name) => GetKeyUp(KeyFromName(name));
-		public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-		public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-		public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-		public static bool GetButton(string buttonName) => s_ButtonHeld.Contains(buttonName) || s_ButtonDown.Contains(buttonName);
-		public static bool GetButtonDown(string buttonName) => s_ButtonDown.Contains(buttonName);
-		public static bool GetButtonUp(string buttonName) => s_ButtonUp.Contains(buttonName);
-		public static float GetAxis(string axisName) => s_Axes.TryGetValue(axisName, out float v) ? v : 0f;
-		public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 		public static void ResetInputAxes() { s_Axes.Clear(); s_Held.Clear(); s_Down.Clear(); s_Up.Clear(); s_ButtonHeld.Clear(); s_ButtonDown.Clear(); s_ButtonUp.Clear(); }
-		public static string[] GetJoystickNames() => new string[0];
-
-		static KeyCode KeyFromName(string name)
-		{
-			if (string.IsNullOrEmpty(name)) return KeyCode.None;
-			switch (name.ToLowerInvariant())
-			{
-				case "space": return KeyCode.Space;
-				case "escape": return KeyCode.Escape;
-				case "return": case "enter": return KeyCode.Return;
-				case "up": return KeyCode.UpArrow;
-				case "down": return KeyCode.DownArrow;
-				case "left": return KeyCode.LeftArrow;
-				case "right": return KeyCode.RightArrow;
-				case "backspace": return KeyCode.Backspace;
-				case "tab": return KeyCode.Tab;
-			}
-			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
-			return Enum.TryParse(name, true, out KeyCode k) ? k : KeyCode.None;
-		}
 
 		// ---- test setters ----
 		public static void SetKeyDown(KeyCode key, bool down = true) { if (down) s_Down.Add(key); else s_Down.Remove(key); }
-		public static void SetKey(KeyCode key, bool held = true) { if (held) s_Held.Add(key); else s_Held.Remove(key); }
-		public static void SetKeyUp(KeyCode key, bool up = true) { if (up) s_Up.Add(key); else s_Up.Remove(key); }
-		public static void SetMouseButtonDown(int button, bool down = true) => SetKeyDown(KeyCode.Mouse0 + button, down);
-		public static void SetMouseButton(int button, bool held = true) => SetKey(KeyCode.Mouse0 + button, held);
-		public static void SetMouseButtonUp(int button, bool up = true) => SetKeyUp(KeyCode.Mouse0 + button, up);
-		public static void SetMousePosition(Vector3 position) => mousePosition = position;
-		public static void SetButtonDown(string buttonName, bool down = true) { if (down) s_ButtonDown.Add(buttonName); else s_ButtonDown.Remove(buttonName); }
-		public static void SetButton(string buttonName, bool held = true) { if (held) s_ButtonHeld.Add(buttonName); else s_ButtonHeld.Remove(buttonName); }
-		public static void SetButtonUp(string buttonName, bool up = true) { if (up) s_ButtonUp.Add(buttonName); else s_ButtonUp.Remove(buttonName); }
-		public static void SetAxis(string axisName, float value) => s_Axes[axisName] = value;
-		// Touches stay until the test sets others (or SetTouches() with none).
-		public static void SetTouches(params Touch[] touches) => s_Touches = touches ?? new Touch[0];
-		public static void SetTouch(Vector2 position, TouchPhase phase, int fingerId = 0) =>
-			SetTouches(new Touch { position = position, rawPosition = position, phase = phase, fingerId = fingerId, tapCount = 1 });
 
 		internal static void EndFrame()
 		{

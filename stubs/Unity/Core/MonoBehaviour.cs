@@ -11,23 +11,7 @@ namespace UnityEngine
 
 		public MonoBehaviour() { }
 
-		public bool useGUILayout { get; set; } = true;
-		public bool runInEditMode { get; set; }
-
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
-		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			var m = Engine.FindMessage(GetType(), methodName, value);
-			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			var routine = (IEnumerator)Engine.Invoke(this, m, m.GetParameters().Length == 1 ? new[] { value } : null);
-			return routine == null ? null : Engine.StartCoroutine(this, routine, methodName);
-		}
-		[Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
 		public void StopCoroutine(IEnumerator routine)
 		{
@@ -38,10 +22,6 @@ namespace UnityEngine
 		{
 			if (routine != null && ReferenceEquals(routine.m_Owner, this)) Engine.StopCoroutine(routine);
 		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray()) if (c.m_MethodName == methodName) Engine.StopCoroutine(c);
-		}
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in m_Coroutines.ToArray()) Engine.StopCoroutine(c);
@@ -49,15 +29,7 @@ namespace UnityEngine
 
 		// Invoke timers use scaled time; they keep running while disabled and end when the behaviour is destroyed.
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			if (repeatRate <= 0.00001f && repeatRate != 0f) { Debug.LogError("Invoke repeat rate has to be larger than 0.00001F)"); return; }
-			Engine.AddInvoke(this, methodName, time, repeatRate);
-		}
 		public void CancelInvoke() => Engine.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName ?? "");
-		public bool IsInvoking() => Engine.IsInvoking(this, null);
-		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName ?? "");
 
 		public static void print(object message) => Debug.Log(message);
 	}
@@ -119,12 +91,5 @@ namespace UnityEngine
 		readonly Func<bool> m_Predicate;
 		public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
 		public override bool keepWaiting => !m_Predicate();
-	}
-
-	public sealed partial class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> m_Predicate;
-		public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-		public override bool keepWaiting => m_Predicate();
 	}
 }

@@ -47,15 +47,6 @@ namespace UnityEngine
 			obj.m_PendingDestroy = true;
 			Engine.pendingDestroys.Add(new Engine.PendingDestroy { obj = obj, at = Time.timeAsDouble + Math.Max(0f, t) });
 		}
-		public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			if (!IsAlive(obj)) return;
-			if (obj is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
-			Engine.DestroyNow(obj);
-		}
-		[Obsolete] public static void DestroyObject(Object obj) => Destroy(obj);
-		[Obsolete] public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -68,14 +59,10 @@ namespace UnityEngine
 		// ---- Instantiate ----
 		public static Object Instantiate(Object original) => Engine.Instantiate(original, null, false, false, default, default);
 		public static Object Instantiate(Object original, Transform parent) => Engine.Instantiate(original, parent, false, false, default, default);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Engine.Instantiate(original, parent, instantiateInWorldSpace, false, default, default);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, null, false, true, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Instantiate(original, parent, false, true, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Instantiate((Object)original, parent, worldPositionStays);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
 
 		// ---- Find ----
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T), false);
@@ -83,20 +70,7 @@ namespace UnityEngine
 		public static Object FindObjectOfType(Type type) => FindObjectOfType(type, false);
 		public static Object FindObjectOfType(Type type, bool includeInactive) => Engine.FindObjects(type, includeInactive).FirstOrDefault();
 		public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects(typeof(T), false).Cast<T>().ToArray();
-		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => Engine.FindObjects(typeof(T), includeInactive).Cast<T>().ToArray();
-		public static Object[] FindObjectsOfType(Type type) => Engine.FindObjects(type, false).ToArray();
-		public static Object[] FindObjectsOfType(Type type, bool includeInactive) => Engine.FindObjects(type, includeInactive).ToArray();
-		public static T FindFirstObjectByType<T>() where T : Object => FindObjectOfType<T>();
-		public static T FindFirstObjectByType<T>(FindObjectsInactive findObjectsInactive) where T : Object => FindObjectOfType<T>(findObjectsInactive == FindObjectsInactive.Include);
-		public static T FindAnyObjectByType<T>() where T : Object => FindObjectOfType<T>();
-		public static T FindAnyObjectByType<T>(FindObjectsInactive findObjectsInactive) where T : Object => FindObjectOfType<T>(findObjectsInactive == FindObjectsInactive.Include);
-		public static T[] FindObjectsByType<T>(FindObjectsSortMode sortMode) where T : Object => FindObjectsOfType<T>();
-		public static T[] FindObjectsByType<T>(FindObjectsInactive findObjectsInactive, FindObjectsSortMode sortMode) where T : Object => FindObjectsOfType<T>(findObjectsInactive == FindObjectsInactive.Include);
-		public static Object[] FindObjectsByType(Type type, FindObjectsSortMode sortMode) => FindObjectsOfType(type);
 	}
-
-	public enum FindObjectsInactive { Exclude, Include }
-	public enum FindObjectsSortMode { None, InstanceID }
 
 	[Flags]
 	public enum HideFlags
@@ -111,21 +85,5 @@ namespace UnityEngine
 	{
 		public UnityException() { }
 		public UnityException(string message) : base(message) { }
-		public UnityException(string message, Exception innerException) : base(message, innerException) { }
-	}
-	public partial class MissingReferenceException : Exception
-	{
-		public MissingReferenceException() { }
-		public MissingReferenceException(string message) : base(message) { }
-	}
-	public partial class MissingComponentException : Exception
-	{
-		public MissingComponentException() { }
-		public MissingComponentException(string message) : base(message) { }
-	}
-	public partial class UnassignedReferenceException : Exception
-	{
-		public UnassignedReferenceException() { }
-		public UnassignedReferenceException(string message) : base(message) { }
 	}
 }

@@ -7,10 +7,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-	public partial class PlayerPrefsException : Exception
-	{
-		public PlayerPrefsException(string error) : base(error) { }
-	}
 
 	public partial class PlayerPrefs
 	{
@@ -60,16 +56,12 @@ namespace UnityEngine
 		static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); }
 
 		public static void SetInt(string key, int value) { lock (s_Lock) { Remove(key); Data.ints[key] = value; Write(); } }
-		public static void SetFloat(string key, float value) { lock (s_Lock) { Remove(key); Data.floats[key] = value; Write(); } }
 		public static void SetString(string key, string value) { lock (s_Lock) { Remove(key); Data.strings[key] = value ?? ""; Write(); } }
 		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) { lock (s_Lock) return Data.ints.TryGetValue(key, out int v) ? v : defaultValue; }
-		public static float GetFloat(string key) => GetFloat(key, 0f);
-		public static float GetFloat(string key, float defaultValue) { lock (s_Lock) return Data.floats.TryGetValue(key, out float v) ? v : defaultValue; }
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) { lock (s_Lock) return Data.strings.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static bool HasKey(string key) { lock (s_Lock) return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
-		public static void DeleteKey(string key) { lock (s_Lock) { Remove(key); Write(); } }
 		public static void DeleteAll() { lock (s_Lock) { s_Store = new Store(); Write(); } }
 		public static void Save() { lock (s_Lock) Write(); }
 		// Forgets the values in memory and reads the file again (a "restart" of the game).

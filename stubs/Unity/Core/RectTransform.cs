@@ -5,10 +5,6 @@ namespace UnityEngine
 {
 	public sealed partial class RectTransform : Transform
 	{
-		public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-		public enum Axis { Horizontal = 0, Vertical = 1 }
-		public delegate void ReapplyDrivenProperties(RectTransform driven);
-		public static event ReapplyDrivenProperties reapplyDrivenProperties;
 
 		internal Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
 		internal Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
@@ -22,14 +18,8 @@ namespace UnityEngine
 		public Vector2 anchorMin { get => m_AnchorMin; set { m_AnchorMin = value; hasChanged = true; } }
 		public Vector2 anchorMax { get => m_AnchorMax; set { m_AnchorMax = value; hasChanged = true; } }
 		public Vector2 anchoredPosition { get => m_AnchoredPosition; set { m_AnchoredPosition = value; hasChanged = true; } }
-		public Vector3 anchoredPosition3D
-		{
-			get => new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_PosZ);
-			set { m_AnchoredPosition = new Vector2(value.x, value.y); m_PosZ = value.z; hasChanged = true; }
-		}
 		public Vector2 sizeDelta { get => m_SizeDelta; set { m_SizeDelta = value; hasChanged = true; } }
 		public Vector2 pivot { get => m_Pivot; set { m_Pivot = value; hasChanged = true; } }
-		public Object drivenByObject => null;
 
 		Rect? ParentRect => m_Parent is RectTransform p ? p.rect : (Rect?)null;
 
@@ -71,57 +61,6 @@ namespace UnityEngine
 			m_PosZ = v.z;
 		}
 
-		public Vector2 offsetMin
-		{
-			get => new Vector2(m_AnchoredPosition.x - m_SizeDelta.x * m_Pivot.x, m_AnchoredPosition.y - m_SizeDelta.y * m_Pivot.y);
-			set
-			{
-				Vector2 o = value - offsetMin;
-				m_SizeDelta -= o;
-				m_AnchoredPosition += new Vector2(o.x * (1f - m_Pivot.x), o.y * (1f - m_Pivot.y));
-				hasChanged = true;
-			}
-		}
-		public Vector2 offsetMax
-		{
-			get => new Vector2(m_AnchoredPosition.x + m_SizeDelta.x * (1f - m_Pivot.x), m_AnchoredPosition.y + m_SizeDelta.y * (1f - m_Pivot.y));
-			set
-			{
-				Vector2 o = value - offsetMax;
-				m_SizeDelta += o;
-				m_AnchoredPosition += new Vector2(o.x * m_Pivot.x, o.y * m_Pivot.y);
-				hasChanged = true;
-			}
-		}
-
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			Rect? pr = ParentRect;
-			float parentSize = pr.HasValue ? (axis == Axis.Horizontal ? pr.Value.width : pr.Value.height) : 0f;
-			if (axis == Axis.Horizontal) m_SizeDelta.x = size - parentSize * (m_AnchorMax.x - m_AnchorMin.x);
-			else m_SizeDelta.y = size - parentSize * (m_AnchorMax.y - m_AnchorMin.y);
-			hasChanged = true;
-		}
-		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-		{
-			bool vertical = edge == Edge.Top || edge == Edge.Bottom;
-			bool end = edge == Edge.Top || edge == Edge.Right;
-			float anchor = end ? 1f : 0f;
-			if (vertical)
-			{
-				m_AnchorMin.y = m_AnchorMax.y = anchor;
-				m_SizeDelta.y = size;
-				m_AnchoredPosition.y = end ? -inset - size * (1f - m_Pivot.y) : inset + size * m_Pivot.y;
-			}
-			else
-			{
-				m_AnchorMin.x = m_AnchorMax.x = anchor;
-				m_SizeDelta.x = size;
-				m_AnchoredPosition.x = end ? -inset - size * (1f - m_Pivot.x) : inset + size * m_Pivot.x;
-			}
-			hasChanged = true;
-		}
-
 		// Corners in order bottom-left, top-left, top-right, bottom-right.
 		public void GetLocalCorners(Vector3[] fourCornersArray)
 		{
@@ -138,7 +77,6 @@ namespace UnityEngine
 			GetLocalCorners(fourCornersArray);
 			for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
 		}
-		public void ForceUpdateRectTransforms() { reapplyDrivenProperties?.Invoke(this); }
 
 		internal void CopyRectFrom(RectTransform s)
 		{

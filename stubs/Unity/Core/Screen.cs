@@ -8,7 +8,6 @@ namespace UnityEngine
 
 	public sealed partial class SleepTimeout
 	{
-		public const int NeverSleep = -1;
 		public const int SystemSetting = -2;
 	}
 
@@ -35,12 +34,8 @@ namespace UnityEngine
 		public static bool fullScreen { get; set; }
 		public static FullScreenMode fullScreenMode { get; set; }
 		public static float brightness { get; set; }
-		public static bool showCursor { get; set; }
-		// The whole screen unless a test sets it.
-		public static Rect safeArea { get => s_SafeArea ?? new Rect(0f, 0f, width, height); set => s_SafeArea = value; }
 		public static Rect[] cutouts { get; set; } = new Rect[0];
 		public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
-		public static Resolution[] resolutions => new[] { currentResolution };
 
 		static Screen() => Reset();
 		internal static void Reset()
@@ -50,8 +45,5 @@ namespace UnityEngine
 			sleepTimeout = SleepTimeout.SystemSetting; fullScreen = true; fullScreenMode = FullScreenMode.FullScreenWindow; brightness = 1f;
 			s_SafeArea = null; cutouts = new Rect[0];
 		}
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
-		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) => SetResolution(width, height, fullscreen);
-		public static void SetResolution(int width, int height, FullScreenMode fullscreenMode) { SetResolution(width, height, fullscreenMode != FullScreenMode.Windowed); fullScreenMode = fullscreenMode; }
 	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 		public ScriptableObject() { }
 
 		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-		public static ScriptableObject CreateInstance(string className) => CreateInstance(Engine.FindType(className));
 		public static ScriptableObject CreateInstance(Type type)
 		{
 			if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) { Debug.LogError("Instance of " + type + " couldn't be created."); return null; }
@@ -20,6 +19,5 @@ namespace UnityEngine
 			Engine.Call(so, "OnEnable");
 			return so;
 		}
-		[Obsolete] public void SetDirty() { }
 	}
 }

@@ -12,28 +12,15 @@ namespace UnityEngine
 		public static float time => (float)s_Time;
 		public static double timeAsDouble => s_Time;
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime => (float)s_UnscaledTime;
 		public static double unscaledTimeAsDouble => s_UnscaledTime;
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float fixedTime => (float)s_FixedTime;
-		public static double fixedTimeAsDouble => s_FixedTime;
-		public static float fixedUnscaledTime => (float)s_UnscaledTime;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float fixedUnscaledDeltaTime => fixedDeltaTime;
 		public static float maximumDeltaTime { get; set; } = 0.3333333f;
-		public static float maximumParticleDeltaTime { get; set; } = 0.03f;
-		public static float smoothDeltaTime => s_SmoothDelta;
 		public static float timeScale { get => s_TimeScale; set => s_TimeScale = Math.Max(0f, Math.Min(100f, value)); }
 		public static int frameCount { get; internal set; }
-		public static int renderedFrameCount => frameCount;
 		public static int captureFramerate { get; set; }
-		public static float captureDeltaTime { get; set; }
 		public static bool inFixedTimeStep { get; internal set; }
-		// Real time is simulated: it advances by the unscaled step time only.
-		public static float realtimeSinceStartup => (float)s_UnscaledTime;
 		public static double realtimeSinceStartupAsDouble => s_UnscaledTime;
-		public static float timeSinceLevelLoad => (float)(s_Time - s_LevelLoadTime);
-		public static double timeSinceLevelLoadAsDouble => s_Time - s_LevelLoadTime;
 
 		internal static void BeginFrame(float dt)
 		{

@@ -14,8 +14,6 @@ namespace UnityEngine
 		static readonly JsonSerializerOptions Compact = CreateOptions(false);
 		static readonly JsonSerializerOptions Pretty = CreateOptions(true);
 
-		public static string ToJson(object obj) => ToJson(obj, false);
-
 		public static string ToJson(object obj, bool prettyPrint)
 		{
 			if (obj == null) return "";
@@ -28,28 +26,6 @@ namespace UnityEngine
 		{
 			if (string.IsNullOrEmpty(json)) return null;
 			return JsonSerializer.Deserialize(json, type, Compact);
-		}
-
-		// Sets only the fields the JSON names; the others keep their values.
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			if (objectToOverwrite == null) throw new ArgumentNullException(nameof(objectToOverwrite));
-			using (JsonDocument doc = JsonDocument.Parse(json))
-			{
-				foreach (JsonProperty property in doc.RootElement.EnumerateObject())
-				{
-					FieldInfo field = FindField(objectToOverwrite.GetType(), property.Name);
-					if (field != null)
-						field.SetValue(objectToOverwrite, property.Value.Deserialize(field.FieldType, Compact));
-				}
-			}
-		}
-
-		static FieldInfo FindField(Type type, string name)
-		{
-			foreach (FieldInfo field in SerializedFields(type))
-				if (field.Name == name) return field;
-			return null;
 		}
 
 		static IEnumerable<FieldInfo> SerializedFields(Type type)

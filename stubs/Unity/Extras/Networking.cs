@@ -42,14 +42,10 @@ namespace UnityEngine.Networking
 		public string error { get; private set; }
 		public long responseCode { get; private set; }
 		volatile bool m_Done;
-		public bool isDone => m_Done;
-		public bool isNetworkError => result == Result.ConnectionError;
-		public bool isHttpError => result == Result.ProtocolError;
 
 		UnityWebRequestAsyncOperation m_Operation;
 
 		public UnityWebRequest() { }
-		public UnityWebRequest(string url) { this.url = url; }
 		public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
 
 		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET);
@@ -98,8 +94,6 @@ namespace UnityEngine.Networking
 			m_Operation.m_Progress = 1f;
 			System.Threading.Volatile.Write(ref m_Operation.m_IsDone, true);
 		}
-
-		public void Abort() { }
 
 		public void Dispose() { }
 	}

@@ -7,29 +7,12 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public float contactOffset { get; set; } = 0.01f;
-		public bool providesContacts { get; set; }
-		public PhysicMaterial material { get => sharedMaterial; set => sharedMaterial = value; }
-		public PhysicMaterial sharedMaterial { get; set; }
-		public LayerMask includeLayers { get; set; }
-		public LayerMask excludeLayers { get; set; }
-		public int layerOverridePriority { get; set; }
 		// The Rigidbody on this object or the nearest parent.
 		public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
 		protected virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.zero);
 
 		public Bounds bounds => WorldBounds.Of(transform, LocalBounds);
-
-		public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
-		public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			hitInfo = default;
-			if (!enabled || !bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
-			hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = this, normal = -ray.direction };
-			return true;
-		}
 	}
 
 	static class WorldBounds
@@ -77,15 +60,4 @@ namespace UnityEngine
 			}
 		}
 	}
-
-	public partial class MeshCollider : Collider
-	{
-		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
-		public MeshColliderCookingOptions cookingOptions { get; set; } = MeshColliderCookingOptions.CookForFasterSimulation | MeshColliderCookingOptions.EnableMeshCleaning | MeshColliderCookingOptions.WeldColocatedVertices | MeshColliderCookingOptions.UseFastMidphase;
-		protected override Bounds LocalBounds => sharedMesh != null ? sharedMesh.bounds : base.LocalBounds;
-	}
-
-	[Flags]
-	public enum MeshColliderCookingOptions { None = 0, CookForFasterSimulation = 2, EnableMeshCleaning = 4, WeldColocatedVertices = 8, UseFastMidphase = 16 }
 }

@@ -20,8 +20,6 @@ namespace UnityEngine
 			this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
 			inWeight = outWeight = 1f / 3f; weightedMode = WeightedMode.None; tangentMode = 0;
 		}
-		public Keyframe(float time, float value, float inTangent, float outTangent, float inWeight, float outWeight)
-			: this(time, value, inTangent, outTangent) { this.inWeight = inWeight; this.outWeight = outWeight; }
 	}
 
 	[Serializable]
@@ -44,53 +42,6 @@ namespace UnityEngine
 				if (value != null) m_Keys.AddRange(value);
 				m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
 			}
-		}
-		public int length => m_Keys.Count;
-		public Keyframe this[int index] => m_Keys[index];
-
-		public int AddKey(float time, float value)
-		{
-			int i = AddKey(new Keyframe(time, value));
-			if (i >= 0) SmoothTangents(i, 0f);
-			return i;
-		}
-		// Returns -1 when a key already sits at that time, as in Unity.
-		public int AddKey(Keyframe key)
-		{
-			for (int i = 0; i < m_Keys.Count; i++) if (m_Keys[i].time == key.time) return -1;
-			int index = 0;
-			while (index < m_Keys.Count && m_Keys[index].time < key.time) index++;
-			m_Keys.Insert(index, key);
-			return index;
-		}
-		public int MoveKey(int index, Keyframe key)
-		{
-			m_Keys.RemoveAt(index);
-			int i = AddKey(key);
-			return i;
-		}
-		public void RemoveKey(int index) => m_Keys.RemoveAt(index);
-		public void ClearKeys() => m_Keys.Clear();
-		public void CopyFrom(AnimationCurve other) { keys = other.keys; preWrapMode = other.preWrapMode; postWrapMode = other.postWrapMode; }
-
-		// Auto tangent: the slope between the neighbours, flattened by weight.
-		public void SmoothTangents(int index, float weight)
-		{
-			Keyframe k = m_Keys[index];
-			float slope = 0f;
-			if (index > 0 && index < m_Keys.Count - 1)
-			{
-				Keyframe p = m_Keys[index - 1], n = m_Keys[index + 1];
-				slope = (n.value - p.value) / (n.time - p.time);
-			}
-			else if (m_Keys.Count > 1)
-			{
-				Keyframe o = index == 0 ? m_Keys[1] : m_Keys[index - 1];
-				slope = (o.value - k.value) / (o.time - k.time);
-			}
-			slope *= 1f - Mathf.Clamp(weight, -1f, 1f);
-			k.inTangent = k.outTangent = slope;
-			m_Keys[index] = k;
 		}
 
 		static float WrapTime(float time, float start, float end, WrapMode mode)
@@ -127,11 +78,6 @@ namespace UnityEngine
 			if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
 			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
 			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-		}
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
 		}
 		public static AnimationCurve Constant(float timeStart, float timeEnd, float value) => Linear(timeStart, value, timeEnd, value);
 
@@ -171,18 +117,6 @@ namespace UnityEngine
 		GradientAlphaKey[] m_AlphaKeys = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
 
 		public GradientMode mode = GradientMode.Blend;
-		public GradientColorKey[] colorKeys
-		{
-			get => (GradientColorKey[])m_ColorKeys.Clone();
-			set { m_ColorKeys = (GradientColorKey[])(value ?? new GradientColorKey[0]).Clone(); Array.Sort(m_ColorKeys, (a, b) => a.time.CompareTo(b.time)); }
-		}
-		public GradientAlphaKey[] alphaKeys
-		{
-			get => (GradientAlphaKey[])m_AlphaKeys.Clone();
-			set { m_AlphaKeys = (GradientAlphaKey[])(value ?? new GradientAlphaKey[0]).Clone(); Array.Sort(m_AlphaKeys, (a, b) => a.time.CompareTo(b.time)); }
-		}
-
-		public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
 
 		public Color Evaluate(float time)
 		{

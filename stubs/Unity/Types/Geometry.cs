@@ -10,51 +10,18 @@ namespace UnityEngine
 		float m_XMin, m_YMin, m_Width, m_Height;
 
 		public Rect(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
-		public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
-
-		public static Rect zero => new Rect(0f, 0f, 0f, 0f);
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) => new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
-		public void Set(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
 
 		public float x { get => m_XMin; set => m_XMin = value; }
 		public float y { get => m_YMin; set => m_YMin = value; }
 		public float width { get => m_Width; set => m_Width = value; }
 		public float height { get => m_Height; set => m_Height = value; }
-		public Vector2 position { get => new Vector2(m_XMin, m_YMin); set { m_XMin = value.x; m_YMin = value.y; } }
 		public Vector2 size { get => new Vector2(m_Width, m_Height); set { m_Width = value.x; m_Height = value.y; } }
 		public Vector2 center { get => new Vector2(x + m_Width / 2f, y + m_Height / 2f); set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; } }
-		public Vector2 min { get => new Vector2(xMin, yMin); set { xMin = value.x; yMin = value.y; } }
-		public Vector2 max { get => new Vector2(xMax, yMax); set { xMax = value.x; yMax = value.y; } }
 		// Setting a side keeps the opposite side where it is.
 		public float xMin { get => m_XMin; set { float oldxmax = xMax; m_XMin = value; m_Width = oldxmax - m_XMin; } }
 		public float yMin { get => m_YMin; set { float oldymax = yMax; m_YMin = value; m_Height = oldymax - m_YMin; } }
 		public float xMax { get => m_Width + m_XMin; set => m_Width = value - m_XMin; }
 		public float yMax { get => m_Height + m_YMin; set => m_Height = value - m_YMin; }
-
-		public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		public bool Contains(Vector3 point) => Contains((Vector2)point);
-		public bool Contains(Vector3 point, bool allowInverse)
-		{
-			if (!allowInverse) return Contains(point);
-			bool xAxis = (width < 0f && point.x <= xMin && point.x > xMax) || (width >= 0f && point.x >= xMin && point.x < xMax);
-			bool yAxis = (height < 0f && point.y <= yMin && point.y > yMax) || (height >= 0f && point.y >= yMin && point.y < yMax);
-			return xAxis && yAxis;
-		}
-
-		static Rect OrderMinMax(Rect r)
-		{
-			if (r.xMin > r.xMax) { float t = r.xMin; r.xMin = r.xMax; r.xMax = t; }
-			if (r.yMin > r.yMax) { float t = r.yMin; r.yMin = r.yMax; r.yMax = t; }
-			return r;
-		}
-		public bool Overlaps(Rect other) => other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-		public bool Overlaps(Rect other, bool allowInverse) => allowInverse ? OrderMinMax(this).Overlaps(OrderMinMax(other)) : Overlaps(other);
-
-		public static Vector2 NormalizedToPoint(Rect rectangle, Vector2 normalizedRectCoordinates)
-			=> new Vector2(Mathf.Lerp(rectangle.x, rectangle.xMax, normalizedRectCoordinates.x), Mathf.Lerp(rectangle.y, rectangle.yMax, normalizedRectCoordinates.y));
-		public static Vector2 PointToNormalized(Rect rectangle, Vector2 point)
-			=> new Vector2(Mathf.InverseLerp(rectangle.x, rectangle.xMax, point.x), Mathf.InverseLerp(rectangle.y, rectangle.yMax, point.y));
 
 		public static bool operator ==(Rect lhs, Rect rhs) => lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height;
 		public static bool operator !=(Rect lhs, Rect rhs) => !(lhs == rhs);
@@ -79,45 +46,14 @@ namespace UnityEngine
 
 		public void SetMinMax(Vector3 min, Vector3 max) { m_Extents = (max - min) * 0.5f; m_Center = min + m_Extents; }
 		public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.center - bounds.extents); Encapsulate(bounds.center + bounds.extents); }
-		public void Expand(float amount) { amount *= 0.5f; m_Extents += new Vector3(amount, amount, amount); }
-		public void Expand(Vector3 amount) { m_Extents += amount * 0.5f; }
 
 		public bool Contains(Vector3 point)
 		{
 			Vector3 lo = min, hi = max;
 			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
 		}
-		public bool Intersects(Bounds bounds)
-		{
-			Vector3 a0 = min, a1 = max, b0 = bounds.min, b1 = bounds.max;
-			return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
-		}
 		public Vector3 ClosestPoint(Vector3 point) => Vector3.Max(min, Vector3.Min(max, point));
 		public float SqrDistance(Vector3 point) => (ClosestPoint(point) - point).sqrMagnitude;
-
-		public bool IntersectRay(Ray ray) => IntersectRay(ray, out _);
-		// Slab test; distance is 0 when the ray starts inside.
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			float tmin = 0f, tmax = float.PositiveInfinity;
-			Vector3 lo = min, hi = max;
-			for (int i = 0; i < 3; i++)
-			{
-				float o = ray.origin[i], d = ray.direction[i];
-				if (Math.Abs(d) < 1e-8f)
-				{
-					if (o < lo[i] || o > hi[i]) { distance = 0f; return false; }
-					continue;
-				}
-				float t1 = (lo[i] - o) / d, t2 = (hi[i] - o) / d;
-				if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
-				tmin = Math.Max(tmin, t1); tmax = Math.Min(tmax, t2);
-				if (tmin > tmax) { distance = 0f; return false; }
-			}
-			distance = tmin;
-			return true;
-		}
 
 		public static bool operator ==(Bounds lhs, Bounds rhs) => lhs.center == rhs.center && lhs.extents == rhs.extents;
 		public static bool operator !=(Bounds lhs, Bounds rhs) => !(lhs == rhs);
@@ -127,64 +63,11 @@ namespace UnityEngine
 		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
 	}
 
-	public partial struct Ray
-	{
-		Vector3 m_Origin, m_Direction;
-		public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
-		public Vector3 origin { get => m_Origin; set => m_Origin = value; }
-		public Vector3 direction { get => m_Direction; set => m_Direction = value.normalized; }
-		public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
-		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
-	}
-
-	public partial struct Ray2D
-	{
-		Vector2 m_Origin, m_Direction;
-		public Ray2D(Vector2 origin, Vector2 direction) { m_Origin = origin; m_Direction = direction.normalized; }
-		public Vector2 origin { get => m_Origin; set => m_Origin = value; }
-		public Vector2 direction { get => m_Direction; set => m_Direction = value.normalized; }
-		public Vector2 GetPoint(float distance) => m_Origin + m_Direction * distance;
-		public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
-	}
-
-	public partial struct Plane
-	{
-		Vector3 m_Normal;
-		float m_Distance;
-		public Plane(Vector3 inNormal, float d) { m_Normal = inNormal.normalized; m_Distance = d; }
-		public Plane(Vector3 inNormal, Vector3 inPoint) { m_Normal = inNormal.normalized; m_Distance = -Vector3.Dot(m_Normal, inPoint); }
-		public Plane(Vector3 a, Vector3 b, Vector3 c) { m_Normal = Vector3.Cross(b - a, c - a).normalized; m_Distance = -Vector3.Dot(m_Normal, a); }
-		public Vector3 normal { get => m_Normal; set => m_Normal = value; }
-		public float distance { get => m_Distance; set => m_Distance = value; }
-		public Plane flipped => new Plane(-m_Normal, -m_Distance);
-		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint) { this = new Plane(inNormal, inPoint); }
-		public void Set3Points(Vector3 a, Vector3 b, Vector3 c) { this = new Plane(a, b, c); }
-		public void Flip() { m_Normal = -m_Normal; m_Distance = -m_Distance; }
-		public float GetDistanceToPoint(Vector3 point) => Vector3.Dot(m_Normal, point) + m_Distance;
-		public bool GetSide(Vector3 point) => GetDistanceToPoint(point) > 0f;
-		public bool SameSide(Vector3 a, Vector3 b) => GetSide(a) == GetSide(b);
-		public Vector3 ClosestPointOnPlane(Vector3 point) => point - m_Normal * GetDistanceToPoint(point);
-		// As Unity: false with enter = 0 when parallel; false with a negative enter when the plane is behind.
-		public bool Raycast(Ray ray, out float enter)
-		{
-			float vdot = Vector3.Dot(ray.direction, m_Normal);
-			float ndot = -Vector3.Dot(ray.origin, m_Normal) - m_Distance;
-			if (Mathf.Approximately(vdot, 0f)) { enter = 0f; return false; }
-			enter = ndot / vdot;
-			return enter > 0f;
-		}
-	}
-
 	[Serializable]
 	public partial class RectOffset
 	{
 		public int left, right, top, bottom;
 		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
-		public int horizontal => left + right;
-		public int vertical => top + bottom;
-		public Rect Add(Rect rect) => new Rect(rect.x - left, rect.y - top, rect.width + horizontal, rect.height + vertical);
-		public Rect Remove(Rect rect) => new Rect(rect.x + left, rect.y + top, rect.width - horizontal, rect.height - vertical);
 		public override string ToString() => string.Format("RectOffset (l:{0} r:{1} t:{2} b:{3})", left, right, top, bottom);
 	}
 }

@@ -26,7 +26,6 @@ namespace UnityEngine
 			if (layer < 0 || layer > 31) throw new ArgumentOutOfRangeException(nameof(layer));
 			layerNames[layer] = name ?? "";
 		}
-		public static string LayerToName(int layer) => layer < 0 || layer > 31 ? "" : layerNames[layer];
 		public static int NameToLayer(string layerName)
 		{
 			if (string.IsNullOrEmpty(layerName)) return -1;

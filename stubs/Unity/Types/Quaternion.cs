@@ -12,24 +12,13 @@ namespace UnityEngine
 
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-		public float this[int index]
-		{
-			get { switch (index) { case 0: return x; case 1: return y; case 2: return z; case 3: return w; default: throw new IndexOutOfRangeException("Invalid Quaternion index!"); } }
-			set { switch (index) { case 0: x = value; break; case 1: y = value; break; case 2: z = value; break; case 3: w = value; break; default: throw new IndexOutOfRangeException("Invalid Quaternion index!"); } }
-		}
-
 		public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
-
-		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
 
 		public Vector3 eulerAngles
 		{
 			get => ToEuler(this);
 			set => this = Euler(value);
 		}
-
-		public Quaternion normalized => Normalize(this);
-		public void Normalize() { this = Normalize(this); }
 
 		public static Quaternion Normalize(Quaternion q)
 		{
@@ -95,15 +84,6 @@ namespace UnityEngine
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
 		}
 
-		public void ToAngleAxis(out float angle, out Vector3 axis)
-		{
-			Quaternion q = Normalize(this);
-			if (q.w < 0f) q = new Quaternion(-q.x, -q.y, -q.z, -q.w);
-			angle = 2f * (float)Math.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-			float s = (float)Math.Sqrt(Math.Max(0f, 1f - q.w * q.w));
-			axis = s < 0.0001f ? Vector3.right : new Vector3(q.x / s, q.y / s, q.z / s);
-		}
-
 		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 f = fromDirection.normalized, t = toDirection.normalized;
@@ -120,7 +100,6 @@ namespace UnityEngine
 			float s = (float)Math.Sqrt((1f + d) * 2f);
 			return Normalize(new Quaternion(c.x / s, c.y / s, c.z / s, s * 0.5f));
 		}
-		public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection) { this = FromToRotation(fromDirection, toDirection); }
 
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
@@ -133,8 +112,6 @@ namespace UnityEngine
 			Vector3 u = Vector3.Cross(f, r);
 			return FromBasis(r, u, f);
 		}
-		public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
-		public void SetLookRotation(Vector3 view, Vector3 up) { this = LookRotation(view, up); }
 
 		// Quaternion of the rotation matrix whose columns are r, u, f.
 		internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
@@ -171,14 +148,6 @@ namespace UnityEngine
 			if (n < Mathf.Epsilon) return identity;
 			return new Quaternion(-rotation.x / n, -rotation.y / n, -rotation.z / n, rotation.w / n);
 		}
-
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return dot > 1f - kEpsilon ? 0f : (float)Math.Acos(dot) * 2f * Mathf.Rad2Deg;
-		}
-
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
 		public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
 		{
 			if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
@@ -197,13 +166,6 @@ namespace UnityEngine
 			return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
 		}
 
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f) return to;
-			return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
-		}
-
 		public static Quaternion operator *(Quaternion lhs, Quaternion rhs) => new Quaternion(
 			lhs.w * rhs.x + lhs.x * rhs.w + lhs.y * rhs.z - lhs.z * rhs.y,
 			lhs.w * rhs.y + lhs.y * rhs.w + lhs.z * rhs.x - lhs.x * rhs.z,
@@ -217,14 +179,10 @@ namespace UnityEngine
 			return point + rotation.w * t + Vector3.Cross(q, t);
 		}
 
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) => Dot(lhs, rhs) > 1f - kEpsilon;
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) => !(lhs == rhs);
-
 		public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
 		public override bool Equals(object other) => other is Quaternion q && Equals(q);
 		public override int GetHashCode() => x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
 		public override string ToString() => ToString(null, null);
-		public string ToString(string format) => ToString(format, null);
 		public string ToString(string format, IFormatProvider formatProvider)
 		{
 			if (string.IsNullOrEmpty(format)) format = "F5";

@@ -9,19 +9,16 @@ namespace UnityEngine.UI
 	public partial class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler, ICanvasElement, ILayoutElement, ILayoutGroup
 	{
 		public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
-		public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
 		[Serializable] public partial class ScrollRectEvent : UnityEvent<Vector2> { }
 
 		[SerializeField] RectTransform m_Content, m_Viewport;
 		[SerializeField] bool m_Horizontal = true, m_Vertical = true, m_Inertia = true;
 		[SerializeField] MovementType m_MovementType = MovementType.Elastic;
-		[SerializeField] float m_Elasticity = 0.1f, m_DecelerationRate = 0.135f, m_ScrollSensitivity = 1f;
+		[SerializeField] float m_Elasticity = 0.1f,m_DecelerationRate = 0.135f;
 		[SerializeField] Scrollbar m_HorizontalScrollbar, m_VerticalScrollbar;
-		[SerializeField] ScrollbarVisibility m_HorizontalScrollbarVisibility, m_VerticalScrollbarVisibility;
-		[SerializeField] float m_HorizontalScrollbarSpacing, m_VerticalScrollbarSpacing;
 		[SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
-		Vector2 m_DragOffset, m_ContentStartPosition, m_Velocity, m_PrevPosition;
+		Vector2 m_Velocity,m_PrevPosition;
 		protected Bounds m_ContentBounds, m_ViewBounds;
 		Bounds m_PrevContentBounds, m_PrevViewBounds;
 		bool m_Dragging, m_Scrolling;
@@ -32,18 +29,7 @@ namespace UnityEngine.UI
 		public RectTransform content { get => m_Content; set => m_Content = value; }
 		public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
 		public bool vertical { get => m_Vertical; set => m_Vertical = value; }
-		public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
-		public float elasticity { get => m_Elasticity; set => m_Elasticity = value; }
-		public bool inertia { get => m_Inertia; set => m_Inertia = value; }
-		public float decelerationRate { get => m_DecelerationRate; set => m_DecelerationRate = value; }
-		public float scrollSensitivity { get => m_ScrollSensitivity; set => m_ScrollSensitivity = value; }
 		public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
-		public Scrollbar horizontalScrollbar { get => m_HorizontalScrollbar; set { Unhook(); m_HorizontalScrollbar = value; if (isActiveAndEnabled) Hook(); } }
-		public Scrollbar verticalScrollbar { get => m_VerticalScrollbar; set { Unhook(); m_VerticalScrollbar = value; if (isActiveAndEnabled) Hook(); } }
-		public ScrollbarVisibility horizontalScrollbarVisibility { get => m_HorizontalScrollbarVisibility; set => m_HorizontalScrollbarVisibility = value; }
-		public ScrollbarVisibility verticalScrollbarVisibility { get => m_VerticalScrollbarVisibility; set => m_VerticalScrollbarVisibility = value; }
-		public float horizontalScrollbarSpacing { get => m_HorizontalScrollbarSpacing; set => m_HorizontalScrollbarSpacing = value; }
-		public float verticalScrollbarSpacing { get => m_VerticalScrollbarSpacing; set => m_VerticalScrollbarSpacing = value; }
 		public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
 		public Vector2 velocity { get => m_Velocity; set => m_Velocity = value; }
 		protected RectTransform viewRect => m_Viewport != null ? m_Viewport : (RectTransform)transform;
@@ -92,61 +78,6 @@ namespace UnityEngine.UI
 				m_Velocity[axis] = 0f;
 				UpdateBounds();
 			}
-		}
-
-		public virtual void StopMovement() { m_Velocity = Vector2.zero; }
-
-		public virtual void OnScroll(PointerEventData data)
-		{
-			if (!IsActive() || m_Content == null) return;
-			UpdateBounds();
-			Vector2 delta = data.scrollDelta;
-			// Down is positive for scroll events, while in UI system up is positive.
-			delta.y *= -1f;
-			if (vertical && !horizontal) { if (Mathf.Abs(delta.x) > Mathf.Abs(delta.y)) delta.y = delta.x; delta.x = 0f; }
-			if (horizontal && !vertical) { if (Mathf.Abs(delta.y) > Mathf.Abs(delta.x)) delta.x = delta.y; delta.y = 0f; }
-			if (data.IsScrolling()) m_Scrolling = true;
-			Vector2 position = m_Content.anchoredPosition + delta * m_ScrollSensitivity;
-			if (m_MovementType == MovementType.Clamped) position += CalculateOffset(position - m_Content.anchoredPosition);
-			SetContentAnchoredPosition(position);
-			UpdateBounds();
-		}
-
-		public virtual void OnInitializePotentialDrag(PointerEventData eventData)
-		{
-			if (eventData.button != PointerEventData.InputButton.Left) return;
-			m_Velocity = Vector2.zero;
-		}
-
-		public virtual void OnBeginDrag(PointerEventData eventData)
-		{
-			if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || m_Content == null) return;
-			UpdateBounds();
-			m_DragOffset = Vector2.zero;
-			m_ContentStartPosition = m_Content.anchoredPosition;
-			m_Dragging = true;
-		}
-		public virtual void OnEndDrag(PointerEventData eventData)
-		{
-			if (eventData.button != PointerEventData.InputButton.Left) return;
-			m_Dragging = false;
-		}
-		// Moves the content by the pointer's delta (in the view's local units), clamped or rubber-banded at the edges.
-		public virtual void OnDrag(PointerEventData eventData)
-		{
-			if (!m_Dragging || eventData.button != PointerEventData.InputButton.Left || !IsActive() || m_Content == null) return;
-			UpdateBounds();
-			Vector2 localDelta = viewRect.InverseTransformVector(eventData.delta);
-			m_DragOffset += localDelta;
-			Vector2 position = m_ContentStartPosition + m_DragOffset;
-			Vector2 offset = CalculateOffset(position - m_Content.anchoredPosition);
-			position += offset;
-			if (m_MovementType == MovementType.Elastic)
-			{
-				if (offset.x != 0f) position.x -= RubberDelta(offset.x, m_ViewBounds.size.x);
-				if (offset.y != 0f) position.y -= RubberDelta(offset.y, m_ViewBounds.size.y);
-			}
-			SetContentAnchoredPosition(position);
 		}
 
 		protected virtual void SetContentAnchoredPosition(Vector2 position)
@@ -230,8 +161,6 @@ namespace UnityEngine.UI
 			}
 		}
 
-		static float RubberDelta(float overStretching, float viewSize) => (1f - 1f / (Mathf.Abs(overStretching) * 0.55f / viewSize + 1f)) * viewSize * Mathf.Sign(overStretching);
-
 		// View and content bounds in the view's local space; content smaller than the view grows to it around its pivot, as in Unity.
 		protected void UpdateBounds()
 		{
@@ -306,20 +235,5 @@ namespace UnityEngine.UI
 		protected override void OnEnable() { base.OnEnable(); Hook(); }
 		protected override void OnDisable() { Unhook(); m_Dragging = false; m_Scrolling = false; m_Velocity = Vector2.zero; base.OnDisable(); }
 		public override bool IsActive() => base.IsActive() && m_Content != null;
-
-		public virtual void Rebuild(CanvasUpdate executing) { if (executing == CanvasUpdate.PostLayout) { UpdateBounds(); UpdateScrollbars(Vector2.zero); UpdatePrevData(); } }
-		public virtual void LayoutComplete() { }
-		public virtual void GraphicUpdateComplete() { }
-		public virtual void CalculateLayoutInputHorizontal() { }
-		public virtual void CalculateLayoutInputVertical() { }
-		public virtual float minWidth => -1f;
-		public virtual float preferredWidth => -1f;
-		public virtual float flexibleWidth => -1f;
-		public virtual float minHeight => -1f;
-		public virtual float preferredHeight => -1f;
-		public virtual float flexibleHeight => -1f;
-		public virtual int layoutPriority => -1;
-		public virtual void SetLayoutHorizontal() { }
-		public virtual void SetLayoutVertical() { }
 	}
 }
