@@ -29,7 +29,6 @@ namespace AppodealAds.Unity.Api
         public static int RewardAmount = 1;
         public static string RewardName = "reward";
 
-        // Ad types are bit sets; each maps to one kind (interstitial, rewarded, banner, mrec).
         static IEnumerable<int> Kinds(int adTypes)
         {
             if ((adTypes & INTERSTITIAL) != 0) yield return INTERSTITIAL;
@@ -53,7 +52,6 @@ namespace AppodealAds.Unity.Api
 
         public static bool isInitialized(int adType) => s_Initialized.Contains(Kind(adType));
 
-        // A shown ad is no longer loaded; its listener gets shown, (finished,) closed at once.
         public static bool show(int adType, string placement)
         {
             int kind = Kind(adType);
@@ -83,7 +81,6 @@ namespace AppodealAds.Unity.Api
 
         public static void disableNetwork(string network) => DisabledNetworks.Add(network);
 
-        // Test-only: marks an ad type loaded (its listener gets the loaded callback) or not loaded (failed to load).
         public static void SetLoaded(int adType, bool loaded)
         {
             int kind = Kind(adType);
@@ -93,7 +90,6 @@ namespace AppodealAds.Unity.Api
             else if (kind == BANNER) { if (loaded) s_Banner?.onBannerLoaded(false); else s_Banner?.onBannerFailedToLoad(); }
         }
 
-        // Test-only: forget loaded ads, listeners and settings.
         public static void Reset()
         {
             s_Loaded.Clear();

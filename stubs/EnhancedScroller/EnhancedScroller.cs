@@ -5,10 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace EnhancedUI
-{
-}
-
 namespace EnhancedUI.EnhancedScroller
 {
     public delegate void CellViewInstantiated(EnhancedScroller scroller, EnhancedScrollerCellView cellView);
@@ -116,7 +112,6 @@ namespace EnhancedUI.EnhancedScroller
 
         protected virtual void Awake() => EnsureSetup();
 
-        // The Container is the ScrollRect's content when one is set, else a new child made here (as the library does).
         void EnsureSetup()
         {
             if (_scrollRect != null) return;
@@ -176,7 +171,6 @@ namespace EnhancedUI.EnhancedScroller
             return cellView;
         }
 
-        // Every cell is asked for and kept active; the views of the previous load are recycled first.
         public void ReloadData(float scrollPositionFactor = 0f)
         {
             EnsureSetup();
@@ -259,7 +253,6 @@ namespace EnhancedUI.EnhancedScroller
             StartCoroutine(TweenPosition(target, tweenTime, jumpComplete));
         }
 
-        // Tweened jumps move linearly over unscaled time.
         IEnumerator TweenPosition(float target, float time, Action jumpComplete)
         {
             float start = _scrollPosition, elapsed = 0f;

@@ -33,7 +33,6 @@ namespace DG.Tweening
 		public static TweenerCore<Quaternion, Vector3, QuaternionOptions> To(DOGetter<Quaternion> getter, DOSetter<Quaternion> setter, Vector3 endValue, float duration) => Make(getter, setter, endValue, duration, QuaternionPlugin.Instance);
 		public static TweenerCore<Color, Color, ColorOptions> To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration) => Make(getter, setter, endValue, duration, ColorPlugin.Instance);
 
-		// The "virtual" float tween: it starts at startValue and only calls the setter.
 		public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
 		{
 			float v = startValue;
@@ -63,7 +62,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		// Punch: a damped oscillation towards the punch direction (elasticity scales the swings back), ending where it started.
 		public static TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> Punch(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 direction, float duration, int vibrato = 10, float elasticity = 1f)
 		{
 			int swings = Math.Max(1, (int)(vibrato * duration));
@@ -104,7 +102,6 @@ namespace DG.Tweening
 	public static partial class DOVirtual
 	{
 
-		// An empty sequence of the given length whose step completion calls the callback (as DOTween builds it).
 		public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
 			=> DOTween.Sequence().AppendInterval(delay).OnStepComplete(callback).SetUpdate(UpdateType.Normal, ignoreTimeScale).SetAutoKill(true);
 	}

@@ -64,7 +64,6 @@ namespace DG.Tweening.Core.Easing
 					return a * (float)Math.Pow(2, -10 * u) * (float)Math.Sin((u - k) * TwoPi / p) * 0.5f + 1f;
 				}
 				case Ease.INTERNAL_Zero: return 1f;
-				// Flash eases and anything else: DOTween's default ease.
 				default: return -t * (t - 2f);
 			}
 		}

@@ -45,7 +45,6 @@ namespace DG.Tweening
 	public static partial class TweenExtensions
 	{
 
-		// Kill with complete=true first jumps to the end (calling OnComplete); tweens inside a sequence cannot be killed alone.
 		public static void Kill(this Tween t, bool complete = false)
 		{
 			if (t == null || !t.active || t.sequenceParent != null) return;

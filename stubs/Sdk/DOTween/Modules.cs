@@ -11,10 +11,8 @@ namespace DG.Tweening
 	{
 		static T Target<T>(T t, object target) where T : Tween { t.target = target; return t; }
 
-		// ---- CanvasGroup
 		public static TweenerCore<float, float, FloatOptions> DOFade(this CanvasGroup target, float endValue, float duration) => Target(DOTween.To(() => target.alpha, x => target.alpha = x, endValue, duration), target);
 
-		// ---- Image
 		public static TweenerCore<Color, Color, ColorOptions> DOColor(this Image target, Color endValue, float duration) => Target(DOTween.To(() => target.color, x => target.color = x, endValue, duration), target);
 		public static TweenerCore<Color, Color, ColorOptions> DOFade(this Image target, float endValue, float duration) => Target(DOTween.ToAlpha(() => target.color, x => target.color = x, endValue, duration), target);
 	}

@@ -65,7 +65,6 @@ namespace DG.Tweening.Plugins.Core
 		{
 			float k = eased + inc;
 			Color s = t.startValue, c = t.changeValue;
-			// alphaOnly (DOFade, ToAlpha) keeps the current colour and changes only its alpha.
 			if (t.plugOptions.alphaOnly)
 			{
 				var cur = t.getter();
@@ -95,7 +94,6 @@ namespace DG.Tweening.Plugins.Core
 
 		static float Shortest(float d) => ((d + 180f) % 360f + 360f) % 360f - 180f;
 
-		// Fast takes the shortest way on each axis; FastBeyond360 goes the full way; the AxisAdd modes add the end value as a delta.
 		public override void SetChangeValue(TweenerCore<Quaternion, Vector3, QuaternionOptions> t)
 		{
 			switch (t.plugOptions.rotateMode)
@@ -128,7 +126,6 @@ namespace DG.Tweening.Plugins.Core
 		}
 	}
 
-	// Punch and shake: the value is the start value plus an offset curve that ends at zero.
 	internal sealed class OffsetCurvePlugin : TweenPlugin<Vector3, Vector3[], Vector3ArrayOptions>
 	{
 		public static readonly OffsetCurvePlugin Instance = new OffsetCurvePlugin();

@@ -30,7 +30,6 @@ namespace DG.Tweening
 			return Target(t, target);
 		}
 
-		// ---- Transform
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) => Vec(() => target.position, x => target.position = x, endValue, duration, snapping, target);
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) => Axis(() => target.localPosition, x => target.localPosition = x, endValue, duration, AxisConstraint.X, snapping, target);
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) => Axis(() => target.localPosition, x => target.localPosition = x, endValue, duration, AxisConstraint.Y, snapping, target);
@@ -44,7 +43,6 @@ namespace DG.Tweening
 		public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f)
 			=> Target(DOTween.Punch(() => target.localScale, x => target.localScale = x, punch, duration, vibrato, elasticity), target);
 
-		// ---- Control by target (Component and Material), as DOTween's shortcuts
 		public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
 	}
 }

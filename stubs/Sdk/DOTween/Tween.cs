@@ -46,7 +46,6 @@ namespace DG.Tweening
 		internal float FullDuration => loops == -1 ? float.PositiveInfinity : duration * loops;
 
 		internal abstract void Startup();
-		// Applies the state at normalized time t (0..1) of loop index toLoop, coming from loop fromLoop.
 		internal abstract void ApplyLoop(int fromLoop, int toLoop, float t);
 
 		internal float Eval(float t)
@@ -104,7 +103,6 @@ namespace DG.Tweening
 			bool reachedEnd;
 			if (duration <= 0f)
 			{
-				// Zero duration: completes at once (an infinite loop counts as one).
 				to = 0f;
 				reachedEnd = true;
 				newCompleted = loops < 0 ? 1 : Math.Max(1, loops);
@@ -147,7 +145,6 @@ namespace DG.Tweening
 
 		internal void DoComplete(bool withCallbacks)
 		{
-			// Infinite loops can never complete (as in DOTween).
 			if (!active || (loops == -1 && duration > 0f)) return;
 			delayComplete = true;
 			bool suppressed = Sequence.suppressCallbacks;
@@ -205,7 +202,6 @@ namespace DG.Tweening
 			m_Items.Insert(i, item);
 		}
 
-		// A nested tween leaves the active list: the sequence drives it; its delay becomes its place in the timeline.
 		internal Sequence DoInsert(float at, Tween t)
 		{
 			if (t == null || !t.active || t.sequenceParent != null || t == this) return this;
@@ -303,7 +299,6 @@ namespace DG.Tweening.Core
 			tweenPlugin = plugin;
 		}
 
-		// The start value is read when the tween starts (after its delay), as DOTween does.
 		internal override void Startup()
 		{
 			startupDone = true;
@@ -365,7 +360,6 @@ namespace DG.Tweening.Core
 		internal static DOTweenComponent s_Runner;
 		internal static readonly List<Tween> s_Active = new List<Tween>();
 
-		// The runner is recreated when it was destroyed (e.g. by Frames.Reset); tweens of the old world are dropped.
 		internal static DOTweenComponent Runner
 		{
 			get
@@ -408,7 +402,6 @@ namespace DG.Tweening.Core
 				if (!t.active || t.updateType != type) continue;
 				float dt = (t.isIndependentUpdate ? unscaledDeltaTime * DOTween.unscaledTimeScale : deltaTime) * DOTween.timeScale;
 				if (!DOTween.useSafeMode) { t.Update(dt); continue; }
-				// Safe mode (DOTween's default): an error inside a tween is logged and that tween is killed.
 				try { t.Update(dt); }
 				catch (Exception e)
 				{

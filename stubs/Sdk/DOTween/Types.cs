@@ -46,7 +46,6 @@ namespace DG.Tweening.Plugins.Options
 		public AxisConstraint axisConstraint;
 		public bool snapping;
 		public float[] durations;
-		// The offset from the start value at a normalized time (punch and shake curves).
 		internal System.Func<float, UnityEngine.Vector3> offset;
 		public void Reset() { axisConstraint = AxisConstraint.None; snapping = false; durations = null; }
 	}

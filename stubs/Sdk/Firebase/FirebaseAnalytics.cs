@@ -48,7 +48,6 @@ namespace Firebase.Analytics
 		static void Record(string name, params Parameter[] parameters)
 		{
 			var e = new LoggedEvent { Name = name };
-			// The game may pass arrays with unset (null) slots; the real SDK skips them.
 			if (parameters != null) foreach (var p in parameters) if (p != null) e.Parameters.Add(p);
 			lock (LoggedEvents) LoggedEvents.Add(e);
 		}

@@ -25,7 +25,3 @@ namespace Firebase
 		public void Dispose() { }
 	}
 }
-
-namespace Firebase.Extensions
-{
-}

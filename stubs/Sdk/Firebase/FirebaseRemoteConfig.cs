@@ -80,7 +80,6 @@ namespace Firebase.RemoteConfig
 			return Task.CompletedTask;
 		}
 
-		// True only when a fetched, not yet activated set of values was made active.
 		public Task<bool> ActivateAsync()
 		{
 			if (m_Fetched == null) return Task.FromResult(false);
@@ -97,7 +96,6 @@ namespace Firebase.RemoteConfig
 			return new ConfigValue("", ValueSource.StaticValue);
 		}
 
-		// Test-only: forget defaults, server values and fetch state.
 		public static void Reset() => s_Default = null;
 
 		static string ToText(object value)

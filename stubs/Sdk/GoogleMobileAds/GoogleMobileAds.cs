@@ -54,7 +54,6 @@ namespace GoogleMobileAds.Api
 
 	public partial class AdValueEventArgs : EventArgs { public AdValue AdValue { get; set; } }
 
-	// Shared by the full-screen formats: load outcome, events, showing once.
 	public abstract partial class FullScreenAd
 	{
 		protected readonly string m_AdUnitId;
@@ -75,7 +74,6 @@ namespace GoogleMobileAds.Api
 		public bool CanShowAd() => m_Loaded && !m_Shown && !m_Destroyed;
 		public virtual void Destroy() => m_Destroyed = true;
 
-		// A show presents the ad, records an impression and a (zero) paid value, gives the reward if any, then dismisses it.
 		protected void DoShow(Action beforeDismiss)
 		{
 			if (!CanShowAd())

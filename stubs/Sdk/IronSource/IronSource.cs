@@ -27,15 +27,12 @@ public partial class IronSource
 	public void setMetaData(string key, string value) => MetaData[key] = new[] { value };
 	public IronSourcePlacement getPlacementInfo(string placementName) => new IronSourcePlacement(placementName ?? "DefaultRewardedVideo", "Reward", 1);
 
-	// ---- test-only switches
-	// Test-only: an interstitial is (or is no longer) ready; becoming ready raises onInterstitialAdReadyEvent.
 	public void SetInterstitialReady(bool ready)
 	{
 		m_InterstitialReady = ready;
 		if (ready) IronSourceEvents.Raise(IronSourceEvents.s_onInterstitialAdReady);
 	}
 
-	// Test-only: a rewarded video is (or is no longer) available; a change raises onRewardedVideoAvailabilityChangedEvent.
 	public void SetRewardedVideoAvailable(bool available)
 	{
 		bool changed = m_RewardedAvailable != available;
@@ -45,10 +42,8 @@ public partial class IronSource
 		if (available) IronSourceEvents.Raise(IronSourceEvents.s_onRewardedVideoAdReady);
 	}
 
-	// Test-only: whether the next shown rewarded video (one) is watched to the reward (default: closed early, no reward).
 	public void SetNextRewardedOutcome(bool rewarded) => m_NextRewarded = rewarded;
 
-	// Test-only: forget readiness, settings and every event subscription.
 	public void Reset()
 	{
 		m_InterstitialReady = m_RewardedAvailable = m_NextRewarded = m_NextBannerLoads = false;
@@ -61,7 +56,6 @@ public partial class IronSource
 	public bool isRewardedVideoAvailable() => m_RewardedAvailable;
 	public void showRewardedVideo() => showRewardedVideo("DefaultRewardedVideo");
 
-	// A show uses the ad up: opened, started, ended, rewarded (if the outcome says so), closed.
 	public void showRewardedVideo(string placementName)
 	{
 		if (!m_RewardedAvailable)
@@ -164,7 +158,6 @@ public static partial class IronSourceAdUnits
 
 public partial class IronSourceEvents : MonoBehaviour
 {
-	// A handler is added once only (as the SDK's event accessors do).
 	static void Add<T>(ref T field, T value) where T : Delegate
 	{
 		if (value == null) return;

@@ -150,7 +150,6 @@ namespace UnityEngine.Purchasing
 	{
 	}
 
-	// Plain store extensions and configurations: restores succeed with nothing to restore.
 	internal sealed class StandInStoreExtensions : IAppleExtensions, IGooglePlayStoreExtensions, IGooglePlayConfiguration, IAppleConfiguration
 	{
 		public void RestoreTransactions(Action<bool> callback) => callback?.Invoke(true);
@@ -204,7 +203,6 @@ namespace UnityEngine.Purchasing
 			listener.OnInitialized(s_Controller, StoreExtensionProvider.Instance);
 		}
 
-		// Test-only: the localized price text of a product (default "$0.99"), also for products already initialized.
 		public static void SetPrice(string productId, string priceText)
 		{
 			Prices[productId] = priceText;
@@ -212,7 +210,6 @@ namespace UnityEngine.Purchasing
 			if (product != null) product.metadata = MetadataFor(productId);
 		}
 
-		// Test-only: the next purchase (one) succeeds and reaches ProcessPurchase.
 		public static void SetNextPurchaseSucceeds(bool succeeds) => NextPurchaseSucceeds = succeeds;
 
 		internal static ProductMetadata MetadataFor(string id)
@@ -266,7 +263,6 @@ namespace UnityEngine.Purchasing
 			UnityPurchasing.NextPurchaseSucceeds = false;
 			known.transactionID = Guid.NewGuid().ToString("N");
 			known.receipt = "{\"Store\":\"fake\",\"TransactionID\":\"" + known.transactionID + "\",\"Payload\":\"ThisIsFakeReceiptData\"}";
-			// A Pending result keeps the purchase open until ConfirmPendingPurchase.
 			if (m_Listener.ProcessPurchase(new PurchaseEventArgs(known)) == PurchaseProcessingResult.Pending)
 				m_Pending.Add(known);
 		}

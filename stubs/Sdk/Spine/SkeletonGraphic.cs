@@ -32,7 +32,6 @@ namespace Spine.Unity
 			Initialize(false);
 		}
 
-		// Without a data asset the skeleton is built on empty data (animations are created as they are asked for).
 		public void Initialize(bool overwrite)
 		{
 			if (IsValid && !overwrite) return;

@@ -100,7 +100,6 @@ namespace Spine
 		public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
 		public Skin DefaultSkin;
 
-		// The stand-in has no exported data, so a named animation asked for is created (1 second long).
 		public Animation FindAnimation(string animationName)
 		{
 			if (string.IsNullOrEmpty(animationName)) return null;
@@ -268,7 +267,6 @@ namespace Spine
 			var current = GetCurrent(trackIndex);
 			if (current != null)
 			{
-				// Queued entries after the current one are dropped.
 				for (var n = current.Next; n != null; n = n.Next) FireEnd(n);
 				current.Next = null;
 			}
@@ -278,7 +276,6 @@ namespace Spine
 			return entry;
 		}
 
-		// Advances every track; Complete fires at each loop end (once for a non-looping entry); queued entries take over when due.
 		public void Update(float delta)
 		{
 			delta *= TimeScale;

@@ -27,7 +27,6 @@ namespace Spine.Unity
 		SkeletonData m_SkeletonData;
 		AnimationStateData m_StateData;
 
-		// There is no exported file here: the data is empty and creates animations and skins as they are asked for.
 		public SkeletonData GetSkeletonData(bool quiet)
 		{
 			if (m_SkeletonData == null) m_SkeletonData = new SkeletonData { Name = name };
@@ -59,7 +58,6 @@ namespace Spine.Unity
 			}
 		}
 
-		// The animation is the data asset's one of that name (or the asset's own name), else a standalone one second long.
 		public void Initialize()
 		{
 			string n = string.IsNullOrEmpty(animationName) ? name : animationName;
@@ -101,7 +99,6 @@ namespace Spine.Unity
 		}
 	}
 
-	// Shared by SkeletonRenderer / SkeletonGraphic: builds the skeleton and state from the data asset (an empty one when none is set).
 	internal static class SkeletonSetup
 	{
 		internal static SkeletonData Data(SkeletonDataAsset asset) => asset != null ? asset.GetSkeletonData(false) : new SkeletonData();

@@ -58,7 +58,6 @@ namespace Unity.Services.Core
 
 		public static Task InitializeAsync() => InitializeAsync(null);
 
-		// A second call while initializing or once initialized returns the same task (as the real SDK).
 		public static Task InitializeAsync(InitializationOptions options)
 		{
 			if (s_Initialization != null && State != ServicesInitializationState.Uninitialized)
@@ -87,7 +86,6 @@ namespace Unity.Services.Core
 			Initialized?.Invoke();
 		}
 
-		// Test-only: forget the initialization and every registered package and component.
 		public static void Reset()
 		{
 			s_Initialization = null;
@@ -150,7 +148,6 @@ namespace Unity.Services.Core.Environments
 
 namespace Unity.Services.Core.Environments.Internal
 {
-	// As in the SDK, the environments component is itself a service component.
 	public interface IEnvironments : Unity.Services.Core.Internal.IServiceComponent
 	{
 		string Current { get; }

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public static event Action quitting;
 		public static event Func<bool> wantsToQuit;
 
-		// Test-visible records.
 		public static readonly List<string> openedURLs = new List<string>();
 		public static string lastOpenedURL { get; private set; }
 		public static bool quitRequested { get; set; }
@@ -63,7 +62,6 @@ namespace UnityEngine
 			Directory.CreateDirectory(d);
 			return d;
 		}
-		// A temp folder unless PERSISTENT_DATA_PATH is set (or the property is set by a test).
 		public static string persistentDataPath
 		{
 			get

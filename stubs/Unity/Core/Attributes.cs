@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (inspector and component attributes): markers only, except RequireComponent,
-// DisallowMultipleComponent and DefaultExecutionOrder which AddComponent and the frame loop honour.
 using System;
 
 namespace UnityEngine
@@ -56,8 +55,4 @@ namespace UnityEngine.Serialization
 	public partial class FormerlySerializedAsAttribute : Attribute
 	{
 	}
-}
-
-namespace UnityEngine.Scripting
-{
 }

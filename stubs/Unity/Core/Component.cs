@@ -7,7 +7,6 @@ namespace UnityEngine
 	public partial class Component : Object
 	{
 		internal GameObject m_GameObject;
-		// Lifecycle state kept by the driver.
 		internal bool m_Awakened, m_Started, m_EnableCalled;
 
 		public Component() { }
@@ -43,7 +42,6 @@ namespace UnityEngine
 			{
 				if (m_Enabled == value) return;
 				m_Enabled = value;
-				// OnEnable/OnDisable only once Awake ran and while the GameObject is active.
 				if (m_GameObject == null || m_Destroyed || !m_Awakened || !m_GameObject.activeInHierarchy) return;
 				if (value && !m_EnableCalled) { m_EnableCalled = true; Engine.Call(this, "OnEnable"); }
 				else if (!value && m_EnableCalled) { m_EnableCalled = false; Engine.Call(this, "OnDisable"); }

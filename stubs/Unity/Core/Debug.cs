@@ -8,7 +8,6 @@ namespace UnityEngine
 
 	public partial class Debug
 	{
-		// Every message in order: plain for Log, prefixed "Warning: ", "Error: ", "Assert: ", "Exception: " for the others.
 		public static readonly List<string> logs = new List<string>();
 
 		static readonly object s_Lock = new object();

@@ -25,12 +25,10 @@ namespace UnityEngine
 		internal static Phase phase;
 		internal static bool inStep;
 
-		// ---------- reflection ----------
 		const BindingFlags Inst = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		static readonly ConcurrentDictionary<(Type, string), MethodInfo> s_Lifecycle = new ConcurrentDictionary<(Type, string), MethodInfo>();
 		static readonly ConcurrentDictionary<(Type, string), MethodInfo[]> s_Messages = new ConcurrentDictionary<(Type, string), MethodInfo[]>();
 
-		// The most derived parameterless method of that name, any access level.
 		internal static MethodInfo FindLifecycle(Type type, string name) => s_Lifecycle.GetOrAdd((type, name), k =>
 		{
 			for (Type t = k.Item1; t != null && t != typeof(object); t = t.BaseType)
@@ -48,7 +46,6 @@ namespace UnityEngine
 						list.Add(m);
 			return list.ToArray();
 		});
-		// A method with one parameter that takes the value, else one without parameters, else one parameter given its default.
 		internal static MethodInfo FindMessage(Type type, string name, object value)
 		{
 			MethodInfo[] c = MessageCandidates(type, name);
@@ -63,7 +60,6 @@ namespace UnityEngine
 			try { return m.Invoke(target, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e, target as Object); return null; }
 		}
-		// Calls a lifecycle method; exceptions are logged and the frame goes on, as in Unity.
 		internal static object Call(object target, string name)
 		{
 			MethodInfo m = FindLifecycle(target.GetType(), name);
@@ -90,7 +86,6 @@ namespace UnityEngine
 		internal static IEnumerable<Type> RequiredComponents(Type t) =>
 			t.GetCustomAttributes<RequireComponent>(true).SelectMany(r => new[] { r.m_Type0, r.m_Type1, r.m_Type2 }).Where(x => x != null);
 
-		// ---------- activation ----------
 		internal static bool IsEnabled(Component c) => !(c is Behaviour b) || b.m_Enabled;
 
 		internal static void AwakeAndEnable(Component c)
@@ -109,7 +104,6 @@ namespace UnityEngine
 			foreach (Transform ch in go.transform.m_Children.ToArray())
 				if (go.activeInHierarchy && ch.m_GameObject.m_ActiveSelf && !ch.m_Destroyed) ActivateTree(ch.m_GameObject);
 		}
-		// Deactivation runs OnDisable and stops the coroutines of the subtree.
 		internal static void DeactivateTree(GameObject go)
 		{
 			foreach (Component c in go.m_Components.ToArray())
@@ -121,7 +115,6 @@ namespace UnityEngine
 				if (ch.m_GameObject.m_ActiveSelf) DeactivateTree(ch.m_GameObject);
 		}
 
-		// ---------- destroy ----------
 		static void Subtree(GameObject go, List<GameObject> into)
 		{
 			into.Add(go);
@@ -186,7 +179,6 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.cancelled);
 		}
 
-		// ---------- find ----------
 		internal static IEnumerable<Object> FindObjects(Type type, bool includeInactive)
 		{
 			if (type == null) yield break;
@@ -199,7 +191,6 @@ namespace UnityEngine
 				if (!a.m_Destroyed && type.IsInstanceOfType(a)) yield return a;
 		}
 
-		// ---------- instantiate ----------
 		internal static Object Instantiate(Object original, Transform parent, bool worldSpace, bool hasPose, Vector3 pos, Quaternion rot)
 		{
 			if (!Object.IsAlive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -235,7 +226,6 @@ namespace UnityEngine
 			if (copy.activeInHierarchy) ActivateTree(copy);
 			return original is GameObject ? copy : (Object)map[original];
 		}
-		// Parents a fresh (never activated) copy without activation callbacks.
 		static void Attach(Transform t, Transform parent)
 		{
 			GameObject go = t.m_GameObject;
@@ -298,7 +288,6 @@ namespace UnityEngine
 			.GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).CreateDelegate(typeof(Func<object, object>));
 		static readonly HashSet<Type> s_CoreTypes = new HashSet<Type> { typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform), typeof(RectTransform), typeof(GameObject), typeof(ScriptableObject) };
 		static readonly ConcurrentDictionary<Type, FieldInfo[]> s_Fields = new ConcurrentDictionary<Type, FieldInfo[]>();
-		// Every instance field (any access, inherited) except the engine's own bookkeeping and C# events/delegates (not serialized in Unity).
 		internal static FieldInfo[] CopyableFields(Type type) => s_Fields.GetOrAdd(type, k =>
 		{
 			var list = new List<FieldInfo>();
@@ -313,7 +302,6 @@ namespace UnityEngine
 		static readonly ConcurrentDictionary<Type, bool> s_PlainValue = new ConcurrentDictionary<Type, bool>();
 		static bool IsPlainValue(Type t) => s_PlainValue.GetOrAdd(t, k => k.IsPrimitive || k.IsEnum || k == typeof(string) || k == typeof(decimal)
 			|| (k.IsValueType && k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).All(f => IsPlainValue(f.FieldType))));
-		// References into the copied hierarchy are remapped; arrays, lists and [Serializable] objects are copied.
 		static object CloneValue(object v, Dictionary<object, object> map, int depth)
 		{
 			if (v == null) return null;
@@ -352,9 +340,6 @@ namespace UnityEngine
 			return list.ToArray();
 		});
 
-		// ---------- serialized fields ----------
-		// Unity's serializer never leaves a serialized field null: strings become "", arrays and lists empty,
-		// [Serializable] classes new instances (nested ones too, to a limited depth). Unity objects stay null.
 		static readonly ConcurrentDictionary<Type, FieldInfo[]> s_Serialized = new ConcurrentDictionary<Type, FieldInfo[]>();
 		static FieldInfo[] SerializedFields(Type type) => s_Serialized.GetOrAdd(type, k =>
 		{
@@ -395,7 +380,6 @@ namespace UnityEngine
 			}
 		}
 
-		// ---------- coroutines ----------
 		internal enum WaitKind { NextFrame, Seconds, FixedUpdate, EndOfFrame, Coroutine, Async }
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
@@ -426,7 +410,6 @@ namespace UnityEngine
 			var w = co.m_Waiters; co.m_Waiters = null;
 			foreach (Coroutine c in w) if (!c.m_Done) Advance(c);
 		}
-		// Runs the coroutine until its next yield (nested enumerators run at once).
 		internal static void Advance(Coroutine co)
 		{
 			while (!co.m_Done)
@@ -447,7 +430,6 @@ namespace UnityEngine
 				if (!SetWait(co, y)) return;
 			}
 		}
-		// Returns true when the coroutine goes on at once.
 		static bool SetWait(Coroutine co, object y)
 		{
 			int f = Time.frameCount;
@@ -496,7 +478,6 @@ namespace UnityEngine
 			}
 		}
 
-		// ---------- Invoke ----------
 		internal sealed class InvokeTimer { public MonoBehaviour owner; public string name; public double at; public float repeat; public bool cancelled; }
 		internal static void AddInvoke(MonoBehaviour owner, string name, float time, float repeat)
 		{
@@ -526,7 +507,6 @@ namespace UnityEngine
 			}
 		}
 
-		// ---------- frame phases ----------
 		internal static Component[] Snapshot()
 		{
 			Component[] arr = components.Where(c => !c.m_Destroyed).ToArray();
@@ -550,7 +530,6 @@ namespace UnityEngine
 				if (c.m_Started && Runnable(c) && FindLifecycle(c.GetType(), method) != null) Call(c, method);
 		}
 
-		// Destroys everything, immediately (used by Frames.Reset).
 		internal static void DestroyAll()
 		{
 			for (int pass = 0; pass < 5 && (roots.Count > 0 || assets.Count > 0); pass++)

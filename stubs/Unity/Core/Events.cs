@@ -11,7 +11,6 @@ namespace UnityEngine.Events
 	[Serializable]
 	public abstract partial class UnityEventBase
 	{
-		// Listeners are copied (as a new list) when the owning component is instantiated.
 		internal List<Delegate> m_Calls = new List<Delegate>();
 
 		protected UnityEventBase() { }

@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public static partial class Frames
 	{
-		// One frame: Start, FixedUpdate, Update, Invoke/coroutine ticks, LateUpdate, WaitForEndOfFrame, deferred Destroy, pending scene load.
 		public static void Step(float dt = 0.02f)
 		{
 			if (Engine.inStep) throw new InvalidOperationException("Frames.Step called from inside a frame.");
@@ -19,7 +18,6 @@ namespace UnityEngine
 				Engine.phase = Engine.Phase.FixedUpdate;
 				if (Time.timeScale > 0f)
 				{
-					// One physics step per frame (none while paused with timeScale 0).
 					Time.fixedDeltaTime = dt;
 					Time.s_FixedTime += dt * Time.timeScale;
 					Time.inFixedTimeStep = true;
@@ -50,15 +48,12 @@ namespace UnityEngine
 			}
 		}
 
-		// Steps for that many unscaled seconds.
 		public static void Run(float seconds, float dt = 0.02f)
 		{
 			int n = (int)Math.Ceiling(seconds / dt - 1e-4);
 			for (int i = 0; i < n; i++) Step(dt);
 		}
 
-		// Destroys every object (DontDestroyOnLoad and prefabs too) and clears scenes, Resources, Time, Input, Screen,
-		// Application records and Debug.logs. Registered scene builders and PlayerPrefs stay.
 		public static void Reset()
 		{
 			Engine.inStep = false;
@@ -72,8 +67,6 @@ namespace UnityEngine
 			Debug.logs.Clear();
 		}
 
-		// Marks a GameObject (and its children) as a prefab: outside every scene, no lifecycle calls, not found by Find*,
-		// kept across scene loads. Instantiate it to get live copies.
 		public static GameObject MakePrefab(GameObject go)
 		{
 			if (go == null) return go;

@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal Transform m_Transform;
 		internal bool m_ActiveSelf = true;
-		// Prefab-like objects (Frames.MakePrefab / Resources.Register): outside every scene, no lifecycle.
 		internal bool m_IsAsset;
 		internal int m_SceneHandle;
 		string m_Tag = "Untagged";
@@ -68,7 +67,6 @@ namespace UnityEngine
 			if (was != now) { if (now) Engine.ActivateTree(this); else Engine.DeactivateTree(this); }
 		}
 
-		// ---- AddComponent ----
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type componentType)
 		{
@@ -96,7 +94,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		// A plain Transform becomes a RectTransform keeping its values, parent, children and sibling index.
 		internal void ReplaceTransform(Transform rt)
 		{
 			Transform old = m_Transform;
@@ -116,7 +113,6 @@ namespace UnityEngine
 			rt.localPosition = lp; rt.m_LocalRotation = lr; rt.m_LocalScale = ls;
 		}
 
-		// ---- GetComponent family ----
 		public T GetComponent<T>()
 		{
 			foreach (Component c in m_Components) if (!c.m_Destroyed && c is T t) return t;
@@ -130,7 +126,6 @@ namespace UnityEngine
 		}
 		public T[] GetComponents<T>() => m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray();
 
-		// Depth-first over this object and its children; inactive objects only when asked.
 		internal IEnumerable<Component> ChildComponents(bool includeInactive)
 		{
 			if (!includeInactive && !ActiveChain) yield break;

@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
 		public static void ResetInputAxes() { s_Axes.Clear(); s_Held.Clear(); s_Down.Clear(); s_Up.Clear(); s_ButtonHeld.Clear(); s_ButtonDown.Clear(); s_ButtonUp.Clear(); }
 
-		// ---- test setters ----
 		public static void SetKeyDown(KeyCode key, bool down = true) { if (down) s_Down.Add(key); else s_Down.Remove(key); }
 
 		internal static void EndFrame()

@@ -27,7 +27,6 @@ namespace UnityEngine
 			foreach (Coroutine c in m_Coroutines.ToArray()) Engine.StopCoroutine(c);
 		}
 
-		// Invoke timers use scaled time; they keep running while disabled and end when the behaviour is destroyed.
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
 		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 
@@ -59,7 +58,6 @@ namespace UnityEngine
 	public sealed partial class WaitForEndOfFrame : YieldInstruction { public WaitForEndOfFrame() { } }
 	public sealed partial class WaitForFixedUpdate : YieldInstruction { public WaitForFixedUpdate() { } }
 
-	// Yielded like a nested enumerator: the coroutine waits while keepWaiting is true.
 	public abstract partial class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }

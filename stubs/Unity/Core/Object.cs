@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		internal static bool IsAlive(Object o) => !ReferenceEquals(o, null) && !o.m_Destroyed;
 
-		// A destroyed object compares equal to null, as in Unity.
 		public static bool operator ==(Object x, Object y)
 		{
 			bool xa = IsAlive(x), ya = IsAlive(y);
@@ -38,7 +37,6 @@ namespace UnityEngine
 		public static bool operator !=(Object x, Object y) => !(x == y);
 		public static implicit operator bool(Object exists) => IsAlive(exists);
 
-		// ---- Destroy ----
 		public static void Destroy(Object obj) => Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t)
 		{
@@ -56,7 +54,6 @@ namespace UnityEngine
 			go.SetSceneRecursive(SceneManagement.SceneManager.s_DontDestroyScene);
 		}
 
-		// ---- Instantiate ----
 		public static Object Instantiate(Object original) => Engine.Instantiate(original, null, false, false, default, default);
 		public static Object Instantiate(Object original, Transform parent) => Engine.Instantiate(original, parent, false, false, default, default);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, null, false, true, position, rotation);
@@ -64,7 +61,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
 
-		// ---- Find ----
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T), false);
 		public static T FindObjectOfType<T>(bool includeInactive) where T : Object => (T)FindObjectOfType(typeof(T), includeInactive);
 		public static Object FindObjectOfType(Type type) => FindObjectOfType(type, false);

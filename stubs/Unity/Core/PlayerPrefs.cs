@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (PlayerPrefs): kept in a JSON file (env PLAYERPREFS_FILE, else <temp>/stickman-playerprefs.json),
-// written on every change, read when first used and by Reload().
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,7 +51,6 @@ namespace UnityEngine
 			File.WriteAllText(tmp, JsonSerializer.Serialize(Data));
 			File.Move(tmp, path, true);
 		}
-		// A key holds one type at a time, as in Unity.
 		static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); }
 
 		public static void SetInt(string key, int value) { lock (s_Lock) { Remove(key); Data.ints[key] = value; Write(); } }
@@ -64,7 +62,6 @@ namespace UnityEngine
 		public static bool HasKey(string key) { lock (s_Lock) return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
 		public static void DeleteAll() { lock (s_Lock) { s_Store = new Store(); Write(); } }
 		public static void Save() { lock (s_Lock) Write(); }
-		// Forgets the values in memory and reads the file again (a "restart" of the game).
 		public static void Reload() { lock (s_Lock) { s_Store = null; _ = Data; } }
 	}
 }

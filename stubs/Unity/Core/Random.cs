@@ -11,10 +11,8 @@ namespace UnityEngine
 
 		static double Next() { s_Calls++; return s_Rng.NextDouble(); }
 
-		// Inclusive of both ends.
 		public static float value => (float)Math.Min(1.0, Next() * (1.0 + 1e-7));
 		public static float Range(float minInclusive, float maxInclusive) => minInclusive + (maxInclusive - minInclusive) * value;
-		// Max is exclusive; when max < min the result lies in (max, min].
 		public static int Range(int minInclusive, int maxExclusive)
 		{
 			if (minInclusive == maxExclusive) return minInclusive;

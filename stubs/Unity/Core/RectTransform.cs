@@ -23,7 +23,6 @@ namespace UnityEngine
 
 		Rect? ParentRect => m_Parent is RectTransform p ? p.rect : (Rect?)null;
 
-		// rect size = sizeDelta + the parent's size times the anchors' spread; origin at -pivot * size.
 		public Rect rect
 		{
 			get
@@ -39,7 +38,6 @@ namespace UnityEngine
 			}
 		}
 
-		// The point in the parent's local space that anchoredPosition is measured from.
 		Vector2 AnchorReference()
 		{
 			Rect? pr = ParentRect;
@@ -61,7 +59,6 @@ namespace UnityEngine
 			m_PosZ = v.z;
 		}
 
-		// Corners in order bottom-left, top-left, top-right, bottom-right.
 		public void GetLocalCorners(Vector3[] fourCornersArray)
 		{
 			if (fourCornersArray == null || fourCornersArray.Length < 4) { Debug.LogError("Calling GetLocalCorners with an array that is null or has less than 4 elements."); return; }

@@ -75,7 +75,6 @@ namespace UnityEngine.SceneManagement
 			return d;
 		}
 
-		// The driver's scene list: the builder runs whenever that scene loads; build indexes follow registration order.
 		public static void RegisterBuilder(string sceneName, Action build)
 		{
 			if (!s_BuildNames.Contains(sceneName)) s_BuildNames.Add(sceneName);
@@ -87,7 +86,6 @@ namespace UnityEngine.SceneManagement
 
 		static string NameOf(string nameOrPath) => nameOrPath == null ? null : Path.GetFileNameWithoutExtension(nameOrPath);
 
-		// At the end of the current frame inside Frames.Step, else at once.
 		public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
@@ -126,7 +124,6 @@ namespace UnityEngine.SceneManagement
 			sceneLoaded?.Invoke(ns, mode);
 		}
 
-		// Called by Frames.Step at the end of the frame.
 		internal static void ProcessPending()
 		{
 			if (s_Pending.Count == 0) return;

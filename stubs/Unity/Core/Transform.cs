@@ -19,7 +19,6 @@ namespace UnityEngine
 
 		public bool hasChanged { get; set; } = true;
 
-		// ---- hierarchy ----
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -114,7 +113,6 @@ namespace UnityEngine
 		}
 		public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
 
-		// ---- local values ----
 		public Vector3 localPosition { get => GetLocalPosition(); set { SetLocalPosition(value); hasChanged = true; } }
 		internal virtual Vector3 GetLocalPosition() => m_LocalPosition;
 		internal virtual void SetLocalPosition(Vector3 v) => m_LocalPosition = v;
@@ -122,7 +120,6 @@ namespace UnityEngine
 		public Vector3 localScale { get => m_LocalScale; set { m_LocalScale = value; hasChanged = true; } }
 		public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
-		// ---- world values ----
 		public Vector3 position
 		{
 			get => m_Parent == null ? localPosition : m_Parent.TransformPoint(localPosition);

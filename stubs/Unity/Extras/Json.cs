@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.JsonUtility: hands the work on to System.Text.Json, serializing what Unity serializes
-// (public fields and [SerializeField] private fields, not properties, no [NonSerialized] fields; enums as numbers).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -75,7 +74,6 @@ namespace UnityEngine
 			}
 		}
 
-		// Unity reads a number or a boolean into a string field as its text (e.g. ip-api's "lat": 1.5).
 		sealed class LenientStringConverter : JsonConverter<string>
 		{
 			public override string Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Networking.UnityWebRequest (GET only) on System.Net.Http: SendWebRequest starts the request
-// and returns an AsyncOperation that a coroutine waits on; it is done once the response (or the failure) has arrived.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -25,21 +25,18 @@ namespace UnityEngine
 
 	public partial class Animator : Behaviour
 	{
-		// Kept as a list of structs so Instantiate copies them per animator.
 		struct Param { public int hash; public string name; public AnimatorControllerParameterType type; public float f; public int i; public bool b; }
 		struct LayerState { public string name; public int fullPath, shortHash; public float time; }
 
 		List<Param> m_Params = new List<Param>();
 		List<LayerState> m_Layers = new List<LayerState>();
 
-		// Every SetTrigger name (or "#hash"), in order, for tests to read.
 		public List<string> triggers = new List<string>();
 
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 		public float speed { get; set; } = 1f;
 		public AnimatorUpdateMode updateMode { get; set; }
 
-		// Animator.StringToHash is the CRC-32 of the name, as in Unity.
 		public static int StringToHash(string name) => name == null ? 0 : (int)Crc32.Compute(System.Text.Encoding.UTF8.GetBytes(name), 0, System.Text.Encoding.UTF8.GetByteCount(name));
 
 		int Find(int hash) { for (int i = 0; i < m_Params.Count; i++) if (m_Params[i].hash == hash) return i; return -1; }
@@ -53,7 +50,6 @@ namespace UnityEngine
 		}
 		public void SetInteger(string name, int value) => Set(StringToHash(name), name, AnimatorControllerParameterType.Int, value, value, false);
 		public void SetBool(string name, bool value) => Set(StringToHash(name), name, AnimatorControllerParameterType.Bool, 0f, 0, value);
-		// A trigger stays set (GetBool true) until ResetTrigger.
 		public void SetTrigger(string name) { triggers.Add(name); Set(StringToHash(name), name, AnimatorControllerParameterType.Trigger, 0f, 0, true); }
 		public void ResetTrigger(string name) => Set(StringToHash(name), name, AnimatorControllerParameterType.Trigger, 0f, 0, false);
 
@@ -70,7 +66,6 @@ namespace UnityEngine
 				if (dot >= 0) shortName = stateName.Substring(dot + 1); else full = GetLayerName(li) + "." + stateName;
 			}
 			LayerState s = m_Layers[li];
-			// Replaying the current state without a time keeps its time, as in Unity.
 			bool same = stateName != null ? s.name == stateName : s.shortHash == hash || s.fullPath == hash;
 			s.name = stateName ?? s.name;
 			s.shortHash = stateName != null ? StringToHash(shortName) : hash;
@@ -79,7 +74,6 @@ namespace UnityEngine
 			else if (!same) s.time = 0f;
 			m_Layers[li] = s;
 		}
-		// A state's length is that of the controller's clip of the same name, else 1 second.
 		float LengthOf(string stateName)
 		{
 			if (stateName != null)
@@ -93,7 +87,6 @@ namespace UnityEngine
 
 		public string GetLayerName(int layerIndex) => layerIndex == 0 ? "Base Layer" : "Layer " + layerIndex;
 
-		// Advances the played states' time by deltaTime * speed.
 		public void Update(float deltaTime)
 		{
 			for (int i = 0; i < m_Layers.Count; i++) { LayerState s = m_Layers[i]; s.time += deltaTime * speed; m_Layers[i] = s; }

@@ -1,11 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine audio): plain state, no sound; plays are recorded for tests.
 using System;
 using System.Collections.Generic;
-using UnityEngine.Audio;
-
-namespace UnityEngine.Audio
-{
-}
 
 namespace UnityEngine
 {
@@ -20,7 +15,6 @@ namespace UnityEngine
 
 		AudioClip() { }
 
-		// A clip of lengthSamples samples per channel at frequency Hz (length = lengthSamples / frequency seconds).
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 			=> Create(name, lengthSamples, channels, frequency, stream, null, null);
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream, PCMReaderCallback pcmreadercallback, PCMSetPositionCallback pcmsetpositioncallback)
@@ -47,7 +41,6 @@ namespace UnityEngine
 		double m_StartedAt, m_PausedAt;
 		float m_Volume = 1f;
 
-		// Test-facing records: calls to Play*, and the clips given to PlayOneShot (with their volume scales).
 		public int playCount;
 
 		public AudioClip clip { get; set; }
@@ -59,7 +52,6 @@ namespace UnityEngine
 
 		double Now => Time.unscaledTimeAsDouble;
 		float Elapsed => (float)((m_Paused ? m_PausedAt : Now) - m_StartedAt) * Math.Abs(pitch);
-		// Playing from Play until Stop, or until a clip that does not loop has run its length (at its pitch).
 		public bool isPlaying
 		{
 			get
@@ -74,7 +66,6 @@ namespace UnityEngine
 		public void Play() { playCount++; Begin(0); }
 		public void Stop() { m_Playing = false; m_Paused = false; }
 
-		// playOnAwake starts the clip when the source becomes enabled (not counted in playCount); disabling stops it.
 		void OnEnable() { if (playOnAwake && clip != null && !m_Playing) Begin(0); }
 		void OnDisable() { m_Playing = false; m_Paused = false; }
 	}

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public float referencePixelsPerUnit { get; set; } = 100f;
 		public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
 
-		// No layout runs here; the events still fire so listeners see them.
 		public static void ForceUpdateCanvases() { preWillRenderCanvases?.Invoke(); willRenderCanvases?.Invoke(); }
 		public static Material GetDefaultCanvasMaterial() => new Material(Shader.Find("UI/Default"));
 	}
@@ -36,7 +35,6 @@ namespace UnityEngine
 	{
 		Color m_Color = Color.white;
 
-		// The alpha is the colour's alpha, as in Unity.
 		public void SetAlpha(float alpha) => m_Color.a = alpha;
 		public void SetColor(Color color) => m_Color = color;
 		public Color GetColor() => m_Color;

@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		// The Rigidbody on this object or the nearest parent.
 		public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
 		protected virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.zero);
@@ -17,7 +16,6 @@ namespace UnityEngine
 
 	static class WorldBounds
 	{
-		// The world box around the eight corners of a local box.
 		public static Bounds Of(Transform t, Bounds local)
 		{
 			if (t == null) return local;
@@ -48,7 +46,6 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		// 0 = X, 1 = Y, 2 = Z.
 		public int direction { get; set; } = 1;
 		protected override Bounds LocalBounds
 		{

@@ -67,7 +67,6 @@ namespace UnityEngine
 			float dt = k1.time - k0.time;
 			if (dt <= 0f) return k1.value;
 			if (float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent)) return time >= k1.time ? k1.value : k0.value;
-			// Cubic Hermite with the keys' tangents.
 			float t = (time - k0.time) / dt, t2 = t * t, t3 = t2 * t;
 			float m0 = k0.outTangent * dt, m1 = k1.inTangent * dt;
 			return (2f * t3 - 3f * t2 + 1f) * k0.value + (t3 - 2f * t2 + t) * m0 + (-2f * t3 + 3f * t2) * k1.value + (t3 - t2) * m1;
@@ -132,7 +131,6 @@ namespace UnityEngine
 					int i = 1;
 					while (m_ColorKeys[i].time < time) i++;
 					GradientColorKey a = m_ColorKeys[i - 1], b = m_ColorKeys[i];
-					// Fixed mode holds each key's colour up to its time.
 					c = mode == GradientMode.Fixed ? b.color : Color.LerpUnclamped(a.color, b.color, (time - a.time) / (b.time - a.time));
 				}
 			}

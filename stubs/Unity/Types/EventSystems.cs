@@ -73,7 +73,6 @@ namespace UnityEngine.EventSystems
 		public bool dragging { get; set; }
 		public InputButton button { get; set; }
 		public float pressure { get; set; }
-		// Setting pointerPress keeps the previous one as lastPress, as in Unity.
 		public GameObject pointerPress
 		{
 			get => m_PointerPress;
@@ -88,7 +87,6 @@ namespace UnityEngine.EventSystems
 		GameObject m_Selected;
 		bool m_Selecting;
 
-		// The first enabled EventSystem (settable, as in Unity).
 		public static EventSystem current
 		{
 			get { s_Systems.RemoveAll(s => s == null); return s_Systems.Count > 0 ? s_Systems[0] : null; }
@@ -99,7 +97,6 @@ namespace UnityEngine.EventSystems
 			}
 		}
 
-		// Test-facing: what IsPointerOverGameObject answers (false unless a test sets it).
 		public bool pointerOverGameObject;
 		public GameObject firstSelectedGameObject { get; set; }
 		public GameObject currentSelectedGameObject => m_Selected;
@@ -107,7 +104,6 @@ namespace UnityEngine.EventSystems
 		public bool IsPointerOverGameObject() => pointerOverGameObject;
 
 		public void SetSelectedGameObject(GameObject selected) => SetSelectedGameObject(selected, new BaseEventData(this));
-		// Sends OnDeselect to the old selection and OnSelect to the new one.
 		public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
 		{
 			if (m_Selecting) { Debug.LogError("Attempting to select " + selected + "while already selecting an object."); return; }
@@ -137,7 +133,6 @@ namespace UnityEngine.EventSystems
 		public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
 		public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
 
-		// Components of the object that implement T and are active and enabled (non-Behaviours always count).
 		static List<T> Handlers<T>(GameObject go) where T : IEventSystemHandler
 		{
 			var list = new List<T>();

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public bool enablePreprocessing { get; set; } = true;
 		public float massScale { get; set; } = 1f;
 		public float connectedMassScale { get; set; } = 1f;
-		// Settable so tests can stand for the solver.
 		public Vector3 currentForce { get; set; }
 		public Vector3 currentTorque { get; set; }
 	}
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public bool useLimits { get; set; }
 		public JointMotor motor { get; set; }
 		public bool useMotor { get; set; }
-		// Settable so tests can stand for the solver.
 		public float angle { get; set; }
 		public float velocity { get; set; }
 	}

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Log(float f, float p) => (float)Math.Log(f, p);
 		public static float Floor(float f) => (float)Math.Floor(f);
-		// Halves round to the even number, as Unity documents.
 		public static float Round(float f) => (float)Math.Round(f);
 		public static float Sign(float f) => f >= 0f ? 1f : -1f;
 
@@ -33,7 +32,6 @@ namespace UnityEngine
 
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
-		// Game Programming Gems 4 critically damped spring, as Unity documents it.
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
 			smoothTime = Max(0.0001f, smoothTime);

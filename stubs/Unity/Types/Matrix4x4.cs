@@ -14,7 +14,6 @@ namespace UnityEngine
 			set => this[row + column * 4] = value;
 		}
 
-		// Column-major index, as in Unity.
 		public float this[int index]
 		{
 			get

@@ -35,7 +35,6 @@ namespace UnityEngine
 		static T[] Copy<T>(T[] a) => a == null ? new T[0] : (T[])a.Clone();
 		public Vector3[] vertices { get => Copy(m_Vertices); set => m_Vertices = Copy(value); }
 
-		// All submeshes' triangles; setting them makes one submesh and recalculates the bounds, as in Unity.
 		public int[] triangles
 		{
 			get
@@ -60,7 +59,6 @@ namespace UnityEngine
 			bounds = b;
 		}
 
-		// Area-weighted average of the face normals at each vertex.
 		public void RecalculateNormals()
 		{
 			Vector3[] n = new Vector3[m_Vertices.Length];
@@ -90,10 +88,8 @@ namespace UnityEngine
 	public partial class MeshFilter : Component
 	{
 		Mesh m_Mesh;
-		// Instance id of the filter that owns the copy (a clone made by Instantiate makes its own).
 		int m_InstancedBy;
 		public Mesh sharedMesh { get => m_Mesh; set { m_Mesh = value; m_InstancedBy = 0; } }
-		// Reading mesh gives this filter its own copy (or a new empty mesh), as in Unity.
 		public Mesh mesh
 		{
 			get

@@ -18,7 +18,6 @@ namespace UnityEngine
 			AnimationCurve m_CurveMin, m_CurveMax;
 
 			public MinMaxCurve(float constant) { m_Mode = ParticleSystemCurveMode.Constant; m_CurveMultiplier = 0f; m_ConstantMin = 0f; m_ConstantMax = constant; m_CurveMin = null; m_CurveMax = null; }
-			// constant and constantMax are the same value, as in Unity.
 			public float constant { get => m_ConstantMax; set => m_ConstantMax = value; }
 
 			public float Evaluate(float time) => Evaluate(time, 1f);
@@ -36,7 +35,6 @@ namespace UnityEngine
 						}
 				}
 			}
-			// The largest value the curve can give (for lifetimes).
 			internal float Max => m_Mode == ParticleSystemCurveMode.Constant || m_Mode == ParticleSystemCurveMode.TwoConstants ? Math.Max(m_ConstantMin, m_ConstantMax) : m_CurveMultiplier;
 
 			public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
@@ -49,7 +47,6 @@ namespace UnityEngine
 			public MinMaxCurve count { get; set; }
 		}
 
-		// ---- state (plain fields so Instantiate copies them) ----
 		float m_Duration = 5f, m_SimulationSpeed = 1f, m_Time, m_EmissionAccumulator;
 		bool m_Loop = true,m_PlayOnAwake = true,m_UseUnscaledTime,m_Playing,m_Paused;
 		MinMaxCurve m_StartDelay = 0f,m_StartLifetime = 5f,m_StartSpeed = 5f,m_StartSize = 1f;
@@ -58,7 +55,6 @@ namespace UnityEngine
 		bool m_EmissionEnabled = true;
 		MinMaxCurve m_RateOverTime = 10f;
 		Burst[] m_Bursts = new Burst[0];
-		// Remaining lifetime of each live particle.
 		float[] m_Ages = new float[0];
 
 		public partial struct MainModule
@@ -113,7 +109,6 @@ namespace UnityEngine
 		}
 
 		int m_BurstsDone;
-		// Ages the particles and emits rateOverTime and the bursts while emitting; a finished non-looping system runs its stopAction.
 		void Advance(float dt)
 		{
 			if (!m_Playing || m_Paused || dt <= 0f) return;
@@ -156,7 +151,6 @@ namespace UnityEngine
 		}
 
 		void Update() => Advance((m_UseUnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * m_SimulationSpeed);
-		// playOnAwake starts the system when its object becomes active; deactivating stops and clears it, as in Unity.
 		void OnEnable() { if (m_PlayOnAwake) Play(false); }
 		void OnDisable() { m_Playing = false; m_Paused = false; m_Ages = new float[0]; }
 	}

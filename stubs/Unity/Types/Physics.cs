@@ -28,13 +28,11 @@ namespace UnityEngine
 		public Vector3 worldCenterOfMass => transform.TransformPoint(centerOfMass);
 		public Vector3 position { get => transform.position; set => transform.position = value; }
 
-		// Every force and torque given to AddForce*/AddTorque* (world space, as passed), for tests to read.
 		public List<Vector3> appliedForces = new List<Vector3>();
 		public List<Vector3> appliedTorques = new List<Vector3>();
 
 		bool sleeping;
 
-		// Forces do nothing to a kinematic body or one whose GameObject is inactive (as in Unity).
 		bool Simulated => !isKinematic && gameObject != null && gameObject.activeInHierarchy;
 
 		static Vector3 Delta(Vector3 v, ForceMode mode, float massOrOne)
@@ -61,7 +59,6 @@ namespace UnityEngine
 			velocity += Mask(dv, constraints, RigidbodyConstraints.FreezePositionX, RigidbodyConstraints.FreezePositionY, RigidbodyConstraints.FreezePositionZ);
 		}
 
-		// Torque is divided by the (diagonal, world-aligned) inertia tensor; angular speed is capped by maxAngularVelocity.
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
 		{
 			appliedTorques.Add(torque);
@@ -77,8 +74,6 @@ namespace UnityEngine
 			angularVelocity = Vector3.ClampMagnitude(angularVelocity + dw, maxAngularVelocity);
 		}
 
-		// Falls off linearly to zero at explosionRadius (radius 0: full force at any distance);
-		// upwardsModifier moves the explosion point down, lifting the push.
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
 		{
 			Vector3 body = worldCenterOfMass;
@@ -111,7 +106,6 @@ namespace UnityEngine
 		public Collider otherCollider { get; set; }
 	}
 
-	// Settable for tests; unset members follow from the others as in Unity.
 	public partial class Collision
 	{
 		GameObject m_GameObject;
@@ -160,7 +154,6 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Inf, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => false;
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Inf, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = Global) { hitInfo = default; return false; }
 
-		// Enabled colliders on active objects of the mask's layers whose bounds touch the sphere.
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = Global) => Array.FindAll(Object.FindObjectsOfType<Collider>(), c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.bounds.SqrDistance(position) <= radius * radius);
 	}
 }

@@ -35,7 +35,6 @@ namespace UnityEngine
 			float cx = (float)Math.Cos(hx), sx = (float)Math.Sin(hx);
 			float cy = (float)Math.Cos(hy), sy = (float)Math.Sin(hy);
 			float cz = (float)Math.Cos(hz), sz = (float)Math.Sin(hz);
-			// q = qy * qx * qz: rotate about z first, then x, then y.
 			return new Quaternion(
 				cy * sx * cz + sy * cx * sz,
 				sy * cx * cz - cy * sx * sz,
@@ -68,7 +67,6 @@ namespace UnityEngine
 			}
 			else
 			{
-				// Gimbal lock: put all of the roll into y.
 				ey = (float)Math.Atan2(-m20, m00);
 				ez = 0f;
 			}
@@ -113,7 +111,6 @@ namespace UnityEngine
 			return FromBasis(r, u, f);
 		}
 
-		// Quaternion of the rotation matrix whose columns are r, u, f.
 		internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
 		{
 			float m00 = r.x, m10 = r.y, m20 = r.z, m01 = u.x, m11 = u.y, m21 = u.z, m02 = f.x, m12 = f.y, m22 = f.z;

@@ -3,16 +3,11 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.Rendering;
 
-namespace UnityEngine.Rendering
-{
-}
-
 namespace UnityEngine
 {
 	public partial class Renderer : Component
 	{
 		Material[] m_SharedMaterials = new Material[0];
-		// Instance id of the renderer that made the copies (a clone made by Instantiate makes its own).
 		int m_MaterialsInstancedBy;
 		Bounds? m_Bounds, m_LocalBounds;
 
@@ -20,11 +15,9 @@ namespace UnityEngine
 		public bool forceRenderingOff { get; set; }
 		public int sortingOrder { get; set; }
 
-		// Size of the default local bounds of a plain renderer (settable for scene builders and tests).
 		public Vector3 boundsSize { get; set; } = Vector3.zero;
 		protected virtual Bounds DefaultLocalBounds => new Bounds(Vector3.zero, boundsSize);
 		public Bounds localBounds { get => m_LocalBounds ?? DefaultLocalBounds; set => m_LocalBounds = value; }
-		// The world box of localBounds under the transform, unless set.
 		public Bounds bounds { get => m_Bounds ?? WorldBounds.Of(transform, localBounds); set => m_Bounds = value; }
 
 		public Material sharedMaterial
@@ -38,7 +31,6 @@ namespace UnityEngine
 				m_MaterialsInstancedBy = 0;
 			}
 		}
-		// Reading material(s) gives this renderer its own copies, as in Unity.
 		public Material material
 		{
 			get { InstanceMaterials(); return sharedMaterial; }
@@ -80,7 +72,6 @@ namespace UnityEngine
 		public bool flipX { get; set; }
 		public bool flipY { get; set; }
 		public SpriteDrawMode drawMode { get; set; }
-		// The sprite's size until set (used by the sliced and tiled draw modes).
 		public Vector2 size
 		{
 			get => m_Size ?? (sprite != null ? (Vector2)sprite.bounds.size : Vector2.zero);
@@ -150,7 +141,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
 
 		Shader() { }
-		// Any name is found (one shared Shader per name): there are no shader assets to miss.
 		public static Shader Find(string name)
 		{
 			if (name == null) return null;

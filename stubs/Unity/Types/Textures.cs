@@ -37,7 +37,6 @@ namespace UnityEngine
 			name = "";
 		}
 
-		// The size of a Texture2D changes only through Reinitialize, as in Unity.
 		public override int width { get => m_Width; set => throw new UnityException("Texture2D.width can not be set; use Reinitialize."); }
 		public override int height { get => m_Height; set => throw new UnityException("Texture2D.height can not be set; use Reinitialize."); }
 		public TextureFormat format { get; private set; }
@@ -55,7 +54,6 @@ namespace UnityEngine
 	{
 		Sprite() { }
 
-		// pivot is normalized (0..1 of the rect); Sprite.pivot reads it back in pixels, as in Unity.
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f, uint extrude = 0, SpriteMeshType meshType = SpriteMeshType.Tight, Vector4 border = default, bool generateFallbackPhysicsShape = false)
 		{
 			if (pixelsPerUnit <= 0f) pixelsPerUnit = 100f;
@@ -67,7 +65,6 @@ namespace UnityEngine
 		public Vector2 pivot { get; private set; }
 		public float pixelsPerUnit { get; private set; }
 		public Vector4 border { get; private set; }
-		// Size is rect.size / pixelsPerUnit (0.2 deep, as Unity reports); the pivot sits at the origin.
 		public Bounds bounds
 		{
 			get
@@ -82,7 +79,6 @@ namespace UnityEngine
 	public static partial class ImageConversion
 	{
 		public static bool LoadImage(this Texture2D tex, byte[] data) => LoadImage(tex, data, false);
-		// PNG only (8/16-bit and palette, not interlaced); other data answers false and leaves the texture as it was.
 		public static bool LoadImage(this Texture2D tex, byte[] data, bool markNonReadable)
 		{
 			if (tex == null || data == null) return false;

@@ -48,7 +48,6 @@ namespace UnityEngine.UI
 		public virtual Material defaultMaterial => defaultGraphicMaterial;
 		public virtual Material material { get => m_Material != null ? m_Material : defaultMaterial; set { if (m_Material == value) return; m_Material = value; SetMaterialDirty(); } }
 
-		// Dirty marks only count (there is no rebuild); layoutDirtyCount etc. let tests see them.
 		public int verticesDirtyCount { get; private set; }
 		public int layoutDirtyCount { get; private set; }
 		public int materialDirtyCount { get; private set; }
@@ -57,7 +56,6 @@ namespace UnityEngine.UI
 		public virtual void SetVerticesDirty() { verticesDirtyCount++; }
 		public virtual void SetMaterialDirty() { materialDirtyCount++; }
 
-		// Tweens the CanvasRenderer colour (not Graphic.color) over frames, as Unity does; at once when inactive or duration <= 0.
 		public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) => CrossFadeColor(targetColor, duration, ignoreTimeScale, useAlpha, true);
 		public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha, bool useRGB)
 		{

@@ -43,7 +43,6 @@ namespace UnityEngine.UI
 		protected override void OnEnable() { base.OnEnable(); m_Canvas = GetComponent<Canvas>(); Handle(); }
 		protected virtual void Update() => Handle();
 
-		// Sets the canvas scale factor as Unity's CanvasScaler computes it (world-space canvases keep theirs).
 		protected virtual void Handle()
 		{
 			if (m_Canvas == null || !m_Canvas.isRootCanvas) return;

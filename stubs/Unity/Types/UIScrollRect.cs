@@ -39,7 +39,6 @@ namespace UnityEngine.UI
 			get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition);
 			set { SetNormalizedPosition(value.x, 0); SetNormalizedPosition(value.y, 1); }
 		}
-		// 0 = left/bottom edge of the content in view, 1 = right/top; content smaller than the view answers 0 or 1.
 		public float horizontalNormalizedPosition
 		{
 			get
@@ -87,7 +86,6 @@ namespace UnityEngine.UI
 			if (position != m_Content.anchoredPosition) { m_Content.anchoredPosition = position; UpdateBounds(); }
 		}
 
-		// Inertia, elastic return and onValueChanged, each frame.
 		protected virtual void LateUpdate()
 		{
 			if (m_Content == null) return;
@@ -161,7 +159,6 @@ namespace UnityEngine.UI
 			}
 		}
 
-		// View and content bounds in the view's local space; content smaller than the view grows to it around its pivot, as in Unity.
 		protected void UpdateBounds()
 		{
 			Rect vr = viewRect.rect;
@@ -197,7 +194,6 @@ namespace UnityEngine.UI
 			bounds.Encapsulate(vMax);
 			return bounds;
 		}
-		// How far the content (moved by delta) must shift back to cover the view.
 		protected Vector2 CalculateOffset(Vector2 delta)
 		{
 			Vector2 offset = Vector2.zero;

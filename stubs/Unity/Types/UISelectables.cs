@@ -69,7 +69,6 @@ namespace UnityEngine.UI
 		protected bool isPointerDown { get; set; }
 		protected bool hasSelection { get; set; }
 
-		// Interactable, and every CanvasGroup above allows interaction (up to one that ignores its parents).
 		public virtual bool IsInteractable() => m_GroupsAllowInteraction && m_Interactable;
 		bool GroupsAllow()
 		{
@@ -178,7 +177,6 @@ namespace UnityEngine.UI
 		[SerializeField] ScrollEvent m_OnValueChanged = new ScrollEvent();
 
 		protected Scrollbar() { }
-		// Rounded to the steps when numberOfSteps > 1, as in Unity.
 		public float value
 		{
 			get
@@ -216,8 +214,4 @@ namespace UnityEngine.UI
 		}
 		protected override void OnEnable() { base.OnEnable(); Set(m_Value, false); UpdateVisuals(); }
 	}
-}
-
-namespace UnityEngine
-{
 }

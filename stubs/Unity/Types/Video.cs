@@ -11,8 +11,6 @@ namespace UnityEngine.Video
 		public double frameRate { get; set; } = 30.0;
 	}
 
-	// Prepare completes on the next frame (prepareCompleted); playback time advances with unscaled time;
-	// at the end loopPointReached fires and a non-looping player stops.
 	public partial class VideoPlayer : Behaviour
 	{
 		public delegate void EventHandler(VideoPlayer source);
