@@ -17,9 +17,7 @@ public static class CameraBuilder
 		follow.SetCameraTarget(target);
 		follow.followOffset = CameraBuilder.Offset;
 		follow.followSpeed = 5f;
-		GameObject cam = new GameObject("Camera");
-		cam.transform.SetParent(go.transform, false);
-		follow.cam = cam.AddComponent<Camera>();
+		follow.cam = MenuScene.Node(go.transform, "Camera").AddComponent<Camera>();
 		follow.cam.orthographic = true;
 		follow.cam.orthographicSize = 5f;
 		follow.tempFollowCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
@@ -28,8 +26,7 @@ public static class CameraBuilder
 		GameObject item = new GameObject("ParalaxItem");
 		item.AddComponent<SpriteRenderer>().sprite = MenuScene.Sprite(400, 200);
 		Frames.MakePrefab(item);
-		Transform holder = new GameObject("ParalaxLayer").transform;
-		holder.SetParent(parent, false);
+		Transform holder = MenuScene.Node(parent, "ParalaxLayer").transform;
 		follow.paralaxLayers = new ParalaxLayer[] { new ParalaxLayer { paralaxHolder = holder, paralaxPrefab = item.transform, renderOrder = -10, spriteSpace = 20f, motion = 0.5f } };
 		follow.defaultTempFollows = new List<TempFollowSettings>(follows);
 		go.SetActive(true);

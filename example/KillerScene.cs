@@ -1,7 +1,5 @@
 // The destroy levels' scenes "Killer_<id>" (GameControllerBase.LevelSceneName(GameType.killer_Destroy, id)): the
-// KillerGC with its level, the player, two enemies armed with a pistol, and the level's UI and services: the dialogs
-// (DialogController with the dynamic dialog, the level tutorial and the shot tutorial), the ammo (AmmoController), the
-// shop's ammo value, the black panel and the SceneLoader. The saved data (GameData) is kept over scene loads.
+// KillerGC with its level, the player, two armed enemies, the dialogs, the ammo and the level's UI and services.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -15,9 +13,6 @@ public static class KillerScene
 
 	public const int BonusPerAmmo = 10;
 
-	/// <summary>
-	/// Builds the scene of destroy level levelId (1-based).
-	/// </summary>
 	public static void Build(int levelId)
 	{
 		MenuShops.EnsureGameData();
@@ -25,9 +20,7 @@ public static class KillerScene
 		root.SetActive(false);
 		// The dialogs come first: KillerGC reaches DialogController as soon as it is enabled.
 		KillerScene.BuildUi(root.transform);
-		GameObject controllerObject = new GameObject("KillerGC");
-		controllerObject.transform.SetParent(root.transform, false);
-		KillerGC game = controllerObject.AddComponent<KillerGC>();
+		KillerGC game = MenuScene.Node(root.transform, "KillerGC").AddComponent<KillerGC>();
 		game.levelID = levelId;
 		game.levelType = (int)GameType.killer_Destroy;
 		StickmanPlayer player = PlayerBuilder.BuildPlayer(root.transform);
@@ -43,53 +36,44 @@ public static class KillerScene
 
 	private static void BuildUi(Transform parent)
 	{
-		GameObject canvas = KillerScene.Ui("Canvas", parent);
+		GameObject canvas = MenuScene.Child(parent, "Canvas");
 		canvas.AddComponent<Canvas>();
 		canvas.AddComponent<CanvasScaler>().referenceResolution = new Vector2(1080f, 1920f);
 
-		GameObject dialogsObject = KillerScene.Ui("Dialogs", canvas.transform);
+		GameObject dialogsObject = MenuScene.Child(canvas.transform, "Dialogs");
 		DialogController dialogs = dialogsObject.AddComponent<DialogController>();
-		dialogs.dynamicDialog = KillerScene.Ui("DynamicDialog", dialogsObject.transform);
-		dialogs.dynamicDialog.AddComponent<Image>();
-		dialogs.titleText = KillerScene.Text(dialogs.dynamicDialog.transform, "Title", "");
-		dialogs.messageText = KillerScene.Text(dialogs.dynamicDialog.transform, "Message", "");
+		dialogs.dynamicDialog = MenuScene.Image(dialogsObject.transform, "DynamicDialog").gameObject;
+		dialogs.titleText = MenuScene.Text(dialogs.dynamicDialog.transform, "Title");
+		dialogs.messageText = MenuScene.Text(dialogs.dynamicDialog.transform, "Message");
 		dialogs.buttons = new DialogButton[] { KillerScene.Button(dialogs.dynamicDialog.transform, "Button1"), KillerScene.Button(dialogs.dynamicDialog.transform, "Button2") };
 		dialogs.dynamicDialog.SetActive(false);
-		dialogs.levelTutorial = KillerScene.Ui("LevelTutorial", dialogsObject.transform);
-		KillerScene.Text(dialogs.levelTutorial.transform, "Text", "Shoot the enemies");
-		GameObject shotTutorial = KillerScene.Ui("TutorialForShotDialog", dialogsObject.transform);
+		dialogs.levelTutorial = MenuScene.Child(dialogsObject.transform, "LevelTutorial");
+		MenuScene.Text(dialogs.levelTutorial.transform, "Text", "Shoot the enemies");
+		GameObject shotTutorial = MenuScene.Child(dialogsObject.transform, "TutorialForShotDialog");
 		shotTutorial.AddComponent<TutorialForShotDialog>();
-		KillerScene.Text(shotTutorial.transform, "Text", "Aim and shoot");
+		MenuScene.Text(shotTutorial.transform, "Text", "Aim and shoot");
 		shotTutorial.SetActive(false);
-		dialogs.targetMarker = new GameObject("TargetMarker").transform;
-		dialogs.targetMarker.SetParent(parent, false);
+		dialogs.targetMarker = MenuScene.Node(parent, "TargetMarker").transform;
 		dialogs.targetMarker.gameObject.SetActive(false);
 
-		GameObject blackPanel = KillerScene.Ui("BlackPanel", canvas.transform);
-		blackPanel.AddComponent<Image>().color = new Color(0f, 0f, 0f, 0.5f);
-		blackPanel.AddComponent<BlackPanel>();
+		Image blackPanel = MenuScene.Image(canvas.transform, "BlackPanel");
+		blackPanel.color = new Color(0f, 0f, 0f, 0.5f);
+		blackPanel.gameObject.AddComponent<BlackPanel>();
 
-		GameObject shop = KillerScene.Ui("StickmanShop", canvas.transform);
-		shop.AddComponent<StickmanShopController>().ammoValueText = KillerScene.Text(shop.transform, "AmmoValue", "");
+		GameObject shop = MenuScene.Child(canvas.transform, "StickmanShop");
+		shop.AddComponent<StickmanShopController>().ammoValueText = MenuScene.Text(shop.transform, "AmmoValue");
 
-		GameObject services = new GameObject("LevelServices");
-		services.transform.SetParent(parent, false);
+		GameObject services = MenuScene.Node(parent, "LevelServices");
 		AmmoController ammo = services.AddComponent<AmmoController>();
 		ammo.ammoSupplyModule = new LimitedAmmoSupplyModule(KillerScene.LevelAmmo, KillerScene.LevelAmmo);
 		ammo.bonusPerAmmo = KillerScene.BonusPerAmmo;
 		services.AddComponent<SceneLoader>();
 	}
 
-	/// <summary>
-	/// An enemy (tag "StickmanEnemy") on a ragdoll like the player's, with its health bar and a pistol in the left
-	/// hand: the pistol hangs on a hinge to the forearm, aims with the enemy's StickmanWeaponIK and shoots at the
-	/// player's layer.
-	/// </summary>
+	// An enemy on a ragdoll like the player's, with a health bar and a pistol hinged to its left forearm.
 	private static StickmanEnemy BuildEnemy(Transform parent, string name, Vector3 position)
 	{
-		GameObject go = new GameObject(name);
-		go.transform.SetParent(parent, false);
-		go.transform.localPosition = position;
+		GameObject go = MenuScene.Node(parent, name, position);
 		go.tag = "StickmanEnemy";
 		StickmanPhysicsAnimation physicsAnimation = go.AddComponent<StickmanPhysicsAnimation>();
 		physicsAnimation.physicsController = PlayerBuilder.BuildRagdoll(go);
@@ -100,22 +84,15 @@ public static class KillerScene
 		enemy.maxHealth = KillerScene.EnemyHealth;
 		enemy.weaponType = StickmanEnemyWeaponType.Pistol;
 		enemy.death = new DeathData();
-		GameObject bar = new GameObject("Healthbar");
-		bar.transform.SetParent(go.transform, false);
-		bar.transform.localPosition = new Vector3(0f, 2.6f, 0f);
-		enemy.healthbar = bar.AddComponent<WorldHealthbar>();
+		enemy.healthbar = MenuScene.Node(go.transform, "Healthbar", new Vector3(0f, 2.6f, 0f)).AddComponent<WorldHealthbar>();
 
 		StickmanPhysicsLimb hand = go.GetComponentsInChildren<StickmanPhysicsLimb>(true).First(limb => limb.name == "forearm_l");
-		GameObject gun = new GameObject("Pistol");
-		gun.transform.SetParent(hand.transform, false);
-		gun.transform.localPosition = new Vector3(0f, -0.25f, 0f);
+		GameObject gun = MenuScene.Node(hand.transform, "Pistol", new Vector3(0f, -0.25f, 0f));
 		EnemyWeapon weapon = gun.AddComponent<EnemyWeapon>();
 		weapon.rb = gun.AddComponent<Rigidbody>();
 		weapon.limbConnectionJoint = gun.AddComponent<HingeJoint>();
 		weapon.limbConnectionJoint.connectedBody = hand.rb;
-		weapon.shootPoint = new GameObject("ShootPoint").transform;
-		weapon.shootPoint.SetParent(gun.transform, false);
-		weapon.shootPoint.localPosition = new Vector3(0.3f, 0f, 0f);
+		weapon.shootPoint = MenuScene.Node(gun.transform, "ShootPoint", new Vector3(0.3f, 0f, 0f)).transform;
 		weapon.fireRate = 1f;
 		weapon.maxShootRadius = 20f;
 		weapon.recoilForce = 0.5f;
@@ -133,27 +110,12 @@ public static class KillerScene
 		return enemy;
 	}
 
-	private static GameObject Ui(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	private static Text Text(Transform parent, string name, string text)
-	{
-		Text label = KillerScene.Ui(name, parent).AddComponent<Text>();
-		label.text = text;
-		return label;
-	}
-
 	private static DialogButton Button(Transform parent, string name)
 	{
 		DialogButton button = new DialogButton();
-		button.buttonImage = KillerScene.Ui(name, parent).AddComponent<Image>();
-		button.buttonComponent = button.buttonImage.gameObject.AddComponent<Button>();
-		button.buttonComponent.image = button.buttonImage;
-		button.buttonText = KillerScene.Text(button.buttonImage.transform, "Label", "");
+		button.buttonComponent = MenuScene.Button(parent, name);
+		button.buttonImage = button.buttonComponent.image;
+		button.buttonText = MenuScene.Text(button.buttonImage.transform, "Label");
 		return button;
 	}
 }

@@ -1,25 +1,17 @@
 // The menu's outfit screen, pose (stunt) screen and gift box popup: the objects and inspector fields they hold (the
-// outfit items with their prefabs and properties, the preview and player models, the lists with their scroller and
-// cell view prefabs, the stunt cells and icons, the dialogs' buttons), the top bar and the reward effect. Art is blank
-// placeholders. MenuScene.Build calls MenuOutfits.Build after MenuShops.Build (the shop holds the dialogs).
-using System;
+// items, models, lists, dialogs), the top bar and the reward effect. MenuScene.Build calls it after MenuShops.Build.
 using System.Collections.Generic;
-using EnhancedUI.EnhancedScroller;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class MenuOutfits
 {
-	/// <summary>
-	/// The outfit properties, in the order OutfitCanvasManager reads them (GameData.outfitItemsPropertiesNames).
-	/// </summary>
+	// In the order OutfitCanvasManager reads them (GameData.outfitItemsPropertiesNames).
 	public static readonly string[] PropertyNames = { "Bullet protection", "Collision protection", "Agility", "Style" };
 
-	/// <summary>
-	/// The outfit items by id: type (0 helmet, 1 chest, 2 arms, 3 feet), name, price (0: had by a video) and the four
-	/// properties.
-	/// </summary>
+	// By id: type (0 helmet, 1 chest, 2 arms, 3 feet), name, price (0: had by a video), the four properties.
 	private static readonly (int type, string name, int price, float[] properties)[] Items =
 	{
 		(0, "Cap", 100, new float[] { 5f, 10f, 0f, 5f }),
@@ -33,13 +25,6 @@ public static class MenuOutfits
 
 	private static readonly string[] TypeNames = { "Helmet", "Chest", "Arms", "Feet" };
 
-	/// <summary>
-	/// The stickman limbs of a model (as PlayerBuilder's), each one's parent limb (-1: none).
-	/// </summary>
-	private static readonly string[] LimbNames = { "hips", "body", "head", "upperarm_l", "forearm_l", "upperarm_r", "forearm_r", "thigh_l", "shin_l", "thigh_r", "shin_r" };
-
-	private static readonly int[] LimbParents = { -1, 0, 1, 1, 3, 1, 5, 0, 7, 0, 9 };
-
 	public const int OutfitsPerRow = 4;
 
 	public const int StuntsPerRow = 3;
@@ -49,16 +34,21 @@ public static class MenuOutfits
 		MenuShops.EnsureGameData().outfitItemsPropertiesNames = MenuOutfits.PropertyNames;
 		menu.coinGroup.AddComponent<TopBar>();
 		MenuOutfits.BuildEffects();
-		GameObject dialogs = menu.shopManager.transform.Find("Dialog").gameObject;
-		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu, dialogs.transform);
-		MenuOutfits.BuildPoses(menu.stuntShopManager, menu, dialogs.transform);
-		MenuOutfits.BuildGiftBox(menu.giftBoxPopup.GetComponent<GiftBoxPopup>(), menu);
+		Transform dialogs = menu.shopManager.transform.Find("Dialog");
+		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu, dialogs);
+		MenuOutfits.BuildPoses(menu.stuntShopManager, menu, dialogs);
+		// The gift box offers the video helmet (id 2) for a watched video.
+		GiftBoxPopup gift = menu.giftBoxPopup.GetComponent<GiftBoxPopup>();
+		gift.group1 = MenuScene.Child(gift.transform, "Group1").GetComponent<RectTransform>();
+		gift.group2 = MenuScene.Child(gift.transform, "Group2").GetComponent<RectTransform>();
+		gift.outfitSelected = 2;
+		MenuScene.Text(gift.group1, "Text", "Watch a video for a Viking helmet");
+		MenuScene.Button(gift.group1, "ButtonWatchVideo", null, gift.ButtonWatchVideo);
+		MenuScene.Button(gift.group1, "ButtonClose", null, () => menu.ActivateGiftBoxPopup(false));
 	}
 
-	/// <summary>
-	/// The outfit item prefabs by id: a helmet on the head, chest items on the body (and hips), arms and feet items on
-	/// one limb with their sub-items on the others. Also what a player's EquipmentPlayerHolder.equipmentItemsPrefabs holds.
-	/// </summary>
+	// The outfit item prefabs by id (also a player's EquipmentPlayerHolder.equipmentItemsPrefabs): each on its limb,
+	// chest, arms and feet items with their sub-items on the other limbs.
 	public static Transform[] ItemPrefabs()
 	{
 		Transform[] prefabs = new Transform[MenuOutfits.Items.Length];
@@ -87,24 +77,19 @@ public static class MenuOutfits
 	private static Transform ItemPrefab<T>(string name, string limb, params (string field, string limb)[] subItems) where T : OutfitItem
 	{
 		GameObject go = new GameObject(name);
-		go.AddComponent<SpriteRenderer>().sprite = MenuScene.Sprite(64, 64);
-		T item = go.AddComponent<T>();
-		MenuOutfits.Place(item, limb);
+		T item = MenuOutfits.Place<T>(go, limb);
 		foreach ((string field, string limb) sub in subItems)
 		{
-			GameObject subObject = new GameObject(sub.field);
-			subObject.transform.SetParent(go.transform, false);
-			subObject.AddComponent<SpriteRenderer>().sprite = MenuScene.Sprite(64, 64);
-			OutfitItem subItem = subObject.AddComponent<OutfitItem>();
-			MenuOutfits.Place(subItem, sub.limb);
-			MenuScene.SetField(item, sub.field, subItem);
+			MenuScene.SetField(item, sub.field, MenuOutfits.Place<OutfitItem>(MenuScene.Node(go.transform, sub.field), sub.limb));
 		}
 		Frames.MakePrefab(go);
 		return go.transform;
 	}
 
-	private static void Place(OutfitItem item, string limb)
+	private static T Place<T>(GameObject go, string limb) where T : OutfitItem
 	{
+		go.AddComponent<SpriteRenderer>().sprite = MenuScene.Sprite(64, 64);
+		T item = go.AddComponent<T>();
 		item.targetLimbName = limb;
 		item.localPosition = new Vector3(0f, 0.05f, 0f);
 		item.localRotation = Quaternion.identity;
@@ -112,12 +97,13 @@ public static class MenuOutfits
 		item.positionModifier = 100f;
 		item.scaleModifier = 100f;
 		item.rootScaleModifier = 1f;
+		return item;
 	}
 
 	private static void BuildOutfits(OutfitCanvasManager outfits, MenuCanvas menu, Transform dialogs)
 	{
 		Transform root = outfits.transform;
-		outfits.nameText = MenuOutfits.Label("NameText", root, "");
+		outfits.nameText = MenuScene.Text(root, "NameText");
 		outfits.animationController = MenuOutfits.Model(root, "PreviewModel");
 		outfits.stickmanModelRectTransform = outfits.animationController.GetComponent<RectTransform>();
 		// The main model is the menu's player: it wears the equipped outfit.
@@ -125,39 +111,30 @@ public static class MenuOutfits
 
 		Transform[] prefabs = MenuOutfits.ItemPrefabs();
 		outfits.items = new List<OutfitItemTypeData>();
-		List<OutfitItemData>[] typeItems = new List<OutfitItemData>[MenuOutfits.TypeNames.Length];
-		for (int type = 0; type < typeItems.Length; type++)
+		for (int type = 0; type < MenuOutfits.TypeNames.Length; type++)
 		{
-			typeItems[type] = new List<OutfitItemData>();
-		}
-		for (int id = 0; id < MenuOutfits.Items.Length; id++)
-		{
-			var entry = MenuOutfits.Items[id];
-			List<OutfitSerializableFloatProperty> properties = new List<OutfitSerializableFloatProperty>();
-			for (int p = 0; p < MenuOutfits.PropertyNames.Length; p++)
+			List<OutfitItemData> typeItems = new List<OutfitItemData>();
+			for (int id = 0; id < MenuOutfits.Items.Length; id++)
 			{
-				if (entry.properties[p] > 0f)
+				var entry = MenuOutfits.Items[id];
+				if (entry.type != type)
 				{
-					OutfitSerializableFloatProperty property = new OutfitSerializableFloatProperty();
-					MenuScene.SetField(property, "name", MenuOutfits.PropertyNames[p]);
-					property.SetValue(entry.properties[p]);
-					properties.Add(property);
+					continue;
 				}
+				List<OutfitSerializableFloatProperty> properties = new List<OutfitSerializableFloatProperty>();
+				for (int p = 0; p < MenuOutfits.PropertyNames.Length; p++)
+				{
+					if (entry.properties[p] > 0f)
+					{
+						OutfitSerializableFloatProperty property = new OutfitSerializableFloatProperty();
+						MenuScene.SetField(property, "name", MenuOutfits.PropertyNames[p]);
+						property.SetValue(entry.properties[p]);
+						properties.Add(property);
+					}
+				}
+				typeItems.Add(new OutfitItemData { outfitItemName = entry.name, outfitItemID = id, price = entry.price, species = entry.price > 0 ? OutfitItemButton.Species.BUY : OutfitItemButton.Species.VIDEO, state = OutfitItemPurchaseState.locked, outfitPrefab = prefabs[id], properties = properties });
 			}
-			typeItems[entry.type].Add(new OutfitItemData
-			{
-				outfitItemName = entry.name,
-				outfitItemID = id,
-				price = entry.price,
-				species = entry.price > 0 ? OutfitItemButton.Species.BUY : OutfitItemButton.Species.VIDEO,
-				state = OutfitItemPurchaseState.locked,
-				outfitPrefab = prefabs[id],
-				properties = properties
-			});
-		}
-		for (int type = 0; type < typeItems.Length; type++)
-		{
-			outfits.items.Add(new OutfitItemTypeData { typeName = MenuOutfits.TypeNames[type], typeID = type, equipedItemID = -1, selectedItemID = -1, itemsData = typeItems[type].ToArray() });
+			outfits.items.Add(new OutfitItemTypeData { typeName = MenuOutfits.TypeNames[type], typeID = type, equipedItemID = -1, selectedItemID = -1, itemsData = typeItems.ToArray() });
 		}
 
 		// The selected item's properties (text) and the equipped outfit's totals (bars).
@@ -165,18 +142,16 @@ public static class MenuOutfits
 		outfits.totalPropertyDisplayers = new List<OutfitBarPropertyDisplayer>();
 		foreach (string propertyName in MenuOutfits.PropertyNames)
 		{
-			OutfitTextPropertyDisplayer text = MenuOutfits.Ui("Property " + propertyName, root).AddComponent<OutfitTextPropertyDisplayer>();
+			OutfitTextPropertyDisplayer text = MenuScene.Child(root, "Property " + propertyName).AddComponent<OutfitTextPropertyDisplayer>();
 			text.propertyName = propertyName;
-			text.propertyValueText = MenuOutfits.Label("Value", text.transform, "");
-			text.propertyIcon = MenuOutfits.Ui("Icon", text.transform).AddComponent<Image>();
+			text.propertyValueText = MenuScene.Text(text.transform, "Value");
+			text.propertyIcon = MenuScene.Child(text.transform, "Icon").AddComponent<Image>();
 			outfits.propertyDisplayers.Add(text);
-			OutfitBarPropertyDisplayer bar = MenuOutfits.Ui("Total " + propertyName, root).AddComponent<OutfitBarPropertyDisplayer>();
+			OutfitBarPropertyDisplayer bar = MenuScene.Child(root, "Total " + propertyName).AddComponent<OutfitBarPropertyDisplayer>();
 			bar.propertyName = propertyName;
 			bar.separationsAmount = 10;
 			bar.mode = OutfitBarPropertyDisplayer.FloatPropertyDrawerMode.percistent;
-			Image fill = MenuOutfits.Ui("Fill", bar.transform).AddComponent<Image>();
-			fill.rectTransform.sizeDelta = new Vector2(300f, 30f);
-			bar.propertyValueRect = fill.rectTransform;
+			bar.propertyValueRect = MenuScene.Image(bar.transform, "Fill", 300, 30).rectTransform;
 			outfits.totalPropertyDisplayers.Add(bar);
 		}
 
@@ -184,54 +159,77 @@ public static class MenuOutfits
 		outfits.listDataOutfit = root.gameObject.AddComponent<ListDataOutfit>();
 		outfits.listDataOutfit.dataOutfits = new List<DataOutfit>();
 		outfits.listDataOutfit.icon = new List<Sprite>();
-		for (int id = 0; id < MenuOutfits.Items.Length; id += MenuOutfits.OutfitsPerRow)
-		{
-			outfits.listDataOutfit.dataOutfits.Add(new DataOutfit { startOutfit = id, endOutfit = Mathf.Min(id + MenuOutfits.OutfitsPerRow, MenuOutfits.Items.Length) });
-		}
 		for (int id = 0; id < MenuOutfits.Items.Length; id++)
 		{
+			if (id % MenuOutfits.OutfitsPerRow == 0)
+			{
+				outfits.listDataOutfit.dataOutfits.Add(new DataOutfit { startOutfit = id, endOutfit = Mathf.Min(id + MenuOutfits.OutfitsPerRow, MenuOutfits.Items.Length) });
+			}
 			outfits.listDataOutfit.icon.Add(MenuScene.Sprite(128, 128));
 		}
-		outfits.scroller = MenuOutfits.Scroller(root, "OutfitList");
+		outfits.scroller = MenuScene.Scroller(root, "OutfitList");
 		outfits.contentHolders = outfits.scroller.GetComponent<ScrollRect>().content;
-		outfits.cellViewPrefab = MenuOutfits.OutfitCellView(outfits);
-		// The inspector's click calls of each button (the stand-in's UnityEvent has no persistent calls to copy).
-		outfits.scroller.cellViewInstantiated = (EnhancedScroller s, EnhancedScrollerCellView cellView) =>
+		MenuScene.WireCells<OutfitItemButton>(outfits.scroller, button =>
 		{
-			foreach (OutfitItemButton button in cellView.GetComponentsInChildren<OutfitItemButton>(true))
-			{
-				button.GetComponent<Button>().onClick.AddListener(button.HandleClick);
-				button.price.GetComponent<Button>().onClick.AddListener(button.PurchaseSelectedItem);
-				button.video.GetComponent<Button>().onClick.AddListener(button.ButtonWatchVideo);
-				button.claim.GetComponent<Button>().onClick.AddListener(button.Claim);
-			}
-		};
-		MenuScene.SetField(outfits, "selectedHolder", MenuOutfits.Selected(root));
-		MenuOutfits.Button("ButtonClose", root, () => menu.ActivateOutfitCanvasManager(false));
+			button.GetComponent<Button>().onClick.AddListener(button.HandleClick);
+			button.price.GetComponent<Button>().onClick.AddListener(button.PurchaseSelectedItem);
+			button.video.GetComponent<Button>().onClick.AddListener(button.ButtonWatchVideo);
+			button.claim.GetComponent<Button>().onClick.AddListener(button.Claim);
+		});
 
-		Transform confirm = dialogs.Find("offOutfit/dialogOutfit1");
-		MenuOutfits.Label("Text", confirm, "Buy this outfit?");
-		MenuOutfits.Button("ButtonYes", confirm, outfits.AcceptPurchaseSelectedItem);
-		MenuOutfits.Button("ButtonNo", confirm, () => outfits.ActivateDialog1(false));
-		Transform noMoney = dialogs.Find("offOutfit/dialogOutfit2");
-		MenuOutfits.Label("Text", noMoney, "Not enough coins");
-		MenuOutfits.Button("ButtonOk", noMoney, () => outfits.ActivateDialog2(false));
+		// A row: four item buttons with their name, icon, price / video / claim / event buttons and marks.
+		CellviewOutfit cellView = MenuScene.CellView<CellviewOutfit>("OutfitCell", 300f, "Outfit");
+		List<OutfitItemButton> buttons = new List<OutfitItemButton>();
+		for (int i = 0; i < MenuOutfits.OutfitsPerRow; i++)
+		{
+			OutfitItemButton button = MenuScene.Button(cellView.transform, "OutfitButton" + i).gameObject.AddComponent<OutfitItemButton>();
+			button.manager = outfits;
+			button.nameText = MenuScene.Text(button.transform, "NameText");
+			button.icon = MenuScene.Child(button.transform, "Icon").AddComponent<Image>();
+			button.price = MenuScene.Button(button.transform, "Price").gameObject;
+			button.itemPriceText = MenuScene.Text(button.price.transform, "PriceText");
+			button.video = MenuScene.Button(button.transform, "Video").gameObject;
+			button.itemVideoText = MenuScene.Text(button.video.transform, "VideoText", "Watch");
+			button.targetVideoText = MenuScene.Text(button.video.transform, "TargetText");
+			button.claim = MenuScene.Button(button.transform, "Claim").gameObject;
+			button.claim.SetActive(false);
+			button.eventButton = MenuScene.Child(button.transform, "Event");
+			button.eventText = MenuScene.Text(button.eventButton.transform, "EventText");
+			button.locked = MenuScene.Image(button.transform, "Locked").gameObject;
+			button.equipIcon = MenuScene.Image(button.transform, "EquipIcon").gameObject;
+			buttons.Add(button);
+		}
+		MenuScene.SetField(cellView, "buttons", buttons);
+		Frames.MakePrefab(cellView.gameObject);
+		outfits.cellViewPrefab = cellView;
+		MenuScene.SetField(outfits, "selectedHolder", MenuOutfits.Selected(root));
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateOutfitCanvasManager(false));
+		MenuOutfits.Dialogs(dialogs, "offOutfit/dialogOutfit", "Buy this outfit?", outfits.AcceptPurchaseSelectedItem, () => outfits.ActivateDialog1(false), () => outfits.ActivateDialog2(false));
 	}
 
-	/// <summary>
-	/// A stickman model: a StickmanAnimationController with one StickmanAnimationLimb (and its graphic) per limb.
-	/// </summary>
+	// The confirm dialog (path + "1") and the not-enough-coins one (path + "2").
+	private static void Dialogs(Transform dialogs, string path, string question, UnityAction yes, UnityAction no, UnityAction ok)
+	{
+		Transform confirm = dialogs.Find(path + "1");
+		MenuScene.Text(confirm, "Text", question);
+		MenuScene.Button(confirm, "ButtonYes", null, yes);
+		MenuScene.Button(confirm, "ButtonNo", null, no);
+		Transform noMoney = dialogs.Find(path + "2");
+		MenuScene.Text(noMoney, "Text", "Not enough coins");
+		MenuScene.Button(noMoney, "ButtonOk", null, ok);
+	}
+
+	// A stickman model: a StickmanAnimationController with a StickmanAnimationLimb (and its graphic) per limb.
 	private static StickmanAnimationController Model(Transform parent, string name)
 	{
-		GameObject go = MenuOutfits.Ui(name, parent);
+		GameObject go = MenuScene.Child(parent, name);
 		StickmanAnimationController controller = go.AddComponent<StickmanAnimationController>();
-		StickmanAnimationLimb[] limbs = new StickmanAnimationLimb[MenuOutfits.LimbNames.Length];
+		StickmanAnimationLimb[] limbs = new StickmanAnimationLimb[PlayerBuilder.LimbNames.Length];
 		for (int i = 0; i < limbs.Length; i++)
 		{
-			GameObject limbObject = new GameObject(MenuOutfits.LimbNames[i]);
-			limbObject.transform.SetParent(MenuOutfits.LimbParents[i] < 0 ? go.transform : limbs[MenuOutfits.LimbParents[i]].transform, false);
+			GameObject limbObject = MenuScene.Node(PlayerBuilder.LimbParents[i] < 0 ? go.transform : limbs[PlayerBuilder.LimbParents[i]].transform, PlayerBuilder.LimbNames[i]);
 			StickmanAnimationLimb limb = limbObject.AddComponent<StickmanAnimationLimb>();
-			MenuScene.SetField(limb, "limbName", MenuOutfits.LimbNames[i]);
+			MenuScene.SetField(limb, "limbName", PlayerBuilder.LimbNames[i]);
 			limb.limb = limbObject.transform;
 			limb.spriteRenderer = limbObject.AddComponent<SpriteRenderer>();
 			limb.spriteRenderer.sprite = MenuScene.Sprite(32, 64);
@@ -241,52 +239,12 @@ public static class MenuOutfits
 		return controller;
 	}
 
-	/// <summary>
-	/// A row of the outfit list: four item buttons, each with its name, icon, price / video / claim / event buttons and
-	/// its locked and equipped marks.
-	/// </summary>
-	private static EnhancedScrollerCellView OutfitCellView(OutfitCanvasManager outfits)
-	{
-		GameObject cell = new GameObject("OutfitCell", typeof(RectTransform));
-		cell.GetComponent<RectTransform>().sizeDelta = new Vector2(1080f, 300f);
-		CellviewOutfit cellView = cell.AddComponent<CellviewOutfit>();
-		cellView.cellIdentifier = "Outfit";
-		List<OutfitItemButton> buttons = new List<OutfitItemButton>();
-		for (int i = 0; i < MenuOutfits.OutfitsPerRow; i++)
-		{
-			GameObject buttonObject = MenuOutfits.Ui("OutfitButton" + i, cell.transform);
-			buttonObject.AddComponent<Image>();
-			buttonObject.AddComponent<Button>();
-			OutfitItemButton button = buttonObject.AddComponent<OutfitItemButton>();
-			button.manager = outfits;
-			button.nameText = MenuOutfits.Label("NameText", buttonObject.transform, "");
-			button.icon = MenuOutfits.Ui("Icon", buttonObject.transform).AddComponent<Image>();
-			button.price = MenuOutfits.Button("Price", buttonObject.transform, null);
-			button.itemPriceText = MenuOutfits.Label("PriceText", button.price.transform, "");
-			button.video = MenuOutfits.Button("Video", buttonObject.transform, null);
-			button.itemVideoText = MenuOutfits.Label("VideoText", button.video.transform, "Watch");
-			button.targetVideoText = MenuOutfits.Label("TargetText", button.video.transform, "");
-			button.claim = MenuOutfits.Button("Claim", buttonObject.transform, null);
-			button.claim.SetActive(false);
-			button.eventButton = MenuOutfits.Ui("Event", buttonObject.transform);
-			button.eventText = MenuOutfits.Label("EventText", button.eventButton.transform, "");
-			button.locked = MenuOutfits.Ui("Locked", buttonObject.transform);
-			button.locked.AddComponent<Image>();
-			button.equipIcon = MenuOutfits.Ui("EquipIcon", buttonObject.transform);
-			button.equipIcon.AddComponent<Image>();
-			buttons.Add(button);
-		}
-		MenuScene.SetField(cellView, "buttons", buttons);
-		Frames.MakePrefab(cell);
-		return cellView;
-	}
-
 	private static void BuildPoses(StuntShopManager poses, MenuCanvas menu, Transform dialogs)
 	{
 		Transform root = poses.transform;
-		poses.preview = MenuOutfits.Ui("Preview", root).transform;
-		poses.spinePreview = MenuOutfits.Ui("SpinePreview", poses.preview).AddComponent<SkeletonGraphic>();
-		poses.stuntNameText = MenuOutfits.Label("StuntNameText", root, "");
+		poses.preview = MenuScene.Child(root, "Preview").transform;
+		poses.spinePreview = MenuScene.Child(poses.preview, "SpinePreview").AddComponent<SkeletonGraphic>();
+		poses.stuntNameText = MenuScene.Text(root, "StuntNameText");
 		poses.stuntCellLeft = MenuOutfits.StuntCell(poses, "StuntCellLeft");
 		poses.stuntCellRight = MenuOutfits.StuntCell(poses, "StuntCellRight");
 
@@ -306,93 +264,52 @@ public static class MenuOutfits
 			}
 			poses.listDataStunt.dataStunts[id / MenuOutfits.StuntsPerRow].stunts.Add(new Stunt { idPose = id, nameKey = stunts[id].keyName, price = (id < 2 ? 0 : 100 * id).ToString(), sprite = sprite });
 		}
-		poses.scroller = MenuOutfits.Scroller(root, "StuntList");
+		poses.scroller = MenuScene.Scroller(root, "StuntList");
 		poses.content = poses.scroller.GetComponent<ScrollRect>().content;
-		poses.cellViewPrefab = MenuOutfits.StuntCellView();
-		poses.scroller.cellViewInstantiated = (EnhancedScroller s, EnhancedScrollerCellView cellView) =>
-		{
-			foreach (ShopStuntButton button in cellView.GetComponentsInChildren<ShopStuntButton>(true))
-			{
-				button.GetComponent<Button>().onClick.AddListener(button.HandleClick);
-			}
-		};
-		MenuScene.SetField(poses, "selectedHolder", MenuOutfits.Selected(root));
+		MenuScene.WireCells<ShopStuntButton>(poses.scroller, button => button.GetComponent<Button>().onClick.AddListener(button.HandleClick));
 
-		// Where a stunt dragged out of a cell is let go.
-		GameObject dragBackObject = MenuOutfits.Ui("DragBack", root);
-		Image dragBackImage = dragBackObject.AddComponent<Image>();
-		StuntShopDragBack dragBack = dragBackObject.AddComponent<StuntShopDragBack>();
-		dragBack.stuntShopManager = poses;
-		dragBack.mainButtonHolder = dragBackObject.transform;
-		dragBack.animator = dragBackObject.AddComponent<Animator>();
-		dragBack.raycastTargets = new Graphic[] { dragBackImage };
-		MenuOutfits.Button("ButtonClose", root, () => menu.ActivatePoseCanvasManager(false));
-
-		Transform confirm = dialogs.Find("offPose/dialogPose1");
-		MenuOutfits.Label("Text", confirm, "Buy this pose?");
-		MenuOutfits.Button("ButtonYes", confirm, poses.AcceptPurchaseSelectedItem);
-		MenuOutfits.Button("ButtonNo", confirm, () => poses.ActivateDialog1(false));
-		Transform noMoney = dialogs.Find("offPose/dialogPose2");
-		MenuOutfits.Label("Text", noMoney, "Not enough coins");
-		MenuOutfits.Button("ButtonOk", noMoney, () => poses.ActivateDialog2(false));
-	}
-
-	private static ShopStuntInventoryCell StuntCell(StuntShopManager poses, string name)
-	{
-		GameObject go = MenuOutfits.Ui(name, poses.transform);
-		go.AddComponent<Image>();
-		ShopStuntInventoryCell cell = go.AddComponent<ShopStuntInventoryCell>();
-		cell.stuntShopManager = poses;
-		cell.stuntIconImage = MenuOutfits.Ui("Icon", go.transform).AddComponent<Image>();
-		go.AddComponent<Button>().onClick.AddListener(cell.HandleClick);
-		return cell;
-	}
-
-	/// <summary>
-	/// A row of the pose list: three stunt buttons (indexes 0 to 2) with their name, price, icon and state colours.
-	/// </summary>
-	private static EnhancedScrollerCellView StuntCellView()
-	{
-		GameObject cell = new GameObject("StuntCell", typeof(RectTransform));
-		cell.GetComponent<RectTransform>().sizeDelta = new Vector2(1080f, 300f);
-		CellViewStunt cellView = cell.AddComponent<CellViewStunt>();
-		cellView.cellIdentifier = "Stunt";
+		// A row: three stunt buttons (indexes 0 to 2) with their name, price, icon and state colours.
+		CellViewStunt cellView = MenuScene.CellView<CellViewStunt>("StuntCell", 300f, "Stunt");
 		List<ShopStuntButton> buttons = new List<ShopStuntButton>();
 		for (int i = 0; i < MenuOutfits.StuntsPerRow; i++)
 		{
-			GameObject buttonObject = MenuOutfits.Ui("StuntButton" + i, cell.transform);
-			ShopStuntButton button = buttonObject.AddComponent<ShopStuntButton>();
+			Button buttonObject = MenuScene.Button(cellView.transform, "StuntButton" + i);
+			ShopStuntButton button = buttonObject.gameObject.AddComponent<ShopStuntButton>();
 			button.index = i;
-			button.background = buttonObject.AddComponent<Image>();
-			buttonObject.AddComponent<Button>();
-			button.nameText = MenuOutfits.Label("NameText", buttonObject.transform, "");
-			button.priceText = MenuOutfits.Label("PriceText", buttonObject.transform, "");
-			button.icon = MenuOutfits.Ui("Icon", buttonObject.transform).AddComponent<Image>();
+			button.background = buttonObject.image;
+			button.nameText = MenuScene.Text(button.transform, "NameText");
+			button.priceText = MenuScene.Text(button.transform, "PriceText");
+			button.icon = MenuScene.Child(button.transform, "Icon").AddComponent<Image>();
 			button.colors = new StuntButtonStatesColors { lockedColor = Color.gray, unlockedColor = Color.white, equipedColor = Color.green };
 			buttons.Add(button);
 		}
 		MenuScene.SetField(cellView, "buttons", buttons);
-		Frames.MakePrefab(cell);
-		return cellView;
+		Frames.MakePrefab(cellView.gameObject);
+		poses.cellViewPrefab = cellView;
+		MenuScene.SetField(poses, "selectedHolder", MenuOutfits.Selected(root));
+
+		// Where a stunt dragged out of a cell is let go.
+		Image dragBackImage = MenuScene.Image(root, "DragBack");
+		StuntShopDragBack dragBack = dragBackImage.gameObject.AddComponent<StuntShopDragBack>();
+		dragBack.stuntShopManager = poses;
+		dragBack.mainButtonHolder = dragBack.transform;
+		dragBack.animator = dragBack.gameObject.AddComponent<Animator>();
+		dragBack.raycastTargets = new Graphic[] { dragBackImage };
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivatePoseCanvasManager(false));
+		MenuOutfits.Dialogs(dialogs, "offPose/dialogPose", "Buy this pose?", poses.AcceptPurchaseSelectedItem, () => poses.ActivateDialog1(false), () => poses.ActivateDialog2(false));
 	}
 
-	/// <summary>
-	/// The gift box offers the video helmet (id 2) for a watched video.
-	/// </summary>
-	private static void BuildGiftBox(GiftBoxPopup gift, MenuCanvas menu)
+	private static ShopStuntInventoryCell StuntCell(StuntShopManager poses, string name)
 	{
-		Transform root = gift.transform;
-		gift.group1 = MenuOutfits.Ui("Group1", root).GetComponent<RectTransform>();
-		gift.group2 = MenuOutfits.Ui("Group2", root).GetComponent<RectTransform>();
-		gift.outfitSelected = 2;
-		MenuOutfits.Label("Text", gift.group1, "Watch a video for a Viking helmet");
-		MenuOutfits.Button("ButtonWatchVideo", gift.group1, gift.ButtonWatchVideo);
-		MenuOutfits.Button("ButtonClose", gift.group1, () => menu.ActivateGiftBoxPopup(false));
+		Button button = MenuScene.Button(poses.transform, name);
+		ShopStuntInventoryCell cell = button.gameObject.AddComponent<ShopStuntInventoryCell>();
+		cell.stuntShopManager = poses;
+		cell.stuntIconImage = MenuScene.Child(cell.transform, "Icon").AddComponent<Image>();
+		button.onClick.AddListener(cell.HandleClick);
+		return cell;
 	}
 
-	/// <summary>
-	/// The reward effect (a burst of coins) and who hands it out (Res, PoolingObject).
-	/// </summary>
+	// The reward effect (a burst of coins) and who hands it out (Res, PoolingObject).
 	private static void BuildEffects()
 	{
 		GameObject coin = new GameObject("Coin", typeof(RectTransform));
@@ -411,49 +328,10 @@ public static class MenuOutfits
 		new GameObject("Res").AddComponent<Res>().spawnEffect = particle;
 	}
 
-	private static EnhancedScroller Scroller(Transform parent, string name)
-	{
-		GameObject scroller = MenuOutfits.Ui(name, parent);
-		ScrollRect scrollRect = scroller.AddComponent<ScrollRect>();
-		scrollRect.viewport = MenuOutfits.Ui("Viewport", scroller.transform).GetComponent<RectTransform>();
-		scrollRect.content = MenuOutfits.Ui("Content", scrollRect.viewport).GetComponent<RectTransform>();
-		return scroller.AddComponent<EnhancedScroller>();
-	}
-
 	private static Transform Selected(Transform parent)
 	{
-		GameObject selected = MenuOutfits.Ui("Selected", parent);
-		selected.AddComponent<Image>();
+		GameObject selected = MenuScene.Image(parent, "Selected").gameObject;
 		selected.SetActive(false);
 		return selected.transform;
-	}
-
-	private static GameObject Ui(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	private static Text Label(string name, Transform parent, string text)
-	{
-		Text label = MenuOutfits.Ui(name, parent).AddComponent<Text>();
-		label.text = text;
-		return label;
-	}
-
-	/// <summary>
-	/// A button (its image and Button); onClick null leaves its click to be wired later.
-	/// </summary>
-	private static GameObject Button(string name, Transform parent, Action onClick)
-	{
-		GameObject go = MenuOutfits.Ui(name, parent);
-		go.AddComponent<Image>();
-		Button button = go.AddComponent<Button>();
-		if (onClick != null)
-		{
-			button.onClick.AddListener(() => onClick());
-		}
-		return go;
 	}
 }

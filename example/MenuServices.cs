@@ -1,6 +1,9 @@
 // The game's services that the menu scene brings and that then stay for the whole run (kept over scene loads,
-// made once): the analytics helper (HandleFireBase), the ads manager with its own canvas (the message dialog, the
-// loading cover and the request text and button) and the purchase manager. MenuScene.Build calls MenuServices.Build.
+// made once): analytics (HandleFireBase), the ads manager with its own canvas, the ElbeRix ad manager with its
+// consent canvas, and the purchase manager.
+using ElbeRix.Common;
+using ElbeRix.Data;
+using ElbeRix.Monetization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,18 +22,22 @@ public static class MenuServices
 			Object.DontDestroyOnLoad(root);
 			root.AddComponent<Canvas>();
 			AdsManager ads = root.AddComponent<AdsManager>();
-			GameObject dialog = MenuServices.Ui("MessageDialog", root.transform);
+			GameObject dialog = MenuScene.Child(root.transform, "MessageDialog");
 			ads._mesengerDialog = dialog.AddComponent<RootDialog>();
-			ads._mesengerDialog.messageText = MenuServices.Ui("Text", dialog.transform).AddComponent<Text>();
+			ads._mesengerDialog.messageText = MenuScene.Child(dialog.transform, "Text").AddComponent<Text>();
 			dialog.SetActive(false);
-			ads._canvasLoading = MenuServices.Ui("Loading", root.transform).AddComponent<CanvasGroup>();
+			ads._canvasLoading = MenuScene.Child(root.transform, "Loading").AddComponent<CanvasGroup>();
 			ads._canvasLoading.gameObject.SetActive(false);
-			ads.dialogRequest = MenuServices.Ui("RequestText", root.transform).AddComponent<Text>();
+			ads.dialogRequest = MenuScene.Child(root.transform, "RequestText").AddComponent<Text>();
 			ads.dialogRequest.gameObject.SetActive(false);
-			ads.buttonRequest = MenuServices.Ui("RequestButton", root.transform);
+			ads.buttonRequest = MenuScene.Child(root.transform, "RequestButton");
 			ads.buttonRequest.AddComponent<Button>();
 			ads.buttonRequest.SetActive(false);
 			root.SetActive(true);
+		}
+		if (ElbeRixInstance.instance == null)
+		{
+			Object.DontDestroyOnLoad(MenuServices.BuildElbeRix().gameObject);
 		}
 		if (InAppManager.Instance == null)
 		{
@@ -40,10 +47,26 @@ public static class MenuServices
 		}
 	}
 
-	private static GameObject Ui(string name, Transform parent)
+	public static ElbeRixInstance BuildElbeRix()
 	{
-		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent, false);
-		return go;
+		GameObject prefab = new GameObject("ConsentCanvas");
+		prefab.SetActive(false);
+		ConsentDialogCanvas canvas = prefab.AddComponent<ConsentDialogCanvas>();
+		canvas.canvasRoot = prefab;
+		canvas.blockConsentGroup = MenuScene.Child(prefab.transform, "Consent");
+		canvas.blockYesGroup = MenuScene.Child(prefab.transform, "Yes");
+		canvas.blockNoGroup = MenuScene.Child(prefab.transform, "No");
+		GameObject root = new GameObject("ElbeRix");
+		root.SetActive(false);
+		ElbeRixInstance elbeRix = root.AddComponent<ElbeRixInstance>();
+		elbeRix.utilsManager = root.AddComponent<FUtils>();
+		elbeRix.jsonManager = root.AddComponent<JSONManager>();
+		elbeRix.ipManager = root.AddComponent<IPManager>();
+		elbeRix.adManager = root.AddComponent<AdManagers>();
+		elbeRix.adManager.adProvider = root.AddComponent<AppodealAdProvider>();
+		elbeRix.adManager.consentDialog = root.AddComponent<ConsentDialog>();
+		elbeRix.adManager.consentDialog.consentDialogCanvasPrefab = prefab.transform;
+		root.SetActive(true);
+		return elbeRix;
 	}
 }

@@ -1,17 +1,13 @@
 // The menu's settings screen, coin shop (with its outfit / pose / coin tabs) and abilities screen, with the saved
-// data (GameData) and the sound (SoundManager) they work on: the objects and inspector fields those scenes hold.
-// Art is blank placeholders. MenuScene.Build calls MenuShops.Build.
+// data (GameData) and the sound (SoundManager) they work on. MenuScene.Build calls MenuShops.Build.
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class MenuShops
 {
-	/// <summary>
-	/// Fills the menu's settings screen and shop and adds the (closed) abilities screen. The shop stays in the
-	/// scene faded out: ShopManager.Activate fades its ShopFade graphics in and out.
-	/// </summary>
 	public static void Build(MenuCanvas menu)
 	{
 		MenuShops.EnsureGameData();
@@ -21,9 +17,7 @@ public static class MenuShops
 		MenuShops.BuildAbilities(menu.transform);
 	}
 
-	/// <summary>
-	/// The saved data lives for the whole run (one object, kept over scene loads).
-	/// </summary>
+	// The saved data lives for the whole run (one object, kept over scene loads).
 	public static GameData EnsureGameData()
 	{
 		if (GameData.instance == null)
@@ -35,10 +29,7 @@ public static class MenuShops
 		return GameData.instance;
 	}
 
-	/// <summary>
-	/// SoundManager keeps itself over scene loads (its Awake), so it is made once: one music source, three
-	/// effect sources and the six clips of its constants.
-	/// </summary>
+	// Made once (it keeps itself over scene loads): a music source, three effect sources and its six clips.
 	public static SoundManager EnsureSoundManager()
 	{
 		if (SoundManager.Instance == null)
@@ -50,12 +41,7 @@ public static class MenuShops
 			sound.musicSource.loop = true;
 			sound.musicSource.clip = AudioClip.Create("music", 44100 * 60, 1, 44100, false);
 			sound._SoundSource = new AudioSource[] { go.AddComponent<AudioSource>(), go.AddComponent<AudioSource>(), go.AddComponent<AudioSource>() };
-			sound._ClipSound = new AudioClip[6];
-			string[] names = { "click", "lose", "winner", "flag", "firework", "firework02" };
-			for (int i = 0; i < names.Length; i++)
-			{
-				sound._ClipSound[i] = AudioClip.Create(names[i], 22050, 1, 44100, false);
-			}
+			sound._ClipSound = Array.ConvertAll(new[] { "click", "lose", "winner", "flag", "firework", "firework02" }, name => AudioClip.Create(name, 22050, 1, 44100, false));
 			go.SetActive(true);
 		}
 		return SoundManager.Instance;
@@ -63,51 +49,47 @@ public static class MenuShops
 
 	private static void BuildSettings(SettingManager settings, MenuCanvas menu)
 	{
-		GameObject root = settings.gameObject;
-		foreach (string toggle in new[] { "Sound", "Music", "Vibrate" })
+		Transform root = settings.transform;
+		string[] toggles = { "Sound", "Music", "Vibrate" };
+		UnityAction[] clicks = { settings.ButtonSetSound, settings.ButtonMussic, settings.ButtonSetVibrate };
+		for (int i = 0; i < toggles.Length; i++)
 		{
-			Image image = MenuShops.Ui("Button" + toggle, root.transform).AddComponent<Image>();
-			MenuScene.SetField(settings, "button" + toggle, image);
-			MenuScene.SetField(settings, "on" + toggle, MenuShops.Art(toggle.ToLowerInvariant() + "_on"));
-			MenuScene.SetField(settings, "off" + toggle, MenuShops.Art(toggle.ToLowerInvariant() + "_off"));
+			MenuScene.SetField(settings, "button" + toggles[i], MenuScene.Button(root, "Button" + toggles[i], null, clicks[i]).image);
+			MenuScene.SetField(settings, "on" + toggles[i], MenuShops.Art(toggles[i].ToLowerInvariant() + "_on"));
+			MenuScene.SetField(settings, "off" + toggles[i], MenuShops.Art(toggles[i].ToLowerInvariant() + "_off"));
 		}
-		MenuShops.Click(root.transform.Find("ButtonSound").gameObject, settings.ButtonSetSound);
-		MenuShops.Click(root.transform.Find("ButtonMusic").gameObject, settings.ButtonMussic);
-		MenuShops.Click(root.transform.Find("ButtonVibrate").gameObject, settings.ButtonSetVibrate);
-		Image fill = MenuShops.Ui("SlowMotionFill", root.transform).AddComponent<Image>();
+		Image fill = MenuScene.Image(root, "SlowMotionFill");
 		fill.type = Image.Type.Filled;
 		MenuScene.SetField(settings, "slowMotionImageFill", fill);
-		MenuShops.Button("ButtonSlowMotionUp", root.transform, settings.IncreaseSlowMotion);
-		MenuShops.Button("ButtonSlowMotionDown", root.transform, settings.ReduceSlowMotion);
-		MenuShops.Button("ButtonRate", root.transform, settings.ButtonRate);
-		MenuShops.Button("ButtonFeedback", root.transform, settings.ButtonFeedback);
-		MenuShops.Button("ButtonFollowUs", root.transform, settings.ButtonFollowUs);
-		MenuShops.Button("ButtonPrivacy", root.transform, settings.ButtonPrivacy);
-		MenuShops.Button("ButtonClose", root.transform, () => menu.ActivateSettingGroup(false));
+		MenuScene.Button(root, "ButtonSlowMotionUp", null, settings.IncreaseSlowMotion);
+		MenuScene.Button(root, "ButtonSlowMotionDown", null, settings.ReduceSlowMotion);
+		MenuScene.Button(root, "ButtonRate", null, settings.ButtonRate);
+		MenuScene.Button(root, "ButtonFeedback", null, settings.ButtonFeedback);
+		MenuScene.Button(root, "ButtonFollowUs", null, settings.ButtonFollowUs);
+		MenuScene.Button(root, "ButtonPrivacy", null, settings.ButtonPrivacy);
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateSettingGroup(false));
 	}
 
+	// The shop stays in the scene faded out: ShopManager.Activate fades its ShopFade graphics in and out.
 	private static void BuildShop(ShopManager shop, MenuCanvas menu)
 	{
-		GameObject root = shop.gameObject;
-		GameObject background = MenuShops.Ui("Background", root.transform);
-		background.AddComponent<Image>();
-		MenuScene.SetField(shop, "background", background);
-		MenuScene.SetField(shop, "info", MenuShops.Ui("Info", root.transform));
-		Text money = MenuShops.Label("MoneyText", root.transform, "");
+		Transform root = shop.transform;
+		MenuScene.SetField(shop, "background", MenuScene.Image(root, "Background").gameObject);
+		MenuScene.SetField(shop, "info", MenuScene.Child(root, "Info"));
+		Text money = MenuScene.Text(root, "MoneyText");
 		shop.moneyText = money;
 		shop.fadeExceptions = new CanvasRenderer[0];
-		MenuShops.Button("ButtonClose", root.transform, () => menu.ActivateShopManager(false));
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateShopManager(false));
 
 		// Tabs: one button each, with the icon that marks the open tab.
 		string[] tabs = { "Outfit", "Pose", "Coin" };
-		Action[] switches = { shop.SwitchToOutfit, shop.SwitchToPose, shop.SwitchToCoinGroup };
+		UnityAction[] switches = { shop.SwitchToOutfit, shop.SwitchToPose, shop.SwitchToCoinGroup };
 		for (int i = 0; i < tabs.Length; i++)
 		{
-			GameObject tab = MenuShops.Button("Tab" + tabs[i], root.transform, switches[i]);
-			GameObject icon = MenuShops.Ui("Icon" + tabs[i], tab.transform);
-			icon.AddComponent<Image>().sprite = MenuShops.Art("icon_" + tabs[i].ToLowerInvariant());
-			icon.SetActive(false);
-			MenuScene.SetField(shop, "icon" + tabs[i], icon);
+			Image icon = MenuScene.Image(MenuScene.Button(root, "Tab" + tabs[i], null, switches[i]).transform, "Icon" + tabs[i]);
+			icon.sprite = MenuShops.Art("icon_" + tabs[i].ToLowerInvariant());
+			icon.gameObject.SetActive(false);
+			MenuScene.SetField(shop, "icon" + tabs[i], icon.gameObject);
 		}
 
 		// The outfit and pose tabs are the menu's outfit and stunt shops.
@@ -115,35 +97,35 @@ public static class MenuShops
 		MenuScene.SetField(shop, "outfitGroup", menu.outfitCanvasManager);
 		menu.stuntShopManager.shopManager = shop;
 		MenuScene.SetField(shop, "stuntShopManager", menu.stuntShopManager);
-		MenuScene.SetField(shop, "coinManager", MenuShops.BuildCoinGroup(root.transform, shop));
+		MenuScene.SetField(shop, "coinManager", MenuShops.BuildCoinGroup(root, shop));
 
 		// The dialogs' canvases: the two outfit dialogs share one, the two pose dialogs another.
-		GameObject dialog = MenuShops.Ui("Dialog", root.transform);
+		GameObject dialog = MenuScene.Child(root, "Dialog");
 		MenuScene.SetField(shop, "dialog", dialog);
-		string[,] dialogs = { { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, { "offPose", "dialogPose1", "dialogPose2" }, { "offCoin", "dialogCoin", null } };
-		for (int i = 0; i < dialogs.GetLength(0); i++)
+		string[][] dialogs = { new[] { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, new[] { "offPose", "dialogPose1", "dialogPose2" }, new[] { "offCoin", "dialogCoin" } };
+		foreach (string[] names in dialogs)
 		{
-			GameObject off = MenuShops.Ui(dialogs[i, 0], dialog.transform);
+			GameObject off = MenuScene.Child(dialog.transform, names[0]);
 			off.SetActive(false);
-			MenuScene.SetField(shop, dialogs[i, 0], off);
-			for (int j = 1; j < 3 && dialogs[i, j] != null; j++)
+			MenuScene.SetField(shop, names[0], off);
+			for (int j = 1; j < names.Length; j++)
 			{
-				MenuScene.SetField(shop, dialogs[i, j], MenuShops.Ui(dialogs[i, j], off.transform));
+				MenuScene.SetField(shop, names[j], MenuScene.Child(off.transform, names[j]));
 			}
 		}
 
 		// The coin effect counts the shown balance up from where moneyText stands.
-		GameObject prefabs = MenuShops.Ui("Prefabs", root.transform);
+		GameObject prefabs = MenuScene.Child(root, "Prefabs");
 		prefabs.SetActive(false);
-		GameObject coin = MenuShops.Ui("Coin", prefabs.transform);
-		coin.AddComponent<Image>().sprite = MenuShops.Art("coin");
-		EffectMoreCoin effect = root.AddComponent<EffectMoreCoin>();
+		EffectMoreCoin effect = shop.gameObject.AddComponent<EffectMoreCoin>();
 		MenuScene.SetField(effect, "manager", shop);
-		MenuScene.SetField(effect, "rect", money.GetComponent<RectTransform>());
-		MenuScene.SetField(effect, "coin", coin);
+		MenuScene.SetField(effect, "rect", money.rectTransform);
+		Image coin = MenuScene.Image(prefabs.transform, "Coin");
+		coin.sprite = MenuShops.Art("coin");
+		MenuScene.SetField(effect, "coin", coin.gameObject);
 
 		// Shown, but its own graphics (background, balance, tabs, close) faded out until the menu opens the shop.
-		foreach (Transform child in root.transform)
+		foreach (Transform child in root)
 		{
 			Graphic graphic = child.GetComponent<Graphic>();
 			if (graphic != null)
@@ -152,18 +134,18 @@ public static class MenuShops
 				graphic.canvasRenderer.SetAlpha(0f);
 			}
 		}
-		root.SetActive(true);
+		shop.gameObject.SetActive(true);
 	}
 
 	private static CoinManager BuildCoinGroup(Transform shopRoot, ShopManager shop)
 	{
-		GameObject root = MenuShops.Ui("CoinGroup", shopRoot);
+		GameObject root = MenuScene.Child(shopRoot, "CoinGroup");
 		root.SetActive(false);
 		CoinManager coins = root.AddComponent<CoinManager>();
 		MenuScene.SetField(coins, "shopManager", shop);
-		MenuScene.SetField(coins, "claimText", MenuShops.Label("ClaimText", root.transform, ""));
-		coins.notification = MenuShops.Ui("Notification", root.transform);
-		RectTransform grid = MenuShops.Ui("Grid", root.transform).GetComponent<RectTransform>();
+		MenuScene.SetField(coins, "claimText", MenuScene.Text(root.transform, "ClaimText"));
+		coins.notification = MenuScene.Child(root.transform, "Notification");
+		RectTransform grid = MenuScene.Child(root.transform, "Grid").GetComponent<RectTransform>();
 		MenuScene.SetField(coins, "grid", grid);
 		// free: 100 coins every 5 minutes; video: 200 coins for a watched video; buy: 1000 coins for pack_1.
 		CoinShopButton[] buttons =
@@ -178,56 +160,51 @@ public static class MenuShops
 
 	private static CoinShopButton CoinButton(Transform grid, CoinManager coins, string name, string state, int minute, int money, InAppManager.TYPE_INAPP idInap, string price)
 	{
-		GameObject root = MenuShops.Ui(name, grid);
+		GameObject root = MenuScene.Child(grid, name);
 		CoinShopButton coinButton = root.AddComponent<CoinShopButton>();
 		MenuScene.SetField(coinButton, "state", Enum.Parse(typeof(CoinShopButton).GetNestedType("State", BindingFlags.NonPublic), state));
 		MenuScene.SetField(coinButton, "manager", coins);
 		MenuScene.SetField(coinButton, "minute", minute);
 		MenuScene.SetField(coinButton, "money", money);
 		MenuScene.SetField(coinButton, "idInap", idInap);
-		MenuScene.SetField(coinButton, "iconText", MenuShops.Label("IconText", root.transform, "+" + money));
-		MenuScene.SetField(coinButton, "priceText", MenuShops.Label("PriceText", root.transform, price));
-		GameObject button = state == "buy"
-			? MenuShops.Button("Button", root.transform, coinButton.ButtonBuy)
-			: MenuShops.Button("Button", root.transform, coinButton.ButtonWatchVideo);
-		MenuScene.SetField(coinButton, "button", button);
-		GameObject cooldown = MenuShops.Ui("Cooldown", root.transform);
-		MenuScene.SetField(coinButton, "cooldownText", MenuShops.Label("CooldownText", cooldown.transform, ""));
+		MenuScene.SetField(coinButton, "iconText", MenuScene.Text(root.transform, "IconText", "+" + money));
+		MenuScene.SetField(coinButton, "priceText", MenuScene.Text(root.transform, "PriceText", price));
+		MenuScene.SetField(coinButton, "button", MenuScene.Button(root.transform, "Button", null, state == "buy" ? coinButton.ButtonBuy : coinButton.ButtonWatchVideo).gameObject);
+		GameObject cooldown = MenuScene.Child(root.transform, "Cooldown");
+		MenuScene.SetField(coinButton, "cooldownText", MenuScene.Text(cooldown.transform, "CooldownText"));
 		MenuScene.SetField(coinButton, "cooldown", cooldown);
 		return coinButton;
 	}
 
-	/// <summary>
-	/// Three abilities of four levels above the starting one (prices 100, 200, 400, 800); the first level
-	/// is unlocked, the rest locked. Each row: the price, four marks and the buy (+) and refund (-) buttons.
-	/// </summary>
+	// Three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the levels
+	// (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
 	private static AbilitiesCanvas BuildAbilities(Transform canvas)
 	{
-		GameObject root = MenuShops.Ui("Abilities", canvas);
+		GameObject root = MenuScene.Child(canvas, "Abilities");
 		root.SetActive(false);
 		AbilitiesCanvas abilities = root.AddComponent<AbilitiesCanvas>();
-		abilities.moneyText = MenuShops.Label("MoneyText", root.transform, "");
+		abilities.moneyText = MenuScene.Text(root.transform, "MoneyText");
 		abilities.fadeExceptions = new CanvasRenderer[0];
 		string[] names = { "speed", "power", "health" };
 		int[] prices = { 0, 100, 200, 400, 800 };
 		abilities.props = new AbilityProperty[names.Length];
 		for (int i = 0; i < names.Length; i++)
 		{
-			GameObject row = MenuShops.Ui("Ability_" + names[i], root.transform);
+			GameObject row = MenuScene.Child(root.transform, "Ability_" + names[i]);
 			AbilityIndicator indicator = row.AddComponent<AbilityIndicator>();
 			indicator.abilitiesCanvas = abilities;
 			indicator.propertyName = names[i];
-			indicator.priceText = MenuShops.Label("PriceText", row.transform, "");
+			indicator.priceText = MenuScene.Text(row.transform, "PriceText");
 			indicator.indicators = new Image[prices.Length - 1];
 			for (int j = 0; j < indicator.indicators.Length; j++)
 			{
-				indicator.indicators[j] = MenuShops.Ui("Mark" + j, row.transform).AddComponent<Image>();
+				indicator.indicators[j] = MenuScene.Image(row.transform, "Mark" + j);
 			}
 			indicator.lockedColor = Color.gray;
 			indicator.unlockedColor = Color.white;
 			indicator.usedColor = Color.green;
-			MenuShops.Button("ButtonPlus", row.transform, () => indicator.HandleClick(1));
-			MenuShops.Button("ButtonMinus", row.transform, () => indicator.HandleClick(-1));
+			MenuScene.Button(row.transform, "ButtonPlus", null, () => indicator.HandleClick(1));
+			MenuScene.Button(row.transform, "ButtonMinus", null, () => indicator.HandleClick(-1));
 			AbilityProperty prop = new AbilityProperty { propertyName = names[i], drawer = indicator, levels = new SkillPeace[prices.Length] };
 			for (int j = 0; j < prices.Length; j++)
 			{
@@ -238,33 +215,6 @@ public static class MenuShops
 			abilities.props[i] = prop;
 		}
 		return abilities;
-	}
-
-	private static GameObject Ui(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	private static Text Label(string name, Transform parent, string text)
-	{
-		Text label = MenuShops.Ui(name, parent).AddComponent<Text>();
-		label.text = text;
-		return label;
-	}
-
-	private static GameObject Button(string name, Transform parent, Action onClick)
-	{
-		GameObject go = MenuShops.Ui(name, parent);
-		go.AddComponent<Image>();
-		MenuShops.Click(go, onClick);
-		return go;
-	}
-
-	private static void Click(GameObject go, Action onClick)
-	{
-		go.AddComponent<Button>().onClick.AddListener(() => onClick());
 	}
 
 	private static Sprite Art(string name)

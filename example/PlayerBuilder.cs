@@ -1,22 +1,15 @@
 // The player stickman as a scene holds it: the StickmanPlayer root with its physics animation, the animated
-// skeleton and the physics ragdoll (a Rigidbody, hinge and collider per limb), and on request the in-game input
-// (InputManager canvas with the jump, run-start and rotation buttons). The level and menu scene builders call it;
-// the enemy builder reuses BuildRagdoll.
-using System.Reflection;
+// skeleton, the ragdoll and on request the in-game input. The enemy builder reuses BuildRagdoll.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class PlayerBuilder
 {
-	/// <summary>
-	/// The stickman limbs (names as StickmanSkeletonUtils.skeletonLimbs), each one's parent limb (-1: none)
-	/// and local position. hips is the root limb (the master body, no hinge); head is a sphere, the rest
-	/// capsules.
-	/// </summary>
-	private static readonly string[] LimbNames = { "hips", "body", "head", "upperarm_l", "forearm_l", "upperarm_r", "forearm_r", "thigh_l", "shin_l", "thigh_r", "shin_r" };
+	// The stickman limbs (as StickmanSkeletonUtils.skeletonLimbs), each one's parent limb (-1: none) and position.
+	internal static readonly string[] LimbNames = { "hips", "body", "head", "upperarm_l", "forearm_l", "upperarm_r", "forearm_r", "thigh_l", "shin_l", "thigh_r", "shin_r" };
 
-	private static readonly int[] LimbParents = { -1, 0, 1, 1, 3, 1, 5, 0, 7, 0, 9 };
+	internal static readonly int[] LimbParents = { -1, 0, 1, 1, 3, 1, 5, 0, 7, 0, 9 };
 
 	private static readonly Vector3[] LimbPositions =
 	{
@@ -27,10 +20,7 @@ public static class PlayerBuilder
 
 	public const int PlayerLayer = 8;
 
-	/// <summary>
-	/// The player under parent (tag "StickmanPlayer", limbs on the "Player" layer). With input, the scene
-	/// also gets the InputManager canvas and the player its jump direction arrow.
-	/// </summary>
+	// With input, the scene also gets the InputManager canvas and the player its jump direction arrow.
 	public static StickmanPlayer BuildPlayer(Transform parent, bool withInput = false)
 	{
 		LayerMask.SetLayerName(PlayerBuilder.PlayerLayer, "Player");
@@ -74,11 +64,7 @@ public static class PlayerBuilder
 		return player;
 	}
 
-	/// <summary>
-	/// Adds a StickmanPhysicsController to root and builds the ragdoll under it: one limb per entry of
-	/// Limbs, each with a Rigidbody, a collider, a StickmanPhysicsLimb and (all but hips) a HingeJoint to its
-	/// parent limb. The head is the centre sphere, the forearms are the grab limbs.
-	/// </summary>
+	// A limb each: Rigidbody, collider (the head a sphere), StickmanPhysicsLimb and (all but hips) a hinge to its parent.
 	public static StickmanPhysicsController BuildRagdoll(GameObject root)
 	{
 		StickmanPhysicsController controller = root.AddComponent<StickmanPhysicsController>();
@@ -88,9 +74,7 @@ public static class PlayerBuilder
 		{
 			string name = PlayerBuilder.LimbNames[i];
 			StickmanPhysicsLimb parentLimb = PlayerBuilder.LimbParents[i] < 0 ? null : limbs[PlayerBuilder.LimbParents[i]];
-			GameObject go = new GameObject(name);
-			go.transform.SetParent(parentLimb != null ? parentLimb.transform : root.transform, false);
-			go.transform.localPosition = PlayerBuilder.LimbPositions[i];
+			GameObject go = MenuScene.Node(parentLimb != null ? parentLimb.transform : root.transform, name, PlayerBuilder.LimbPositions[i]);
 			Rigidbody rb = go.AddComponent<Rigidbody>();
 			if (name == "head")
 			{
@@ -101,7 +85,7 @@ public static class PlayerBuilder
 				go.AddComponent<CapsuleCollider>().height = 0.45f;
 			}
 			StickmanPhysicsLimb limb = go.AddComponent<StickmanPhysicsLimb>();
-			PlayerBuilder.Set(limb, "limbName", name);
+			MenuScene.SetField(limb, "limbName", name);
 			limb.physicsController = controller;
 			limb.rb = rb;
 			limb.physicsLimbType = parentLimb == null ? PhysicsLimbType.root : PhysicsLimbType.child;
@@ -127,11 +111,7 @@ public static class PlayerBuilder
 		return controller;
 	}
 
-	/// <summary>
-	/// The InputManager canvas (Canvas, CanvasScaler, InputManager) under parent, with an EventSystem when the
-	/// scene has none: the jump start button (its force bar and the jump direction arrow), the run start
-	/// button and the left (1, counter-clockwise) and right (-1) rotation buttons.
-	/// </summary>
+	// The jump start button (force bar, direction arrow), run start button and left (1) and right (-1) rotation buttons.
 	public static InputManager BuildInput(Transform parent)
 	{
 		if (EventSystem.current == null)
@@ -145,15 +125,14 @@ public static class PlayerBuilder
 		canvas.AddComponent<CanvasScaler>().referenceResolution = new Vector2(1080f, 1920f);
 		InputManager input = canvas.AddComponent<InputManager>();
 
-		GameObject arrowObject = PlayerBuilder.Ui("JumpDirectionArrow", canvas.transform);
+		GameObject arrowObject = MenuScene.Child(canvas.transform, "JumpDirectionArrow");
 		JumpDirectionArrow arrow = arrowObject.AddComponent<JumpDirectionArrow>();
 		arrow.minAngle = 30f;
 		arrow.maxAngle = 80f;
 		arrow.progress = 50f;
 
 		JumpStartButton jump = PlayerBuilder.Button<JumpStartButton>("JumpStartButton", canvas.transform);
-		Image forceBarBackground = PlayerBuilder.Ui("ForceBar", jump.transform).AddComponent<Image>();
-		jump.forceBarImage = PlayerBuilder.Ui("Fill", forceBarBackground.transform).AddComponent<Image>();
+		jump.forceBarImage = MenuScene.Child(MenuScene.Image(jump.transform, "ForceBar").transform, "Fill").AddComponent<Image>();
 		jump.jumpDirectionArrow = arrow;
 		jump.progressRaiseSpeed = 50f;
 
@@ -168,32 +147,24 @@ public static class PlayerBuilder
 
 	private static T Button<T>(string name, Transform parent) where T : CustomButton
 	{
-		GameObject go = PlayerBuilder.Ui(name, parent);
-		go.AddComponent<Image>();
-		T button = go.AddComponent<T>();
-		button.mainButtonHolder = go.transform;
+		T button = MenuScene.Image(parent, name).gameObject.AddComponent<T>();
+		button.mainButtonHolder = button.transform;
 		return button;
 	}
 
-	/// <summary>
-	/// The animated skeleton: the same limbs with StickmanAnimationLimbs (their physics limb types), under an
-	/// Animator; its centre sphere is its head.
-	/// </summary>
+	// The animated skeleton: the same limbs with StickmanAnimationLimbs, under an Animator.
 	private static StickmanAnimationController BuildSkeleton(Transform parent)
 	{
-		GameObject go = new GameObject("AnimationSkeleton");
-		go.transform.SetParent(parent, false);
+		GameObject go = MenuScene.Node(parent, "AnimationSkeleton");
 		StickmanAnimationController controller = go.AddComponent<StickmanAnimationController>();
 		controller.animator = go.AddComponent<Animator>();
 		StickmanAnimationLimb[] limbs = new StickmanAnimationLimb[PlayerBuilder.LimbNames.Length];
 		for (int i = 0; i < limbs.Length; i++)
 		{
 			StickmanAnimationLimb parentLimb = PlayerBuilder.LimbParents[i] < 0 ? null : limbs[PlayerBuilder.LimbParents[i]];
-			GameObject limbObject = new GameObject(PlayerBuilder.LimbNames[i]);
-			limbObject.transform.SetParent(parentLimb != null ? parentLimb.transform : go.transform, false);
-			limbObject.transform.localPosition = PlayerBuilder.LimbPositions[i];
+			GameObject limbObject = MenuScene.Node(parentLimb != null ? parentLimb.transform : go.transform, PlayerBuilder.LimbNames[i], PlayerBuilder.LimbPositions[i]);
 			StickmanAnimationLimb limb = limbObject.AddComponent<StickmanAnimationLimb>();
-			PlayerBuilder.Set(limb, "limbName", PlayerBuilder.LimbNames[i]);
+			MenuScene.SetField(limb, "limbName", PlayerBuilder.LimbNames[i]);
 			limb.limb = limbObject.transform;
 			limb.physicsLimbType = parentLimb == null ? PhysicsLimbType.root : PhysicsLimbType.child;
 			limb.limits = new JointLimitsStruct { min = -90f, max = 90f };
@@ -208,25 +179,5 @@ public static class PlayerBuilder
 	private static StickmanPhysicsController.GrabLimb GrabLimb(StickmanPhysicsLimb limb)
 	{
 		return new StickmanPhysicsController.GrabLimb { limb = limb.rb, grabPoint = limb.transform };
-	}
-
-	private static GameObject Ui(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent, false);
-		return go;
-	}
-
-	/// <summary>
-	/// Sets a [SerializeField] field as the inspector would (declared on the type or a base type).
-	/// </summary>
-	private static void Set(object target, string field, object value)
-	{
-		System.Type type = target.GetType();
-		while (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
-		{
-			type = type.BaseType;
-		}
-		type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 	}
 }

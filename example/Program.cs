@@ -17,20 +17,20 @@ public static class Program
 		Console.WriteLine(Program.DescribeScreen());
 	}
 
-	/// <summary>
-	/// What Unity does before the first scene: the scene list and the packages' initializers.
-	/// </summary>
+	// What Unity does before the first scene: the scene list and the packages' initializers.
 	public static void Boot()
 	{
+		// The servers the game names are reached through settings: the start points them at this machine.
+		ElbeRix.Common.FUtils.SERVER_URL = "http://127.0.0.1:8080/";
+		ElbeRix.Data.IPManager.IP_API_SERVER = "http://127.0.0.1:8080/json";
+		BraneNor.CrossPromo.CrossPromoManager.ftpStorageURL = "http://127.0.0.1:8080/";
 		SceneManager.RegisterBuilder(MenuScene.Name, MenuScene.Build);
 		MenuScene.RegisterLevelScenes(ParkourScene.Build, KillerScene.Build);
 		Unity.Services.Core.Environments.Internal.EnvironmentsInitializer.Register();
 		Unity.Services.Core.UnityServices.InitializeAsync().Wait();
 	}
 
-	/// <summary>
-	/// The active texts and buttons of the loaded scene, in hierarchy order.
-	/// </summary>
+	// The active texts and buttons of the loaded scene, in hierarchy order.
 	public static string DescribeScreen()
 	{
 		string text = "Scene " + SceneManager.GetActiveScene().name + ":";

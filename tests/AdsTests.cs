@@ -101,26 +101,7 @@ public class AdsTests
 		Clean();
 		FUtils.SERVER_URL = server.url;
 		IPManager.IP_API_SERVER = server.url + "json";
-		GameObject prefab = new GameObject("ConsentCanvas");
-		prefab.SetActive(false);
-		ConsentDialogCanvas canvas = prefab.AddComponent<ConsentDialogCanvas>();
-		canvas.canvasRoot = prefab;
-		canvas.blockConsentGroup = new GameObject("Consent");
-		canvas.blockYesGroup = new GameObject("Yes");
-		canvas.blockNoGroup = new GameObject("No");
-		foreach (GameObject group in new[] { canvas.blockConsentGroup, canvas.blockYesGroup, canvas.blockNoGroup })
-			group.transform.SetParent(prefab.transform);
-		GameObject root = new GameObject("ElbeRix");
-		root.SetActive(false);
-		ElbeRixInstance elbeRix = root.AddComponent<ElbeRixInstance>();
-		elbeRix.utilsManager = root.AddComponent<FUtils>();
-		elbeRix.jsonManager = root.AddComponent<JSONManager>();
-		elbeRix.ipManager = root.AddComponent<IPManager>();
-		elbeRix.adManager = root.AddComponent<AdManagers>();
-		elbeRix.adManager.adProvider = root.AddComponent<AppodealAdProvider>();
-		elbeRix.adManager.consentDialog = root.AddComponent<ConsentDialog>();
-		elbeRix.adManager.consentDialog.consentDialogCanvasPrefab = prefab.transform;
-		root.SetActive(true);
+		ElbeRixInstance elbeRix = MenuServices.BuildElbeRix();
 		LocalServer.StepUntil(() => elbeRix.adManager.adManagerState != AdManagerState.none);
 		return elbeRix.adManager;
 	}

@@ -1,14 +1,7 @@
-// Stand-in for Anima2D's bones and IK components (Anima2D): plain fields, no solving.
+// Stand-in for Anima2D's IK components (Anima2D): plain component, no solving.
 using UnityEngine;
 
 namespace Anima2D
 {
-
-	public abstract partial class Ik2D : MonoBehaviour
-	{
-	}
-
-	public partial class IkLimb2D : Ik2D
-	{
-	}
+	public partial class IkLimb2D : MonoBehaviour { }
 }

@@ -1,27 +1,12 @@
-// Stand-in for Firebase core (Firebase, Firebase.Extensions): dependencies are always available; tasks complete at once.
-using System;
-using System.Threading;
+// Stand-in for Firebase core (Firebase): dependencies are always available; tasks complete at once.
 using System.Threading.Tasks;
 
 namespace Firebase
 {
-	public enum DependencyStatus
-	{
-		Available,
-		UnavailableDisabled,
-		UnavailableInvalid,
-		UnavailableMissing,
-		UnavailablePermission,
-		UnavailableUpdating,
-		UnavailableUpdaterequired,
-		UnavailableOther
-	}
+	public enum DependencyStatus { Available, UnavailableOther }
 
-	public partial class FirebaseApp : IDisposable
+	public partial class FirebaseApp
 	{
-
 		public static Task<DependencyStatus> CheckAndFixDependenciesAsync() => Task.FromResult(DependencyStatus.Available);
-
-		public void Dispose() { }
 	}
 }

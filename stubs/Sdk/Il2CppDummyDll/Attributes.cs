@@ -3,32 +3,8 @@ using System;
 
 namespace Il2CppDummyDll
 {
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = false)]
-	public class TokenAttribute : Attribute
-	{
-		public string Token;
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = false)]
-	public class AddressAttribute : Attribute
-	{
-		public string RVA;
-		public string Offset;
-		public string VA;
-		public string Slot;
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = false)]
-	public class FieldOffsetAttribute : Attribute
-	{
-		public string Offset;
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = false)]
-	public class AttributeAttribute : Attribute
-	{
-		public string Name;
-		public string RVA;
-		public string Offset;
-	}
+	public class TokenAttribute : Attribute { public string Token; }
+	public class AddressAttribute : Attribute { public string RVA, Offset, VA, Slot; }
+	public class FieldOffsetAttribute : Attribute { public string Offset; }
+	public class AttributeAttribute : Attribute { public string Name, RVA, Offset; }
 }

@@ -1,10 +1,6 @@
-// Stand-in for the Unity engine (Camera): plain settings and the screen/viewport/world mappings (orthographic or perspective); no rendering.
-using System;
-using System.Linq;
-
+// Stand-in for the Unity engine (Camera): plain settings; no rendering.
 namespace UnityEngine
 {
-
 	public partial class Camera : Behaviour
 	{
 		public bool orthographic { get; set; }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (Component, Behaviour): plain state, components reached through their GameObject.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -8,8 +7,6 @@ namespace UnityEngine
 	{
 		internal GameObject m_GameObject;
 		internal bool m_Awakened, m_Started, m_EnableCalled;
-
-		public Component() { }
 
 		public GameObject gameObject => m_GameObject;
 		public Transform transform => m_GameObject?.transform;
@@ -20,15 +17,12 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => m_GameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-		public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
-		public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
-		public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
 		public T[] GetComponentsInParent<T>() => m_GameObject.GetComponentsInParent<T>();
 
-		public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		public void SendMessage(string methodName, object value = null) => m_GameObject.SendMessage(methodName, value);
 	}
 
 	public partial class Behaviour : Component
@@ -42,11 +36,11 @@ namespace UnityEngine
 			{
 				if (m_Enabled == value) return;
 				m_Enabled = value;
-				if (m_GameObject == null || m_Destroyed || !m_Awakened || !m_GameObject.activeInHierarchy) return;
+				if (m_Destroyed || !m_Awakened || !m_GameObject.activeInHierarchy) return;
 				if (value && !m_EnableCalled) { m_EnableCalled = true; Engine.Call(this, "OnEnable"); }
 				else if (!value && m_EnableCalled) { m_EnableCalled = false; Engine.Call(this, "OnDisable"); }
 			}
 		}
-		public bool isActiveAndEnabled => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
+		public bool isActiveAndEnabled => m_Enabled && m_GameObject.activeInHierarchy;
 	}
 }

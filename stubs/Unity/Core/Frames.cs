@@ -19,22 +19,15 @@ namespace UnityEngine
 				if (Time.timeScale > 0f)
 				{
 					Time.fixedDeltaTime = dt;
-					Time.s_FixedTime += dt * Time.timeScale;
-					Time.inFixedTimeStep = true;
-					try { Engine.RunPhase("FixedUpdate"); } finally { Time.inFixedTimeStep = false; }
+					Engine.RunPhase("FixedUpdate");
 					Engine.TickCoroutines(Engine.WaitKind.FixedUpdate);
 				}
-				Engine.phase = Engine.Phase.Update;
 				Engine.RunPhase("Update");
-				Engine.phase = Engine.Phase.Coroutines;
-				Engine.PollOperations();
 				Engine.TickInvokes();
 				Engine.TickCoroutines(Engine.WaitKind.NextFrame);
-				Engine.phase = Engine.Phase.LateUpdate;
 				Engine.RunPhase("LateUpdate");
 				Engine.phase = Engine.Phase.EndOfFrame;
 				Engine.TickCoroutines(Engine.WaitKind.EndOfFrame);
-				Engine.phase = Engine.Phase.Destroy;
 				Engine.ProcessDestroys();
 				Input.EndFrame();
 				Engine.phase = Engine.Phase.SceneLoad;
@@ -59,17 +52,14 @@ namespace UnityEngine
 			Engine.inStep = false;
 			Engine.DestroyAll();
 			SceneManager.ResetState();
-			Resources.Clear();
 			Time.Reset();
 			Input.Reset();
-			Screen.Reset();
 			Application.Reset();
 			Debug.logs.Clear();
 		}
 
 		public static GameObject MakePrefab(GameObject go)
 		{
-			if (go == null) return go;
 			if (go.activeInHierarchy) Engine.DeactivateTree(go);
 			if (go.transform.parent != null) go.transform.SetParent(null, false);
 			go.SetAssetRecursive(true);

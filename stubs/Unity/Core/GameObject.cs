@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal bool m_IsAsset;
 		internal int m_SceneHandle;
 		string m_Tag = "Untagged";
-		int m_Layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, Type.EmptyTypes) { }
@@ -22,22 +21,18 @@ namespace UnityEngine
 		{
 			base.SetName(name);
 			m_SceneHandle = SceneManager.CreationSceneHandle;
-			bool rect = components != null && components.Any(t => t == typeof(RectTransform));
-			m_Transform = rect ? new RectTransform() : new Transform();
+			m_Transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
 			Attach(m_Transform);
 			Engine.gameObjects.Add(this);
 			Engine.roots.Add(this);
-			if (components != null)
-				foreach (Type t in components)
-					if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+			foreach (Type t in components) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
 		}
 		public Transform transform => m_Transform;
 		public bool activeSelf => m_ActiveSelf;
 		public bool activeInHierarchy => !m_IsAsset && ActiveChain;
 		internal bool ActiveChain => m_ActiveSelf && (m_Transform.m_Parent == null || m_Transform.m_Parent.m_GameObject.ActiveChain);
-		public int layer { get => m_Layer; set => m_Layer = value; }
+		public int layer { get; set; }
 		public string tag { get => m_Tag; set => m_Tag = value ?? "Untagged"; }
-		public bool isStatic { get; set; }
 		public bool CompareTag(string tag) => m_Tag == tag;
 
 		internal void Attach(Component c)
@@ -70,23 +65,14 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type componentType)
 		{
-			if (componentType == null || !typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract || componentType.IsInterface)
-			{
-				Debug.LogError("AddComponent asking for invalid type " + componentType);
-				return null;
-			}
 			if (typeof(Transform).IsAssignableFrom(componentType))
 			{
 				if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform)) ReplaceTransform(new RectTransform());
-				return componentType.IsInstanceOfType(m_Transform) ? m_Transform : null;
+				return m_Transform;
 			}
-			if (Engine.IsDisallowMultiple(componentType) && GetComponent(componentType) != null)
-			{
-				Debug.LogWarning("The component " + componentType.Name + " can't be added because " + name + " already contains the same component.");
-				return null;
-			}
-			foreach (Type req in Engine.RequiredComponents(componentType))
-				if (GetComponent(req) == null && !req.IsAbstract) AddComponent(req);
+			if (componentType.IsDefined(typeof(DisallowMultipleComponent), true) && GetComponent(componentType) != null) return null;
+			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(r.m_Type0) == null && !r.m_Type0.IsAbstract) AddComponent(r.m_Type0);
 			var c = (Component)Activator.CreateInstance(componentType, true);
 			Engine.InitSerializedFields(c);
 			Attach(c);
@@ -105,8 +91,7 @@ namespace UnityEngine
 			foreach (Transform ch in rt.m_Children) ch.m_Parent = rt;
 			old.m_Children.Clear();
 			m_Components[m_Components.IndexOf(old)] = rt;
-			int i = Engine.components.IndexOf(old);
-			if (i >= 0) Engine.components[i] = rt; else Engine.components.Add(rt);
+			Engine.components[Engine.components.IndexOf(old)] = rt;
 			m_Transform = rt;
 			rt.m_Awakened = old.m_Awakened; rt.m_EnableCalled = old.m_EnableCalled; rt.m_Started = old.m_Started;
 			old.m_Destroyed = true;
@@ -118,12 +103,7 @@ namespace UnityEngine
 			foreach (Component c in m_Components) if (!c.m_Destroyed && c is T t) return t;
 			return default;
 		}
-		public Component GetComponent(Type type)
-		{
-			if (type == null) return null;
-			foreach (Component c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
-		}
+		public Component GetComponent(Type type) => m_Components.FirstOrDefault(c => !c.m_Destroyed && type.IsInstanceOfType(c));
 		public T[] GetComponents<T>() => m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray();
 
 		internal IEnumerable<Component> ChildComponents(bool includeInactive)
@@ -133,23 +113,15 @@ namespace UnityEngine
 			foreach (Transform ch in m_Transform.m_Children.ToArray())
 				foreach (Component c in ch.m_GameObject.ChildComponents(includeInactive)) yield return c;
 		}
-		internal IEnumerable<Component> ParentComponents(bool includeInactive)
+		internal IEnumerable<Component> ParentComponents()
 		{
 			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!includeInactive && !t.m_GameObject.ActiveChain) continue;
-				foreach (Component c in t.m_GameObject.m_Components.ToArray()) if (!c.m_Destroyed) yield return c;
-			}
+				if (t.m_GameObject.ActiveChain) foreach (Component c in t.m_GameObject.m_Components.ToArray()) if (!c.m_Destroyed) yield return c;
 		}
-		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-		public T GetComponentInChildren<T>(bool includeInactive) => ChildComponents(includeInactive).OfType<T>().FirstOrDefault();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => ChildComponents(includeInactive).OfType<T>().ToArray();
-		public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
-		public T GetComponentInParent<T>(bool includeInactive) => ParentComponents(includeInactive).OfType<T>().FirstOrDefault();
-		public T[] GetComponentsInParent<T>() => GetComponentsInParent<T>(false);
-		public T[] GetComponentsInParent<T>(bool includeInactive) => ParentComponents(includeInactive).OfType<T>().ToArray();
-		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		public T GetComponentInChildren<T>(bool includeInactive = false) => ChildComponents(includeInactive).OfType<T>().FirstOrDefault();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => ChildComponents(includeInactive).OfType<T>().ToArray();
+		public T GetComponentInParent<T>() => ParentComponents().OfType<T>().FirstOrDefault();
+		public T[] GetComponentsInParent<T>() => ParentComponents().OfType<T>().ToArray();
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool any = false;

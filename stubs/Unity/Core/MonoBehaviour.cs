@@ -9,26 +9,13 @@ namespace UnityEngine
 	{
 		internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-		public MonoBehaviour() { }
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in m_Coroutines.ToArray()) if (ReferenceEquals(c.m_Routine, routine)) Engine.StopCoroutine(c); }
+		public void StopCoroutine(Coroutine routine) { if (routine != null && ReferenceEquals(routine.m_Owner, this)) Engine.StopCoroutine(routine); }
+		public void StopAllCoroutines() { foreach (Coroutine c in m_Coroutines.ToArray()) Engine.StopCoroutine(c); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			if (routine == null) return;
-			foreach (Coroutine c in m_Coroutines.ToArray()) if (ReferenceEquals(c.m_Routine, routine)) Engine.StopCoroutine(c);
-		}
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null && ReferenceEquals(routine.m_Owner, this)) Engine.StopCoroutine(routine);
-		}
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray()) Engine.StopCoroutine(c);
-		}
-
-		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
+		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
+		public void CancelInvoke() => Engine.CancelInvoke(this);
 
 		public static void print(object message) => Debug.Log(message);
 	}
@@ -39,12 +26,10 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour m_Owner;
 		internal IEnumerator m_Routine;
-		internal string m_MethodName;
 		internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 		internal Engine.WaitKind m_Kind;
 		internal double m_ResumeAt;
 		internal int m_ResumeFrame;
-		internal object m_WaitFor;
 		internal bool m_Done;
 		internal List<Coroutine> m_Waiters;
 		internal Coroutine() { }
@@ -55,8 +40,8 @@ namespace UnityEngine
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
-	public sealed partial class WaitForEndOfFrame : YieldInstruction { public WaitForEndOfFrame() { } }
-	public sealed partial class WaitForFixedUpdate : YieldInstruction { public WaitForFixedUpdate() { } }
+	public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+	public sealed partial class WaitForFixedUpdate : YieldInstruction { }
 
 	public abstract partial class CustomYieldInstruction : IEnumerator
 	{
@@ -75,13 +60,12 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (m_WaitUntil < 0) m_WaitUntil = Time.realtimeSinceStartupAsDouble + waitTime;
-				bool wait = Time.realtimeSinceStartupAsDouble + 1e-6 < m_WaitUntil;
+				if (m_WaitUntil < 0) m_WaitUntil = Time.unscaledTimeAsDouble + waitTime;
+				bool wait = Time.unscaledTimeAsDouble + 1e-6 < m_WaitUntil;
 				if (!wait) m_WaitUntil = -1;
 				return wait;
 			}
 		}
-		public override void Reset() { m_WaitUntil = -1; }
 	}
 
 	public sealed partial class WaitUntil : CustomYieldInstruction

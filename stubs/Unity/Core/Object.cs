@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Object: identity, null-on-destroy, Destroy, Instantiate, Find): plain state, no rendering.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -8,13 +7,9 @@ namespace UnityEngine
 	public partial class Object
 	{
 		static int s_NextId;
-		internal int m_InstanceID = NewInstanceID();
-		internal static int NewInstanceID() => System.Threading.Interlocked.Increment(ref s_NextId);
+		internal int m_InstanceID = ++s_NextId;
 		internal bool m_Destroyed;
-		internal bool m_PendingDestroy;
 		string m_Name;
-
-		public Object() { }
 
 		public string name { get => GetName(); set => SetName(value); }
 		internal virtual string GetName() => m_Name;
@@ -28,52 +23,35 @@ namespace UnityEngine
 
 		internal static bool IsAlive(Object o) => !ReferenceEquals(o, null) && !o.m_Destroyed;
 
-		public static bool operator ==(Object x, Object y)
-		{
-			bool xa = IsAlive(x), ya = IsAlive(y);
-			if (!xa || !ya) return xa == ya;
-			return ReferenceEquals(x, y);
-		}
+		public static bool operator ==(Object x, Object y) => IsAlive(x) && IsAlive(y) ? ReferenceEquals(x, y) : IsAlive(x) == IsAlive(y);
 		public static bool operator !=(Object x, Object y) => !(x == y);
 		public static implicit operator bool(Object exists) => IsAlive(exists);
 
-		public static void Destroy(Object obj) => Destroy(obj, 0f);
-		public static void Destroy(Object obj, float t)
+		public static void Destroy(Object obj, float t = 0f)
 		{
-			if (!IsAlive(obj)) return;
-			if (obj is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
-			obj.m_PendingDestroy = true;
-			Engine.pendingDestroys.Add(new Engine.PendingDestroy { obj = obj, at = Time.timeAsDouble + Math.Max(0f, t) });
+			if (IsAlive(obj)) Engine.pendingDestroys.Add(new Engine.PendingDestroy { obj = obj, at = Time.timeAsDouble + Math.Max(0f, t) });
 		}
 
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (!IsAlive(go)) return;
-			if (go.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
-			go.SetSceneRecursive(SceneManagement.SceneManager.s_DontDestroyScene);
+			if (IsAlive(go) && go.transform.parent == null) go.SetSceneRecursive(SceneManagement.SceneManager.s_DontDestroyScene);
 		}
 
-		public static Object Instantiate(Object original) => Engine.Instantiate(original, null, false, false, default, default);
-		public static Object Instantiate(Object original, Transform parent) => Engine.Instantiate(original, parent, false, false, default, default);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, null, false, true, position, rotation);
+		public static Object Instantiate(Object original) => Engine.Instantiate(original, null, false, default, default);
+		public static Object Instantiate(Object original, Transform parent) => Engine.Instantiate(original, parent, false, default, default);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate(original, null, true, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
 
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T), false);
-		public static T FindObjectOfType<T>(bool includeInactive) where T : Object => (T)FindObjectOfType(typeof(T), includeInactive);
-		public static Object FindObjectOfType(Type type) => FindObjectOfType(type, false);
-		public static Object FindObjectOfType(Type type, bool includeInactive) => Engine.FindObjects(type, includeInactive).FirstOrDefault();
+		public static T FindObjectOfType<T>(bool includeInactive = false) where T : Object => (T)Engine.FindObjects(typeof(T), includeInactive).FirstOrDefault();
+		public static Object FindObjectOfType(Type type) => Engine.FindObjects(type, false).FirstOrDefault();
 		public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects(typeof(T), false).Cast<T>().ToArray();
 	}
 
 	[Flags]
-	public enum HideFlags
-	{
-		None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-		DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
-	}
+	public enum HideFlags { None = 0, HideInHierarchy = 1 }
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 

@@ -1,23 +1,14 @@
-// Stand-in for the Unity engine (UnityEngine.Random): System.Random underneath, seeded by InitState.
+// Stand-in for the Unity engine (UnityEngine.Random): System.Random underneath.
 using System;
 
 namespace UnityEngine
 {
 	public static partial class Random
 	{
+		static readonly System.Random s_Rng = new System.Random();
 
-		static System.Random s_Rng = new System.Random();
-		static long s_Calls;
-
-		static double Next() { s_Calls++; return s_Rng.NextDouble(); }
-
-		public static float value => (float)Math.Min(1.0, Next() * (1.0 + 1e-7));
+		public static float value => (float)Math.Min(1.0, s_Rng.NextDouble() * (1.0 + 1e-7));
 		public static float Range(float minInclusive, float maxInclusive) => minInclusive + (maxInclusive - minInclusive) * value;
-		public static int Range(int minInclusive, int maxExclusive)
-		{
-			if (minInclusive == maxExclusive) return minInclusive;
-			if (minInclusive < maxExclusive) return minInclusive + (int)Math.Floor(Next() * ((long)maxExclusive - minInclusive));
-			return minInclusive - (int)Math.Floor(Next() * ((long)minInclusive - maxExclusive));
-		}
+		public static int Range(int minInclusive, int maxExclusive) => minInclusive < maxExclusive ? s_Rng.Next(minInclusive, maxExclusive) : minInclusive - (int)Math.Floor(s_Rng.NextDouble() * ((long)minInclusive - maxExclusive));
 	}
 }

@@ -5,13 +5,9 @@ namespace UnityEngine
 {
 	public partial class ScriptableObject : Object
 	{
-		public ScriptableObject() { }
-
-		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-		public static ScriptableObject CreateInstance(Type type)
+		public static T CreateInstance<T>() where T : ScriptableObject
 		{
-			if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) { Debug.LogError("Instance of " + type + " couldn't be created."); return null; }
-			var so = (ScriptableObject)Activator.CreateInstance(type, true);
+			var so = (T)Activator.CreateInstance(typeof(T), true);
 			so.name = "";
 			Engine.InitSerializedFields(so);
 			Engine.assets.Add(so);

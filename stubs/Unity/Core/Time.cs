@@ -5,9 +5,8 @@ namespace UnityEngine
 {
 	public partial class Time
 	{
-		internal static double s_Time, s_UnscaledTime, s_FixedTime, s_LevelLoadTime;
+		internal static double s_Time, s_UnscaledTime;
 		static float s_TimeScale = 1f;
-		static float s_SmoothDelta = 0.02f;
 
 		public static float time => (float)s_Time;
 		public static double timeAsDouble => s_Time;
@@ -15,12 +14,8 @@ namespace UnityEngine
 		public static double unscaledTimeAsDouble => s_UnscaledTime;
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static float timeScale { get => s_TimeScale; set => s_TimeScale = Math.Max(0f, Math.Min(100f, value)); }
 		public static int frameCount { get; internal set; }
-		public static int captureFramerate { get; set; }
-		public static bool inFixedTimeStep { get; internal set; }
-		public static double realtimeSinceStartupAsDouble => s_UnscaledTime;
 
 		internal static void BeginFrame(float dt)
 		{
@@ -29,15 +24,14 @@ namespace UnityEngine
 			deltaTime = dt * s_TimeScale;
 			s_UnscaledTime += dt;
 			s_Time += deltaTime;
-			s_SmoothDelta = s_SmoothDelta + (deltaTime - s_SmoothDelta) * 0.2f;
 		}
 		internal static void Reset()
 		{
-			s_Time = s_UnscaledTime = s_FixedTime = s_LevelLoadTime = 0;
-			s_TimeScale = 1f; s_SmoothDelta = 0.02f;
+			s_Time = s_UnscaledTime = 0;
+			s_TimeScale = 1f;
 			deltaTime = unscaledDeltaTime = 0f;
-			fixedDeltaTime = 0.02f; maximumDeltaTime = 0.3333333f;
-			frameCount = 0; captureFramerate = 0; inFixedTimeStep = false;
+			fixedDeltaTime = 0.02f;
+			frameCount = 0;
 		}
 	}
 }

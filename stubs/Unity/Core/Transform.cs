@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World = 0, Self = 1 }
-
 	public partial class Transform : Component, IEnumerable
 	{
 		internal Vector3 m_LocalPosition = Vector3.zero;
@@ -17,14 +15,11 @@ namespace UnityEngine
 
 		protected internal Transform() { }
 
-		public bool hasChanged { get; set; } = true;
-
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (ReferenceEquals(p, m_Parent)) return;
-			if (p != null && p.IsChildOf(this)) { Debug.LogError("Cannot make a GameObject a child of itself or of one of its children."); return; }
 			Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
 			GameObject go = m_GameObject;
 			bool wasActive = go.activeInHierarchy;
@@ -45,79 +40,34 @@ namespace UnityEngine
 			{
 				position = wp; rotation = wr;
 				Vector3 ps = p != null ? p.lossyScale : Vector3.one;
-				m_LocalScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+				m_LocalScale = Div(ws, ps);
 			}
-			hasChanged = true;
 			bool nowActive = go.activeInHierarchy;
 			if (wasActive != nowActive) { if (nowActive) Engine.ActivateTree(go); else Engine.DeactivateTree(go); }
 		}
 		public int childCount => m_Children.Count;
-		public Transform GetChild(int index)
-		{
-			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
-			return m_Children[index];
-		}
+		public Transform GetChild(int index) => index >= 0 && index < m_Children.Count ? m_Children[index] : throw new UnityException("Transform child out of bounds");
 		public Transform Find(string n)
 		{
-			if (n == null) return null;
 			Transform cur = this;
-			foreach (string part in n.Split('/'))
-			{
-				if (part.Length == 0) continue;
-				Transform next = null;
-				foreach (Transform c in cur.m_Children) if (!c.m_Destroyed && c.name == part) { next = c; break; }
-				if (next == null) return null;
-				cur = next;
-			}
+			foreach (string part in n.Split('/', StringSplitOptions.RemoveEmptyEntries))
+				if ((cur = cur.m_Children.Find(c => !c.m_Destroyed && c.name == part)) == null) return null;
 			return cur;
 		}
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent) if (ReferenceEquals(t, p)) return true;
-			return false;
-		}
-		List<GameObject> SiblingList(out List<Transform> tl)
-		{
-			tl = m_Parent?.m_Children;
-			return tl == null ? Engine.roots : null;
-		}
-		public int GetSiblingIndex()
-		{
-			var roots = SiblingList(out var tl);
-			if (tl != null) return tl.IndexOf(this);
-			int i = 0;
-			foreach (GameObject g in roots) { if (ReferenceEquals(g, m_GameObject)) return i; if (g.m_SceneHandle == m_GameObject.m_SceneHandle) i++; }
-			return 0;
-		}
+		public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
 		public void SetSiblingIndex(int index)
 		{
-			var roots = SiblingList(out var tl);
-			if (tl != null)
-			{
-				tl.Remove(this);
-				tl.Insert(Math.Max(0, Math.Min(index, tl.Count)), this);
-			}
-			else
-			{
-				roots.Remove(m_GameObject);
-				int seen = 0, at = roots.Count;
-				for (int i = 0; i < roots.Count; i++)
-				{
-					if (roots[i].m_SceneHandle != m_GameObject.m_SceneHandle) continue;
-					if (seen == Math.Max(0, index)) { at = i; break; }
-					seen++;
-				}
-				roots.Insert(at, m_GameObject);
-			}
-			hasChanged = true;
+			if (m_Parent == null) return;
+			m_Parent.m_Children.Remove(this);
+			m_Parent.m_Children.Insert(Math.Max(0, Math.Min(index, m_Parent.m_Children.Count)), this);
 		}
 		public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
 
-		public Vector3 localPosition { get => GetLocalPosition(); set { SetLocalPosition(value); hasChanged = true; } }
+		public Vector3 localPosition { get => GetLocalPosition(); set => SetLocalPosition(value); }
 		internal virtual Vector3 GetLocalPosition() => m_LocalPosition;
 		internal virtual void SetLocalPosition(Vector3 v) => m_LocalPosition = v;
-		public Quaternion localRotation { get => m_LocalRotation; set { m_LocalRotation = value; hasChanged = true; } }
-		public Vector3 localScale { get => m_LocalScale; set { m_LocalScale = value; hasChanged = true; } }
+		public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
+		public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 		public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
 		public Vector3 position
@@ -131,8 +81,8 @@ namespace UnityEngine
 			set => localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
 		}
 		public Vector3 lossyScale => m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);
-		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+		public Vector3 right => rotation * Vector3.right;
+		public Vector3 up => rotation * Vector3.up;
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 
 		static float Div(float a, float b) => b == 0f ? 0f : a / b;
@@ -148,12 +98,6 @@ namespace UnityEngine
 			Vector3 v = m_Parent == null ? p : m_Parent.InverseTransformPoint(p);
 			return Div(Quaternion.Inverse(m_LocalRotation) * (v - localPosition), m_LocalScale);
 		}
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
+		public void Rotate(float xAngle, float yAngle, float zAngle) => m_LocalRotation *= Quaternion.Euler(xAngle, yAngle, zAngle);
 	}
 }

@@ -5,57 +5,30 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-	public class DownloadHandler : IDisposable
+	public class DownloadHandler
 	{
 		public byte[] data { get; internal set; }
 		public string text => data == null ? null : System.Text.Encoding.UTF8.GetString(data);
-		public bool isDone { get; internal set; }
-		public void Dispose() { }
 	}
 
-	public class UnityWebRequestAsyncOperation : AsyncOperation
-	{
-		public UnityWebRequest webRequest { get; internal set; }
-	}
+	public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
 	public class UnityWebRequest : IDisposable
 	{
-		public enum Result
-		{
-			InProgress,
-			Success,
-			ConnectionError,
-			ProtocolError,
-			DataProcessingError
-		}
-
-		public const string kHttpVerbGET = "GET";
+		public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
 		static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
 		public string url { get; set; }
-		public string method { get; set; } = kHttpVerbGET;
-		public int timeout { get; set; }
 		public DownloadHandler downloadHandler { get; set; } = new DownloadHandler();
 		public Result result { get; private set; } = Result.InProgress;
-		public string error { get; private set; }
-		public long responseCode { get; private set; }
-		volatile bool m_Done;
-
 		UnityWebRequestAsyncOperation m_Operation;
 
-		public UnityWebRequest() { }
-		public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
-
-		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET);
+		public static UnityWebRequest Get(string uri) => new UnityWebRequest { url = uri };
 
 		public UnityWebRequestAsyncOperation SendWebRequest()
 		{
-			if (m_Operation == null)
-			{
-				m_Operation = new UnityWebRequestAsyncOperation { webRequest = this };
-				Task.Run(Run);
-			}
+			if (m_Operation == null) { m_Operation = new UnityWebRequestAsyncOperation(); Task.Run(Run); }
 			return m_Operation;
 		}
 
@@ -63,35 +36,14 @@ namespace UnityEngine.Networking
 		{
 			try
 			{
-				using (var message = new HttpRequestMessage(new HttpMethod(method), url))
-				using (var cancel = timeout > 0 ? new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(timeout)) : new System.Threading.CancellationTokenSource())
-				using (HttpResponseMessage response = await Client.SendAsync(message, cancel.Token).ConfigureAwait(false))
+				using (HttpResponseMessage response = await Client.GetAsync(url).ConfigureAwait(false))
 				{
-					responseCode = (long)response.StatusCode;
-					if (downloadHandler != null)
-					{
-						downloadHandler.data = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-						downloadHandler.isDone = true;
-					}
-					if (response.IsSuccessStatusCode)
-					{
-						result = Result.Success;
-					}
-					else
-					{
-						error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
-						result = Result.ProtocolError;
-					}
+					downloadHandler.data = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+					result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
 				}
 			}
-			catch (Exception e)
-			{
-				error = e is TaskCanceledException ? "Request timeout" : "Cannot connect to destination host";
-				result = Result.ConnectionError;
-			}
-			m_Done = true;
-			m_Operation.m_Progress = 1f;
-			System.Threading.Volatile.Write(ref m_Operation.m_IsDone, true);
+			catch (Exception) { result = Result.ConnectionError; }
+			m_Operation.m_IsDone = true;
 		}
 
 		public void Dispose() { }

@@ -15,12 +15,12 @@ namespace UnityEngine
 		public float y { get => m_YMin; set => m_YMin = value; }
 		public float width { get => m_Width; set => m_Width = value; }
 		public float height { get => m_Height; set => m_Height = value; }
-		public Vector2 size { get => new Vector2(m_Width, m_Height); set { m_Width = value.x; m_Height = value.y; } }
-		public Vector2 center { get => new Vector2(x + m_Width / 2f, y + m_Height / 2f); set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; } }
-		public float xMin { get => m_XMin; set { float oldxmax = xMax; m_XMin = value; m_Width = oldxmax - m_XMin; } }
-		public float yMin { get => m_YMin; set { float oldymax = yMax; m_YMin = value; m_Height = oldymax - m_YMin; } }
-		public float xMax { get => m_Width + m_XMin; set => m_Width = value - m_XMin; }
-		public float yMax { get => m_Height + m_YMin; set => m_Height = value - m_YMin; }
+		public Vector2 size => new Vector2(m_Width, m_Height);
+		public Vector2 center => new Vector2(x + m_Width / 2f, y + m_Height / 2f);
+		public float xMin => m_XMin;
+		public float yMin => m_YMin;
+		public float xMax => m_Width + m_XMin;
+		public float yMax => m_Height + m_YMin;
 
 		public static bool operator ==(Rect lhs, Rect rhs) => lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height;
 		public static bool operator !=(Rect lhs, Rect rhs) => !(lhs == rhs);
@@ -39,9 +39,9 @@ namespace UnityEngine
 
 		public Vector3 center { get => m_Center; set => m_Center = value; }
 		public Vector3 size { get => m_Extents * 2f; set => m_Extents = value * 0.5f; }
-		public Vector3 extents { get => m_Extents; set => m_Extents = value; }
-		public Vector3 min { get => m_Center - m_Extents; set => SetMinMax(value, max); }
-		public Vector3 max { get => m_Center + m_Extents; set => SetMinMax(min, value); }
+		public Vector3 extents => m_Extents;
+		public Vector3 min => m_Center - m_Extents;
+		public Vector3 max => m_Center + m_Extents;
 
 		public void SetMinMax(Vector3 min, Vector3 max) { m_Extents = (max - min) * 0.5f; m_Center = min + m_Extents; }
 		public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
@@ -51,8 +51,7 @@ namespace UnityEngine
 			Vector3 lo = min, hi = max;
 			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
 		}
-		public Vector3 ClosestPoint(Vector3 point) => Vector3.Max(min, Vector3.Min(max, point));
-		public float SqrDistance(Vector3 point) => (ClosestPoint(point) - point).sqrMagnitude;
+		public float SqrDistance(Vector3 point) => (Vector3.Max(min, Vector3.Min(max, point)) - point).sqrMagnitude;
 
 		public static bool operator ==(Bounds lhs, Bounds rhs) => lhs.center == rhs.center && lhs.extents == rhs.extents;
 		public static bool operator !=(Bounds lhs, Bounds rhs) => !(lhs == rhs);
@@ -60,13 +59,5 @@ namespace UnityEngine
 		public override bool Equals(object other) => other is Bounds b && Equals(b);
 		public override int GetHashCode() => center.GetHashCode() ^ (extents.GetHashCode() << 2);
 		public override string ToString() => "Center: " + m_Center + ", Extents: " + m_Extents;
-	}
-
-	[Serializable]
-	public partial class RectOffset
-	{
-		public int left, right, top, bottom;
-		public RectOffset() { }
-		public override string ToString() => string.Format("RectOffset (l:{0} r:{1} t:{2} b:{3})", left, right, top, bottom);
 	}
 }

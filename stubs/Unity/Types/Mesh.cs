@@ -1,55 +1,18 @@
 // Stand-in for the Unity engine (UnityEngine.Mesh, MeshFilter): vertex data in memory, bounds and normals computed; no GPU.
-using System;
-using System.Collections.Generic;
-using UnityEngine.Rendering;
-
-namespace UnityEngine.Rendering
-{
-	public enum IndexFormat { UInt16 = 0, UInt32 = 1 }
-}
-
 namespace UnityEngine
 {
-	public enum MeshTopology { Triangles = 0, Quads = 2, Lines = 3, LineStrip = 4, Points = 5 }
-
-	public partial struct BoneWeight
-	{
-	}
-
 	public partial class Mesh : Object
 	{
 		Vector3[] m_Vertices = new Vector3[0], m_Normals = new Vector3[0];
-		Vector4[] m_Tangents = new Vector4[0];
-		Color[] m_Colors = new Color[0];
-		readonly Vector2[][] m_UV = { new Vector2[0], new Vector2[0], new Vector2[0], new Vector2[0], new Vector2[0], new Vector2[0], new Vector2[0], new Vector2[0] };
-		List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
-		List<MeshTopology> m_Topologies = new List<MeshTopology> { MeshTopology.Triangles };
-		BoneWeight[] m_BoneWeights = new BoneWeight[0];
-		Matrix4x4[] m_Bindposes = new Matrix4x4[0];
+		int[] m_Triangles = new int[0];
 
 		public Mesh() { name = ""; }
 
-		public IndexFormat indexFormat { get; set; }
 		public Bounds bounds { get; set; }
 
 		static T[] Copy<T>(T[] a) => a == null ? new T[0] : (T[])a.Clone();
 		public Vector3[] vertices { get => Copy(m_Vertices); set => m_Vertices = Copy(value); }
-
-		public int[] triangles
-		{
-			get
-			{
-				var all = new List<int>();
-				for (int i = 0; i < m_SubMeshes.Count; i++) if (m_Topologies[i] == MeshTopology.Triangles) all.AddRange(m_SubMeshes[i]);
-				return all.ToArray();
-			}
-			set
-			{
-				m_SubMeshes = new List<int[]> { Copy(value) };
-				m_Topologies = new List<MeshTopology> { MeshTopology.Triangles };
-				RecalculateBounds();
-			}
-		}
+		public int[] triangles { get => Copy(m_Triangles); set { m_Triangles = Copy(value); RecalculateBounds(); } }
 
 		public void RecalculateBounds()
 		{
@@ -62,10 +25,9 @@ namespace UnityEngine
 		public void RecalculateNormals()
 		{
 			Vector3[] n = new Vector3[m_Vertices.Length];
-			int[] tris = triangles;
-			for (int i = 0; i + 2 < tris.Length; i += 3)
+			for (int i = 0; i + 2 < m_Triangles.Length; i += 3)
 			{
-				int a = tris[i], b = tris[i + 1], c = tris[i + 2];
+				int a = m_Triangles[i], b = m_Triangles[i + 1], c = m_Triangles[i + 2];
 				Vector3 face = Vector3.Cross(m_Vertices[b] - m_Vertices[a], m_Vertices[c] - m_Vertices[a]);
 				n[a] += face; n[b] += face; n[c] += face;
 			}
@@ -73,16 +35,7 @@ namespace UnityEngine
 			m_Normals = n;
 		}
 
-		internal void CopyFrom(Mesh other)
-		{
-			m_Vertices = Copy(other.m_Vertices); m_Normals = Copy(other.m_Normals); m_Tangents = Copy(other.m_Tangents); m_Colors = Copy(other.m_Colors);
-			for (int i = 0; i < m_UV.Length; i++) m_UV[i] = Copy(other.m_UV[i]);
-			m_SubMeshes = new List<int[]>();
-			foreach (int[] s in other.m_SubMeshes) m_SubMeshes.Add(Copy(s));
-			m_Topologies = new List<MeshTopology>(other.m_Topologies);
-			m_BoneWeights = Copy(other.m_BoneWeights); m_Bindposes = Copy(other.m_Bindposes);
-			bounds = other.bounds; indexFormat = other.indexFormat;
-		}
+		internal void CopyFrom(Mesh other) { m_Vertices = Copy(other.m_Vertices); m_Normals = Copy(other.m_Normals); m_Triangles = Copy(other.m_Triangles); bounds = other.bounds; }
 	}
 
 	public partial class MeshFilter : Component
