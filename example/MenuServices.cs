@@ -1,6 +1,7 @@
 // The game's services that the menu scene brings and that then stay for the whole run (kept over scene loads,
 // made once): analytics (HandleFireBase), the ads manager with its own canvas, the ElbeRix ad manager with its
-// consent canvas, and the purchase manager.
+// consent canvas, the cross-promotion with its notification, and the purchase manager.
+using BraneNor.CrossPromo;
 using ElbeRix.Common;
 using ElbeRix.Data;
 using ElbeRix.Monetization;
@@ -39,6 +40,10 @@ public static class MenuServices
 		{
 			Object.DontDestroyOnLoad(MenuServices.BuildElbeRix().gameObject);
 		}
+		if (Object.FindObjectOfType<CrossPromoManager>() == null)
+		{
+			Object.DontDestroyOnLoad(MenuServices.BuildCrossPromo(true).gameObject);
+		}
 		if (InAppManager.Instance == null)
 		{
 			GameObject purchases = new GameObject("InAppManager");
@@ -68,5 +73,27 @@ public static class MenuServices
 		elbeRix.adManager.consentDialog.consentDialogCanvasPrefab = prefab.transform;
 		root.SetActive(true);
 		return elbeRix;
+	}
+
+	public static CrossPromoManager BuildCrossPromo(bool automaticStart)
+	{
+		GameObject root = new GameObject("CrossPromo");
+		root.SetActive(false);
+		CrossPromoManager manager = root.AddComponent<CrossPromoManager>();
+		manager.automaticStart = automaticStart;
+		GameObject notification = MenuScene.Child(root.transform, "Interstitial");
+		notification.SetActive(false);
+		CrossPromoInterstitialTarget target = new CrossPromoInterstitialTarget { notificationRootGameObject = notification };
+		target.interstitialImage = MenuScene.Child(notification.transform, "Image").AddComponent<Image>();
+		target.appIconImage = MenuScene.Child(notification.transform, "Icon").AddComponent<Image>();
+		target.appNameText = MenuScene.Child(notification.transform, "Name").AddComponent<Text>();
+		target.developerNameText = MenuScene.Child(notification.transform, "Developer").AddComponent<Text>();
+		target.closeButton = MenuScene.Child(notification.transform, "Close").AddComponent<Button>();
+		target.openButton = MenuScene.Child(notification.transform, "Open").AddComponent<Button>();
+		manager.crossPromoCanvas = root.AddComponent<CrossPromoCanvas>();
+		manager.crossPromoCanvas.horizontalInterstitialTarget = target;
+		manager.crossPromoCanvas.verticalInterstitialTarget = target;
+		root.SetActive(true);
+		return manager;
 	}
 }

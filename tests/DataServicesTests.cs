@@ -124,13 +124,6 @@ public class DataServicesTests
 		return writer.ToString();
 	}
 
-	static T Child<T>(GameObject parent) where T : Component
-	{
-		var go = new GameObject(typeof(T).Name);
-		go.transform.SetParent(parent.transform);
-		return go.AddComponent<T>();
-	}
-
 	[Fact]
 	public void ServedPromoShowsTheAppAndOpensItsMarket()
 	{
@@ -141,14 +134,13 @@ public class DataServicesTests
 		server.pages["/cross-promo-manager.xml"] = Xml(new CrossPromoFtpManager { appsLinks = new List<FtpAppLink> { new FtpAppLink { appBundleID = Application.identifier, fullDirectory = "apps/stickman/" } } });
 		server.pages["/apps/stickman/cross-promo-app.xml"] = Xml(new CrossPromoAppPackage { apps = new List<CrossPromoApp> { new CrossPromoApp { bundleID = Application.identifier, targetAppBundleID = "com.other.racer", name = "Racer", developer = "Other", showRate = 2, iconLocalPath = "icon.png" } } });
 		server.pages["/apps/stickman/icon.png"] = "icon";
-		CrossPromoManager manager = Manager<CrossPromoManager>();
+		Frames.Reset();
+		PlayerPrefs.DeleteAll();
+		CrossPromoManager manager = MenuServices.BuildCrossPromo(false);
 		AudioSource music = manager.gameObject.AddComponent<AudioSource>();
 		music.volume = 0.8f;
-		var root = new GameObject("Interstitial");
-		root.SetActive(false);
-		var target = new CrossPromoInterstitialTarget { notificationRootGameObject = root, interstitialImage = Child<Image>(root), appIconImage = Child<Image>(root), appNameText = Child<Text>(root), developerNameText = Child<Text>(root), closeButton = Child<Button>(root), openButton = Child<Button>(root) };
-		manager.crossPromoCanvas = manager.gameObject.AddComponent<CrossPromoCanvas>();
-		manager.crossPromoCanvas.horizontalInterstitialTarget = target;
+		CrossPromoInterstitialTarget target = manager.crossPromoCanvas.horizontalInterstitialTarget;
+		GameObject root = target.notificationRootGameObject;
 		manager.RunCrossPromo();
 		LocalServer.StepUntil(() => target.appNameText.text == "Racer");
 		Assert.True(root.activeSelf);
