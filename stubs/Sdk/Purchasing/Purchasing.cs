@@ -46,7 +46,6 @@ namespace UnityEngine.Purchasing
 	public interface IStoreListener
 	{
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-		void OnInitializeFailed(InitializationFailureReason error);
 		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEvent);
 		void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
 	}

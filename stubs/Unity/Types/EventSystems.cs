@@ -9,7 +9,6 @@ namespace UnityEngine.EventSystems
 		protected virtual void Awake() { }
 		protected virtual void OnEnable() { }
 		protected virtual void OnDisable() { }
-		public virtual bool IsActive() => isActiveAndEnabled;
 	}
 
 	public interface IEventSystemHandler { }

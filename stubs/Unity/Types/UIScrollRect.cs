@@ -25,7 +25,6 @@ namespace UnityEngine.UI
 		public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
 		public bool vertical { get => m_Vertical; set => m_Vertical = value; }
 		public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
-		public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
 		public Vector2 velocity { get => m_Velocity; set => m_Velocity = value; }
 		protected RectTransform viewRect => m_Viewport != null ? m_Viewport : (RectTransform)transform;
 
@@ -128,6 +127,5 @@ namespace UnityEngine.UI
 		}
 
 		protected override void OnDisable() { m_Velocity = Vector2.zero; base.OnDisable(); }
-		public override bool IsActive() => base.IsActive() && m_Content != null;
 	}
 }
