@@ -44,6 +44,7 @@ public static class PlayerBuilder
 		EquipmentPlayerHolder equipment = root.AddComponent<EquipmentPlayerHolder>();
 		equipment.physicsController = physicsAnimation.physicsController;
 		equipment.animationController = physicsAnimation.animationController;
+		equipment.equipmentItemsPrefabs = MenuOutfits.ItemPrefabs();
 		player.physicsAnimationController = physicsAnimation;
 		player.equipmentHolder = equipment;
 		player.death = new DeathData();
