@@ -59,6 +59,7 @@ public static class ParkourScene
 		MenuScene.Button(after, "ButtonMenu", "Menu", hud.ActivateInGameMenu);
 		MenuScene.Button(after, "ButtonJump", "Jump", hud.SendJumpInput);
 		hud.ungrabButton = MenuScene.Button(after, "ButtonUngrab", "Let go", hud.HandleUngrabButtonClick).gameObject;
+		hud.inGameStuntButtons = new[] { MenuScene.Image(after, "StuntLeft").gameObject.AddComponent<InGameStuntButton>(), MenuScene.Image(after, "StuntRight").gameObject.AddComponent<InGameStuntButton>() };
 
 		hud.infoBarGroup = MenuScene.Child(go.transform, "InfoBar");
 		hud.gameInfoBar = hud.infoBarGroup.AddComponent<GameInfoBar>();

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -98,5 +99,9 @@ public class StuntTests
 		poses = OutfitTests.Open("ButtonPose").stuntShopManager;
 		Assert.Equal(DataString.POSE_2, poses.stuntCellRight.currentStunt);
 		Assert.Equal(StuntButtonState.equiped, Pose(poses, 1).stunt.stuntButtonState);
+		// A level's HUD shows the placed stunt on its right button.
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Step();
+		Assert.Equal(DataString.POSE_2, Object.FindObjectOfType<InGameCanvasController>().inGameStuntButtons[1].currentStunt);
 	}
 }

@@ -185,6 +185,7 @@ public class InGameCanvasController : MonoBehaviour
 		this.gameInfoBar.SetLevelInfo("Level " + game.levelID);
 		this.SetLifesCount(game.playerLifesCount, game.maxPlayerLifesCount);
 		this.UpdateMoneyText();
+		this.UpdateStuntsValues();
 		GameEvents.OnStartMotion += this.OnStartMotion;
 		GameEvents.OnStartGamePlay += this.OnStartGameplay;
 		this.initialized = true;
@@ -261,8 +262,16 @@ public class InGameCanvasController : MonoBehaviour
 		this.notificationBarShowCoroutine = null;
 	}
 
+	/// <summary>
+	/// The stunt buttons hold the stunts placed in the pose shop (saved left and right).
+	/// </summary>
 	public void UpdateStuntsValues()
 	{
+		string[] stunts = { PlayerPrefs.GetString(DataString.POSE_LEFT, ""), PlayerPrefs.GetString(DataString.POSE_RIGHT, "") };
+		for (int i = 0; i < this.inGameStuntButtons.Length; i++)
+		{
+			this.inGameStuntButtons[i].SetStunt(stunts[i]);
+		}
 	}
 
 	/// <summary>
