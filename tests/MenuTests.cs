@@ -44,6 +44,10 @@ public class MenuTests
 		Assert.IsType<MainMenuGC>(GameControllerBase.instance);
 		Assert.Equal(GameType.none, GameControllerBase.instance.GetGameType());
 		Assert.Contains("ButtonRunning", Program.DescribeScreen());
+		// The back key on the menu, with no window to close, quits.
+		Input.SetKeyDown(KeyCode.Escape, true);
+		Frames.Step();
+		Assert.True(Application.quitRequested);
 	}
 
 	[Fact]
