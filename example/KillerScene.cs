@@ -31,6 +31,7 @@ public static class KillerScene
 			KillerScene.BuildEnemy(root.transform, "Enemy2", new Vector3(9f, 0f, 0f))
 		};
 		CameraBuilder.BuildCamera(root.transform, player.transform);
+		MapBuilder.Killer(root.transform, levelId);
 		root.SetActive(true);
 	}
 

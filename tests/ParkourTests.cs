@@ -26,7 +26,8 @@ public class ParkourTests
 			SceneManager.RegisterBuilder(GameControllerBase.LevelSceneName(GameType.parkour_Running, id), () => ParkourScene.Build(level));
 		}
 		SceneManager.LoadScene(GameControllerBase.LevelSceneName(GameType.parkour_Running, levelId));
-		Frames.Step();
+		// Past the camera's intro, which blocks control for its first frames.
+		Frames.Run(0.1f);
 		return (ParkourGC)GameControllerBase.instance;
 	}
 
@@ -75,7 +76,7 @@ public class ParkourTests
 		Assert.Equal("Parkour_2", SceneManager.GetActiveScene().name);
 		Assert.Equal(2, GameControllerBase.instance.levelID);
 		SceneManager.LoadScene("Parkour_1");
-		Frames.Step();
+		Frames.Run(0.1f);
 		Run();
 		TouchFinish((ParkourGC)GameControllerBase.instance);
 		Assert.Equal(120, GameData.instance.money);
