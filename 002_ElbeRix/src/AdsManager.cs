@@ -154,54 +154,63 @@ public partial class AdsManager : MonoBehaviour
             return;
         if (select_mode == 2)// THEO PENCENT
         {
-            if (timeValue >= time_Ads_defualt)
+            if (timeValue >= 0)
             {
-                if (randomValue_defult >= pencent_show)
+                if (timeValue >= time_Ads_defualt)
                 {
-                    showIntertital();
-                    timeValue = 0;
+                    if (randomValue_defult >= pencent_show)
+                    {
+                        showIntertital();
+                        timeValue = 0;
+                    }
+                    else
+                    {
+                        timeValue = 0;
+                        randomValue_defult = UnityEngine.Random.Range(0, 100);
+                    }
                 }
                 else
                 {
-                    timeValue = 0;
-                    randomValue_defult = UnityEngine.Random.Range(0, 100);
+                    timeValue++;
                 }
-            }
-            else
-            {
-                timeValue++;
             }
         }
         if (select_mode == 1) // theo random
         {
-            if (timeValue >= time_Ads_defualt)
+            if (timeValue >= 0)
             {
-                if (randomCountValue >= randomValue_defult)
+                if (timeValue >= time_Ads_defualt)
+                {
+                    if (randomCountValue >= randomValue_defult)
+                    {
+                        showIntertital();
+                        timeValue = 0;
+                    }
+                    else
+                    {
+                        timeValue = 0;
+                        randomCountValue++;
+                    }
+                }
+                else
+                {
+                    timeValue++;
+                }
+            }
+        }
+        if (select_mode == 0) // theo tg
+        {
+            if (timeValue >= 0)
+            {
+                if (timeValue >= time_Ads_defualt)
                 {
                     showIntertital();
                     timeValue = 0;
                 }
                 else
                 {
-                    timeValue = 0;
-                    randomCountValue++;
+                    timeValue++;
                 }
-            }
-            else
-            {
-                timeValue++;
-            }
-        }
-        if (select_mode == 0) // theo tg
-        {
-            if (timeValue >= time_Ads_defualt)
-            {
-                showIntertital();
-                timeValue = 0;
-            }
-            else
-            {
-                timeValue++;
             }
         }
     }
