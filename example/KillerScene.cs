@@ -24,7 +24,6 @@ public static class KillerScene
 		game.levelID = levelId;
 		game.levelType = (int)GameType.killer_Destroy;
 		StickmanPlayer player = PlayerBuilder.BuildPlayer(root.transform);
-		MenuScene.SetField(game, "_stickmanPlayer", player);
 		game.enemies = new List<StickmanEnemy>
 		{
 			KillerScene.BuildEnemy(root.transform, "Enemy1", new Vector3(6f, 0f, 0f)),

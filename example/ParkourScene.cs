@@ -22,7 +22,6 @@ public static class ParkourScene
 		game.levelType = (int)GameType.parkour_Running;
 		game.maxPlayerLifesCount = ParkourScene.Lifes;
 		StickmanPlayer player = PlayerBuilder.BuildPlayer(root.transform, true);
-		MenuScene.SetField(game, "_stickmanPlayer", player);
 
 		GameObject finishObject = MenuScene.Node(root.transform, "Finish", ParkourScene.FinishPosition);
 		BoxCollider finishCollider = finishObject.AddComponent<BoxCollider>();

@@ -64,6 +64,7 @@ public class GameControllerBase : MonoBehaviour
 	protected virtual void Awake()
 	{
 		GameControllerBase._instance = this;
+		this._stickmanPlayer = Object.FindObjectOfType<StickmanPlayer>();
 		EventDispatcher<EnemyDeathEvent>.AddListener(EnemyDeathEvent.eventName, this.HearEnemyDeath);
 	}
 
