@@ -37,12 +37,6 @@ public static class PoolManager
 	{
 		public readonly string name;
 
-		/// <summary>
-		/// How many copies may be out at once (0: no limit); past it the oldest one is taken back
-		/// through FailedPush.
-		/// </summary>
-		public int maxSpawned;
-
 		private readonly List<Transform> spawned = new List<Transform>();
 
 		private readonly Dictionary<UnityPoolObject, Stack<UnityPoolObject>> free = new Dictionary<UnityPoolObject, Stack<UnityPoolObject>>();
@@ -63,12 +57,6 @@ public static class PoolManager
 
 		public T Spawn<T>(T prefab, Vector3 position, Quaternion rotation) where T : UnityPoolObject
 		{
-			if (this.maxSpawned > 0 && this.Spawned().Count >= this.maxSpawned)
-			{
-				UnityPoolObject oldest = this.spawned[0].GetComponent<UnityPoolObject>();
-				this.spawned.RemoveAt(0);
-				oldest.FailedPush();
-			}
 			T obj = null;
 			Stack<UnityPoolObject> stack;
 			if (this.free.TryGetValue(prefab, out stack))
