@@ -6,10 +6,13 @@ public static class MapBuilder
 {
 	const int Player = 1 << PlayerBuilder.PlayerLayer;
 
+	// The layer of the elements a player's hand can hold (the player's grab mask).
+	public const int GrabLayer = 9;
+
 	public static void Parkour(Transform root)
 	{
 		// A rod waiting for the player's touch.
-		Grab grab = MapBuilder.Body(root, "GrabRod", 4f, 3f).gameObject.AddComponent<Grab>();
+		Grab grab = MapBuilder.Grabbable(MapBuilder.Body(root, "GrabRod", 4f, 3f)).gameObject.AddComponent<Grab>();
 		grab.rodRb = grab.GetComponent<Rigidbody>();
 		grab.waitForPlayerTouch = grab.resetToStart = true;
 		GrabRod rod = grab.gameObject.AddComponent<GrabRod>();
@@ -17,13 +20,13 @@ public static class MapBuilder
 		rod.touchMask = Player;
 		// A rope of three pieces.
 		Rope rope = MapBuilder.Add<Rope>(root, "Rope", 7f, 5f);
-		rope.ropePieces = new[] { MapBuilder.Body(rope.transform, "Piece", 0f, -1f), MapBuilder.Body(rope.transform, "Piece", 0f, -2f), MapBuilder.Body(rope.transform, "Piece", 0f, -3f) };
+		rope.ropePieces = new[] { MapBuilder.Grabbable(MapBuilder.Body(rope.transform, "Piece", 0f, -1f)), MapBuilder.Grabbable(MapBuilder.Body(rope.transform, "Piece", 0f, -2f)), MapBuilder.Grabbable(MapBuilder.Body(rope.transform, "Piece", 0f, -3f)) };
 		rope.activated = rope.useLevelReset = true;
 		rope.minMaxPiecesMass = new Vector2(1f, 3f);
 		rope.massCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 		// Swings: a chain and a seat.
 		Swings swings = MapBuilder.Add<Swings>(root, "Swings", 10f, 3f);
-		swings.swingsPieces = new[] { MapBuilder.Body(swings.transform, "Chain", 0f, 0f), MapBuilder.Body(swings.transform, "Seat", 0f, -1f) };
+		swings.swingsPieces = new[] { MapBuilder.Grabbable(MapBuilder.Body(swings.transform, "Chain", 0f, 0f)), MapBuilder.Grabbable(MapBuilder.Body(swings.transform, "Seat", 0f, -1f)) };
 		swings.onActivateEvent = new UnityEvent();
 		// A seesaw board released when the player enters its trigger.
 		Seesaw seesaw = MapBuilder.Add<Seesaw>(root, "Seesaw", 13f, 0.5f);
@@ -71,14 +74,20 @@ public static class MapBuilder
 		barrel.explosionRadius = 3f;
 		barrel.explosionMask = Player | 1;
 		MapBuilder.Body(root, "CircularSaw", 12f, 1f).gameObject.AddComponent<CircularSaw>().magnetForce = 2f;
-		// Level 11: boxes to free; level 14: a button whose grab frees two gates.
+		// Level 11: boxes on a shelf whose touch frees them; level 14: a button whose grab frees two gates.
 		if (levelId == 11)
 		{
-			MapBuilder.Add<Killer11_Boxes>(root, "Boxes", 0f, 0f).boxes = new[] { MapBuilder.Body(root, "Box", 7f, 2f), MapBuilder.Body(root, "Box", 7f, 3f) };
+			Killer11_Boxes boxes = MapBuilder.Add<Killer11_Boxes>(root, "Boxes", 0f, 0f);
+			boxes.boxes = new[] { MapBuilder.Body(root, "Box", 7f, 2f), MapBuilder.Body(root, "Box", 7f, 3f) };
+			ColliderEventSender shelf = MapBuilder.Body(root, "Shelf", 7f, 1f).gameObject.AddComponent<ColliderEventSender>();
+			shelf.eventType = ColliderEventSender.ColliderEventType.single;
+			shelf.collisionMask = Player;
+			shelf.collisionEvent = new UnityEvent();
+			shelf.collisionEvent.AddListener(boxes.ActivateBoxes);
 		}
 		if (levelId == 14)
 		{
-			Killer14_Button button = MapBuilder.Body(root, "Button", 3f, 2f).gameObject.AddComponent<Killer14_Button>();
+			Killer14_Button button = MapBuilder.Grabbable(MapBuilder.Body(root, "Button", 3f, 2f)).gameObject.AddComponent<Killer14_Button>();
 			button.rb1 = MapBuilder.Body(root, "Gate", 7f, 3f);
 			button.rb2 = MapBuilder.Body(root, "Gate", 8f, 3f);
 		}
@@ -93,6 +102,12 @@ public static class MapBuilder
 	{
 		Rigidbody rb = MapBuilder.Add<BoxCollider>(parent, name, x, y).gameObject.AddComponent<Rigidbody>();
 		rb.isKinematic = true;
+		return rb;
+	}
+
+	static Rigidbody Grabbable(Rigidbody rb)
+	{
+		rb.gameObject.layer = MapBuilder.GrabLayer;
 		return rb;
 	}
 

@@ -31,6 +31,8 @@ public static class PlayerBuilder
 		StickmanPlayer player = root.AddComponent<StickmanPlayer>();
 		StickmanPhysicsAnimation physicsAnimation = root.AddComponent<StickmanPhysicsAnimation>();
 		physicsAnimation.physicsController = PlayerBuilder.BuildRagdoll(root);
+		physicsAnimation.physicsController.useAutoGrab = true;
+		physicsAnimation.physicsController.grabMask = 1 << MapBuilder.GrabLayer;
 		physicsAnimation.animationController = PlayerBuilder.BuildSkeleton(root.transform);
 		physicsAnimation.stickmanWeaponIK = root.AddComponent<StickmanWeaponIK>();
 		physicsAnimation.stickmanWeaponIK.animationController = physicsAnimation.animationController;

@@ -1,5 +1,8 @@
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // Issue 13: the map elements, reached by the collision and trigger messages Unity would send.
@@ -49,27 +52,49 @@ public class MapTests
 		Assert.Equal(new Vector3(1f, 2f, 0f), rod.transform.position);
 	}
 
-	[Fact]
-	public void GrabLimbGrabsTheRodAndUngrabPutsItBack()
+	static GameControllerBase LoadLevel(string scene)
 	{
-		GameObject rod = Body("Rod", 9, new Vector3(-0.6f, 1.6f, 0f));
-		rod.AddComponent<BoxCollider>();
-		Grab grab = rod.AddComponent<Grab>();
-		grab.rodRb = rod.GetComponent<Rigidbody>();
-		grab.waitForGrab = grab.resetToStart = true;
-		StickmanPhysicsController body = PlayerBuilder.BuildPlayer(null).physicsAnimationController.physicsController;
-		body.useAutoGrab = true;
-		body.grabMask = 1 << 9;
-		Frames.Step();
-		Assert.True(grab.rodRb.isKinematic);
+		Frames.Reset();
+		PlayerPrefs.DeleteAll();
+		GameEvents.UnregisterAllEvents();
+		StickmanPhysicsAnimation.PhysicsLimbs.Clear();
+		Program.Boot();
+		SceneManager.LoadScene(scene);
+		Frames.Run(0.1f);
+		return GameControllerBase.instance;
+	}
+
+	// Issue 26: the level player's hand holds a grab rod it touches, and the HUD's "let go" frees it.
+	[Fact]
+	public void LevelPlayerGrabsTheRodItTouchesAndLetGoPutsItBack()
+	{
+		StickmanPlayer player = LoadLevel("Parkour_1").stickmanPlayer;
+		Object.FindObjectOfType<RunStartButton>().OnPointerDown(new PointerEventData(EventSystem.current));
+		Rigidbody rod = Object.FindObjectOfType<GrabRod>().grab.rodRb;
+		Vector3 start = rod.transform.position;
+		StickmanPhysicsController body = player.physicsAnimationController.physicsController;
+		body.grabLimbs[0].grabPoint.position = start;
 		Frames.Run(0.4f);
-		Assert.False(grab.rodRb.isKinematic);
-		Assert.Equal(grab.rodRb, body.grabLimbs[0].connectionHJ.connectedBody);
-		Assert.Equal(StickmanPhysicsController.GrabLimbState.none, body.grabLimbs[1].state);
+		Assert.False(rod.isKinematic);
+		Assert.Equal(rod, body.grabLimbs[0].connectionHJ.connectedBody);
+		Button letGo = CanvasManager.instance.inGameCanvasController.ungrabButton.GetComponent<Button>();
+		Assert.True(letGo.gameObject.activeInHierarchy);
 		rod.transform.position = Vector3.zero;
-		body.Ungrab();
-		Assert.True(grab.rodRb.isKinematic);
-		Assert.Equal(new Vector3(-0.6f, 1.6f, 0f), rod.transform.position);
+		letGo.onClick.Invoke();
+		Assert.False(body.isGrabbing);
+		Assert.True(rod.isKinematic);
+		Assert.Equal(start, rod.transform.position);
+	}
+
+	// Issue 26: in Killer_11 the player reaching the boxes' shelf frees them.
+	[Fact]
+	public void ReachingTheShelfInKillerElevenFreesTheBoxes()
+	{
+		StickmanPlayer player = LoadLevel("Killer_11").stickmanPlayer;
+		Rigidbody[] boxes = Object.FindObjectOfType<Killer11_Boxes>().boxes;
+		Assert.All(boxes, b => Assert.True(b.isKinematic));
+		Object.FindObjectOfType<ColliderEventSender>().SendMessage("OnCollisionEnter", Hit(player.GetComponentInChildren<StickmanPhysicsLimb>().gameObject));
+		Assert.All(boxes, b => Assert.False(b.isKinematic));
 	}
 
 	[Fact]

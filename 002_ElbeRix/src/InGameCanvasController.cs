@@ -144,7 +144,7 @@ public class InGameCanvasController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Keeps the health bar on the player's share of its full health.
+	/// Keeps the health bar on the player's share of its full health, and the ungrab button shown while it holds on.
 	/// </summary>
 	private void Update()
 	{
@@ -152,6 +152,7 @@ public class InGameCanvasController : MonoBehaviour
 		{
 			StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
 			this.SetHealthBarValue(player.health / (player.maxHealth * (1f + player.abilityHealthPercent * 0.01f)));
+			this.ShowUngrabButton(player.physicsAnimationController.physicsController.isGrabbing);
 		}
 	}
 
