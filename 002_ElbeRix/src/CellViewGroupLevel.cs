@@ -17,7 +17,7 @@ public class CellViewGroupLevel : global::EnhancedUI.EnhancedScroller.EnhancedSc
 				endLevel = i + 1
 			};
 			this.buttons[j].SetData();
-			if (dataLevel.startLevel > i)
+			if (dataLevel.endLevel >= i)
 			{
 				this.fakes[j].SetActive(false);
 			}
