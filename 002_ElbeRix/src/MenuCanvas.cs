@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class MenuCanvas : MonoBehaviour
+public class MenuCanvas : MonoBehaviour, ICloseEventHandler
 {
     /// <summary>
     /// Static reference to the menu canvas, reachable from other scripts without a scene lookup.
@@ -47,6 +47,10 @@ public class MenuCanvas : MonoBehaviour
     public CanvasRenderer[] fadeExceptions;
     public bool UnlockLevel;
     public bool isTestSute;
+    /// <summary>
+    /// Closes the open popup or shop when back is pressed (null when none is open).
+    /// </summary>
+    private Action closeOpenScreen;
 
     /// <summary>
     /// Both optional parameters arrive as null when a caller leaves them out, so null targetRoot
@@ -69,6 +73,7 @@ public class MenuCanvas : MonoBehaviour
     /// </summary>
     public void ScalePopup(bool inOrOut, GameObject popup)
     {
+        SetOpenScreen(inOrOut, () => ScalePopup(false, popup));
         if (inOrOut)
         {
             popup.SetActive(true);
@@ -142,18 +147,36 @@ public class MenuCanvas : MonoBehaviour
     {
         FadeAlpha(!activate, mainGroup, fadeExceptions);
         outfitCanvasManager.Activate(activate);
+        SetOpenScreen(activate, () => ActivateOutfitCanvasManager(false));
     }
 
     public void ActivatePoseCanvasManager(bool activate)
     {
         FadeAlpha(!activate, mainGroup, fadeExceptions);
         stuntShopManager.Activate(activate);
+        SetOpenScreen(activate, () => ActivatePoseCanvasManager(false));
     }
 
     public void ActivateShopManager(bool activate)
     {
         FadeAlpha(!activate, mainGroup, fadeExceptions);
         shopManager.Activate(activate, ShopManager.State.none);
+        SetOpenScreen(activate, () => ActivateShopManager(false));
+    }
+
+    /// <summary>
+    /// While a popup or shop is open the menu takes the back key, so back closes it; once it is closed, back quits
+    /// again.
+    /// </summary>
+    private void SetOpenScreen(bool open, Action close)
+    {
+        closeOpenScreen = open ? close : null;
+        KeyEventHandler.instance.SetCloseEventHandler(open ? this : null);
+    }
+
+    public void CloseEvent()
+    {
+        closeOpenScreen();
     }
 
     public void ButtonMoreCoin()
