@@ -76,7 +76,8 @@ public static class MenuShops
 		Transform root = shop.transform;
 		MenuScene.SetField(shop, "background", MenuScene.Image(root, "Background").gameObject);
 		MenuScene.SetField(shop, "info", MenuScene.Child(root, "Info"));
-		Text money = MenuScene.Text(root, "MoneyText");
+		// The balance is the menu's coin counter.
+		Text money = menu.coinGroup.transform.Find("TextCoin").GetComponent<Text>();
 		shop.moneyText = money;
 		shop.fadeExceptions = new CanvasRenderer[0];
 		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateShopManager(false));

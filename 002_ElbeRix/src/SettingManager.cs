@@ -33,6 +33,7 @@ public class SettingManager : MonoBehaviour
 		this.buttonSound.sprite = GameData.instance.sound == 1 ? this.onSound : this.offSound;
 		this.buttonMusic.sprite = GameData.instance.music == 1 ? this.onMusic : this.offMusic;
 		this.buttonVibrate.sprite = GameData.instance.vibrate == 1 ? this.onVibrate : this.offVibrate;
+		this.SetSlowMotionImage = 1;
 	}
 
 	public void ButtonSetSound()

@@ -196,6 +196,11 @@ public class ShopManager : MonoBehaviour
             moneyText.text = formatted ? GameData.instance.GetFormatedMoneyText() : GameData.instance.money.ToString();
     }
 
+    private void Start()
+    {
+        Money(true, true, 0);
+    }
+
     public CoinManager GetCoinManager()
     {
         return coinManager;
