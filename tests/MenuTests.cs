@@ -8,10 +8,11 @@ using Xunit;
 [Collection("Unity")]
 public class MenuTests
 {
-	static MenuCanvas OpenMenu(int runningWon = 0, int destroyWon = 0)
+	static MenuCanvas OpenMenu(int runningWon = 0, int destroyWon = 0, int money = 0)
 	{
 		Frames.Reset();
 		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt(DataString.MONEY, money);
 		PlayerPrefs.SetInt(DataString.LEVEL_WON_ + (int)GameType.parkour_Running, runningWon);
 		PlayerPrefs.SetInt(DataString.LEVEL_WON_ + (int)GameType.killer_Destroy, destroyWon);
 		Program.Boot();
@@ -82,6 +83,11 @@ public class MenuTests
 		Assert.True(buttons[1].unlocked.gameObject.activeSelf && !buttons[1].locked.gameObject.activeSelf);
 		Assert.True(buttons[2].locked.gameObject.activeSelf);
 		Assert.Equal("2", buttons[1].unlocked.GetComponentInChildren<Text>().text);
+		// Levels 1 to 3 side by side in one row; the last row's third place (level 21) is its fake.
+		Assert.Single(buttons.Take(3).Select(b => b.transform.parent).Distinct());
+		Assert.Single(menu.runningButtonsGroup.GetComponentsInChildren<Image>(), i => i.name.StartsWith("Fake"));
+		Click(buttons[1]);
+		Assert.Equal("Parkour_2", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -93,7 +99,7 @@ public class MenuTests
 		Assert.True(menu.fogDestroy.activeSelf && !menu.fogRunning.activeSelf);
 		Assert.False(menu.runningButtonsGroup.gameObject.activeSelf);
 		Assert.False(buttons[8].iconGuns[0].activeSelf);
-		Assert.Equal(4, menu.destroyButtonsGroup.scroller.JumpedToDataIndex);
+		Assert.Equal(1, menu.destroyButtonsGroup.scroller.JumpedToDataIndex);
 
 		Click(buttons[4]);
 		Assert.Equal("Killer_5", SceneManager.GetActiveScene().name);
@@ -111,5 +117,33 @@ public class MenuTests
 		menu.ActivateRemoveAdsPopup(false);
 		Frames.Run(0.3f);
 		Assert.False(menu.removeAdsPopup.activeSelf);
+	}
+
+	[Fact]
+	public void BackClosesTheOpenSettingsThenQuits()
+	{
+		MenuCanvas menu = OpenMenu();
+		GameData.instance.slowMotionSpeed = 1;
+		DataTests.Click(menu.mainGroup.transform, "ButtonSetting");
+		Assert.Equal(0.25f, menu.settingGroup.transform.Find("SlowMotionFill").GetComponent<Image>().fillAmount);
+		Input.SetKeyDown(KeyCode.Escape, true);
+		Frames.Run(0.3f);
+		Assert.False(menu.settingGroup.gameObject.activeSelf);
+		Assert.False(Application.quitRequested);
+		Input.SetKeyDown(KeyCode.Escape, true);
+		Frames.Step();
+		Assert.True(Application.quitRequested);
+	}
+
+	[Fact]
+	public void CoinCounterShowsTheSavedMoneyAndFollowsAClaim()
+	{
+		MenuCanvas menu = OpenMenu(money: 1300);
+		Text coins = menu.coinGroup.GetComponentInChildren<Text>();
+		Assert.Equal("1,300", coins.text);
+		DataTests.Click(menu.coinGroup.transform, "ButtonMoreCoin");
+		DataTests.Click(menu.shopManager.transform, "CoinGroup/Grid/FreeCoins/Button");
+		Frames.Run(3f);
+		Assert.Equal("1,400", coins.text);
 	}
 }
