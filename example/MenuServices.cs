@@ -6,6 +6,7 @@ using ElbeRix.Common;
 using ElbeRix.Data;
 using ElbeRix.Monetization;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class MenuServices
@@ -58,9 +59,12 @@ public static class MenuServices
 		prefab.SetActive(false);
 		ConsentDialogCanvas canvas = prefab.AddComponent<ConsentDialogCanvas>();
 		canvas.canvasRoot = prefab;
-		canvas.blockConsentGroup = MenuScene.Child(prefab.transform, "Consent");
-		canvas.blockYesGroup = MenuScene.Child(prefab.transform, "Yes");
-		canvas.blockNoGroup = MenuScene.Child(prefab.transform, "No");
+		canvas.dataDisableConsentGroup = MenuServices.ConsentGroup(prefab, "DataDisableConsent", canvas.HandleDataDisableConsentYesClick, canvas.HandleDataDisableConsentNoClick);
+		canvas.dataDisableYesGroup = MenuServices.ConsentGroup(prefab, "DataDisableYes", canvas.HandleDataDisableYesOkClick);
+		canvas.dataDisableNoGroup = MenuServices.ConsentGroup(prefab, "DataDisableNo", canvas.HandleDataDisableNoOkClick);
+		canvas.blockConsentGroup = MenuServices.ConsentGroup(prefab, "Consent", canvas.HandleBlockConsentYesClick, canvas.HandleBlockConsentNoClick);
+		canvas.blockYesGroup = MenuServices.ConsentGroup(prefab, "Yes", canvas.HandleBlockYesOkClick);
+		canvas.blockNoGroup = MenuServices.ConsentGroup(prefab, "No", canvas.HandleBlockNoOkClick);
 		GameObject root = new GameObject("ElbeRix");
 		root.SetActive(false);
 		ElbeRixInstance elbeRix = root.AddComponent<ElbeRixInstance>();
@@ -73,6 +77,19 @@ public static class MenuServices
 		elbeRix.adManager.consentDialog.consentDialogCanvasPrefab = prefab.transform;
 		root.SetActive(true);
 		return elbeRix;
+	}
+
+	// A hidden group of the consent canvas: the question with its Yes and No buttons, or an answer with its Ok button.
+	static GameObject ConsentGroup(GameObject canvas, string name, UnityAction yesOrOk, UnityAction no = null)
+	{
+		GameObject group = MenuScene.Child(canvas.transform, name);
+		group.SetActive(false);
+		MenuScene.Button(group.transform, no == null ? "Ok" : "Yes", no == null ? "OK" : "Yes", yesOrOk);
+		if (no != null)
+		{
+			MenuScene.Button(group.transform, "No", "No", no);
+		}
+		return group;
 	}
 
 	public static CrossPromoManager BuildCrossPromo(bool automaticStart)

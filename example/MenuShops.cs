@@ -14,6 +14,8 @@ public static class MenuShops
 		MenuShops.EnsureSoundManager();
 		MenuShops.BuildSettings(menu.settingGroup, menu);
 		MenuShops.BuildShop(menu.shopManager, menu);
+		// The "No ads" popup buys remove_ads as the coin shop's buy buttons buy their packs.
+		MenuShops.CoinButton(menu.removeAdsPopup.transform, menu.shopManager.GetComponentInChildren<CoinManager>(true), "BuyRemoveAds", "buy", 0, 0, InAppManager.TYPE_INAPP.remove_ads, null);
 		MenuShops.BuildAbilities(menu.transform);
 	}
 
@@ -169,6 +171,10 @@ public static class MenuShops
 		MenuScene.SetField(coinButton, "idInap", idInap);
 		MenuScene.SetField(coinButton, "iconText", MenuScene.Text(root.transform, "IconText", "+" + money));
 		MenuScene.SetField(coinButton, "priceText", MenuScene.Text(root.transform, "PriceText", price));
+		if (state == "buy")
+		{
+			MenuScene.SetField(root.transform.Find("PriceText").gameObject.AddComponent<LocalPriceInapp>(), "Type_productID", idInap);
+		}
 		MenuScene.SetField(coinButton, "button", MenuScene.Button(root.transform, "Button", null, state == "buy" ? coinButton.ButtonBuy : coinButton.ButtonWatchVideo).gameObject);
 		GameObject cooldown = MenuScene.Child(root.transform, "Cooldown");
 		MenuScene.SetField(coinButton, "cooldownText", MenuScene.Text(cooldown.transform, "CooldownText"));

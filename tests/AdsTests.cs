@@ -4,8 +4,10 @@ using AppodealAds.Unity.Api;
 using ElbeRix.Common;
 using ElbeRix.Data;
 using ElbeRix.Monetization;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // Issue 16: rewarded videos and pacing of the game's ads manager; the ElbeRix ad manager, its displayers and consent.
@@ -18,6 +20,7 @@ public class AdsTests
 		PlayerPrefs.DeleteAll();
 		Appodeal.Reset();
 		IronSource.Agent.Reset();
+		AppOpenAd.Reset();
 	}
 
 	static AdsManager Menu()
@@ -52,14 +55,33 @@ public class AdsTests
 	}
 
 	[Theory, InlineData(0, 1), InlineData(1, 0)]
-	public void TimePacingShowsAnInterstitialInItsTurnUnlessAdsWereRemoved(int removeAds, int shown)
+	public void TimePacingShowsAnInterstitialEach30SecondsOrOnceReadyUnlessAdsWereRemoved(int removeAds, int shown)
 	{
 		Clean();
 		PlayerPrefs.SetInt(DataString.REMOVE_ADS, removeAds);
 		Menu();
 		IronSource.Agent.SetInterstitialReady(true);
-		Frames.Run(1f);
+		Frames.Run(3f);
+		Assert.Empty(IronSource.Agent.ShownPlacements);
+		Frames.Run(28f);
 		Assert.Equal(shown, IronSource.Agent.ShownPlacements.Count);
+		// The turn at 60 s finds no fill: the interstitial is shown once one is ready.
+		Frames.Run(30f);
+		IronSource.Agent.SetInterstitialReady(true);
+		Frames.Run(4f);
+		Assert.Equal(2 * shown, IronSource.Agent.ShownPlacements.Count);
+	}
+
+	[Fact]
+	public void ResumingTheAppShowsTheLoadedAppOpenAd()
+	{
+		Clean();
+		AppOpenAd.SetNextLoadFills(true);
+		Menu();
+		Application.SetFocus(false);
+		Assert.Equal(0, AppOpenAd.ShownCount);
+		Application.SetFocus(true);
+		Assert.Equal(1, AppOpenAd.ShownCount);
 	}
 
 	static AppodealAdProvider Provider()
@@ -106,23 +128,24 @@ public class AdsTests
 		return elbeRix.adManager;
 	}
 
-	[Fact]
-	public void GdprCountryOpensConsentAndYesInitializesWithConsent()
+	[Theory, InlineData(false, "Yes", AdManagerState.active), InlineData(false, "No", AdManagerState.blockedByGDPR), InlineData(true, "No", AdManagerState.active)]
+	public void GdprCountryOpensConsentAndItsButtonsAnswerIt(bool restricted, string answer, AdManagerState state)
 	{
 		using var server = new LocalServer();
 		server.pages["/ValdatixAdManager/AdManagerController.json"] = "{\"units\":[{\"bundleID\":\"com.stickman.game\",\"unitIsEnabled\":true,\"localServerConfigurationPath\":\"ads.json\"}]}";
-		server.pages["/ads.json"] = "{\"appodealKey\":\"k\",\"adDisplayerConfiguration\":{\"behaviour\":1,\"parameters\":[\"maxThreshold:2\"]},\"checkGDPR\":true,\"GDPRCountries\":[\"DE\"]}";
+		server.pages["/ads.json"] = "{\"appodealKey\":\"k\",\"adDisplayerConfiguration\":{\"behaviour\":1,\"parameters\":[\"maxThreshold:2\"]},\"checkGDPR\":true,\"supportsDisabledDataCollection\":" + (restricted ? "true" : "false") + ",\"GDPRCountries\":[\"DE\"]}";
 		server.pages["/json"] = "{\"countryCode\":\"DE\"}";
 		AdManagers ads = ElbeRixAds(server);
-		Assert.Equal(AdManagerState.blockedByGDPR, ads.adManagerState);
-		ConsentDialogCanvas canvas = ads.consentDialog.canvas;
-		Assert.True(canvas.blockConsentGroup.activeInHierarchy);
+		Assert.Equal(restricted ? AdManagerState.restrictedByGDPR : AdManagerState.blockedByGDPR, ads.adManagerState);
 		Assert.False(Appodeal.isInitialized(Appodeal.INTERSTITIAL));
-		canvas.HandleBlockConsentYesClick();
-		Assert.True(canvas.blockYesGroup.activeInHierarchy);
-		Assert.Equal((AdManagerState.active, true, "k"), (ads.adManagerState, Appodeal.HasConsent, Appodeal.AppKey));
-		Assert.Equal(1, PlayerPrefs.GetInt(AdManagers.CONSENT_VALUE_PATH));
+		Transform canvas = ads.consentDialog.canvas.transform;
+		Transform question = canvas.Find(restricted ? "DataDisableConsent" : "Consent");
+		Assert.True(question.gameObject.activeInHierarchy);
+		question.Find(answer).GetComponent<Button>().onClick.Invoke();
+		Assert.Equal((state, answer == "Yes", answer == "Yes" ? 1 : 0), (ads.adManagerState, Appodeal.isInitialized(Appodeal.INTERSTITIAL) && Appodeal.HasConsent, PlayerPrefs.GetInt(AdManagers.CONSENT_VALUE_PATH)));
 		Assert.Equal(2, ((RequestBasedAdDisplayer)ads.adDisplayer).maxThreshold);
+		canvas.Find((restricted ? "DataDisable" : "") + answer + "/Ok").GetComponent<Button>().onClick.Invoke();
+		Assert.False(canvas.gameObject.activeSelf);
 	}
 
 	[Fact]

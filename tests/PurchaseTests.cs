@@ -1,4 +1,3 @@
-using System.Reflection;
 using Firebase.Analytics;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -16,6 +15,7 @@ public class PurchaseTests
 		PlayerPrefs.DeleteAll();
 		FirebaseAnalytics.ResetAnalyticsData();
 		UnityPurchasing.SetNextPurchaseSucceeds(false);
+		IronSource.Agent.Reset();
 		Program.Boot();
 		SceneManager.LoadScene("MainMenu");
 		Frames.Step();
@@ -45,17 +45,31 @@ public class PurchaseTests
 	}
 
 	[Fact]
-	public void LocalPriceShowsTheStorePrice()
+	public void BuyButtonsShowTheStorePrices()
 	{
 		Menu();
-		UnityPurchasing.SetPrice(InAppManager.KEY_popular, "1,99 €");
-		GameObject go = new GameObject("Price");
-		go.SetActive(false);
-		go.AddComponent<Text>();
-		LocalPriceInapp price = go.AddComponent<LocalPriceInapp>();
-		typeof(LocalPriceInapp).GetField("Type_productID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(price, InAppManager.TYPE_INAPP.popular);
-		go.SetActive(true);
-		Assert.Equal("1,99 €", go.GetComponent<Text>().text);
+		UnityPurchasing.SetPrice(InAppManager.KEY_normalgold, "1,99 €");
+		UnityPurchasing.SetPrice(InAppManager.KEY_removeads, "2,99 €");
+		MenuCanvas menu = Object.FindObjectOfType<MenuCanvas>();
+		DataTests.Click(menu.transform, "CoinGroup/ButtonMoreCoin");
+		DataTests.Click(menu.mainGroup.transform, "ButtonRemoveAds");
+		Assert.Equal("1,99 €", menu.shopManager.transform.Find("CoinGroup/Grid/BuyCoins/PriceText").GetComponent<Text>().text);
+		Assert.Equal("2,99 €", menu.removeAdsPopup.transform.Find("BuyRemoveAds/PriceText").GetComponent<Text>().text);
+	}
+
+	[Fact]
+	public void NoAdsPopupRemovesAdsOnlyWhenPaidAndInterstitialsStopAtOnce()
+	{
+		Menu();
+		Transform popup = Object.FindObjectOfType<MenuCanvas>().removeAdsPopup.transform;
+		DataTests.Click(popup, "BuyRemoveAds/Button");
+		Assert.Equal(0, GameData.instance.removeAds);
+		UnityPurchasing.SetNextPurchaseSucceeds(true);
+		DataTests.Click(popup, "BuyRemoveAds/Button");
+		Assert.Equal(1, GameData.instance.removeAds);
+		IronSource.Agent.SetInterstitialReady(true);
+		Frames.Run(31f);
+		Assert.Empty(IronSource.Agent.ShownPlacements);
 	}
 
 	[Fact]

@@ -61,10 +61,7 @@ public partial class AdsManager : MonoBehaviour
         LOAD_SUCC,
         WATCH_SUCC,
         WATCH_CLOSE,
-        gift,
-        lose,
-        HARD,
-        V4000_VIP_GOLD
+        HARD
     };
 
     private void Awake()
@@ -96,6 +93,7 @@ public partial class AdsManager : MonoBehaviour
             AdSetting_Resume = 1;
 
         InitializeIronSource();
+        AppStateEventNotifier.AppStateChanged += OnAppStateChanged;
 
         if (!string.IsNullOrEmpty(AD_UNIT_ADMOD))
         {
@@ -171,7 +169,7 @@ public partial class AdsManager : MonoBehaviour
                 }
                 else
                 {
-                    timeValue++;
+                    timeValue += Time.fixedDeltaTime;
                 }
             }
         }
@@ -194,7 +192,7 @@ public partial class AdsManager : MonoBehaviour
                 }
                 else
                 {
-                    timeValue++;
+                    timeValue += Time.fixedDeltaTime;
                 }
             }
         }
@@ -209,7 +207,7 @@ public partial class AdsManager : MonoBehaviour
                 }
                 else
                 {
-                    timeValue++;
+                    timeValue += Time.fixedDeltaTime;
                 }
             }
         }
@@ -217,7 +215,7 @@ public partial class AdsManager : MonoBehaviour
 
     public void showIntertital()
     {
-        if (!isShowAds)
+        if (!isShowAds || GameData.instance.removeAds != 0)
             return;
         isShowAds =true;
         LoadIntertitialIronSource(); 
@@ -239,7 +237,7 @@ public partial class AdsManager : MonoBehaviour
     IEnumerator ReloadInstertal()
     {
         yield return new WaitForSeconds(3f);
-        while (!IronSource.Agent.isInterstitialReady())
+        while (true)
         {
             if (IronSource.Agent.isInterstitialReady())
             {
@@ -734,7 +732,8 @@ public partial class AdsManager : MonoBehaviour
 
     private void OnAppStateChanged(AppState state)
     {
-
+        if (state == AppState.Foreground)
+            ShowAdIfAvailable();
     }
 
     #region FULLSCREEN CONTENT CALLBACKS

@@ -1,4 +1,5 @@
-// Stand-in for Google Mobile Ads (GoogleMobileAds.Api, GoogleMobileAds.Common): nothing ever loads ("No fill").
+// Stand-in for Google Mobile Ads (GoogleMobileAds.Api, GoogleMobileAds.Common): nothing loads ("No fill") unless a test
+// fills the next app-open load; the app state follows the host's focus (Application.SetFocus).
 using System;
 using UnityEngine;
 
@@ -26,6 +27,11 @@ namespace GoogleMobileAds.Api
 	{
 		AppOpenAd() { }
 
+		static bool s_NextLoadFills;
+		public static int ShownCount { get; private set; }
+		public static void SetNextLoadFills(bool fills) => s_NextLoadFills = fills;
+		public static void Reset() { s_NextLoadFills = false; ShownCount = 0; }
+
 		public event EventHandler<EventArgs> OnAdDidDismissFullScreenContent { add { } remove { } }
 		public event EventHandler<EventArgs> OnAdDidPresentFullScreenContent { add { } remove { } }
 		public event EventHandler<EventArgs> OnAdDidRecordImpression { add { } remove { } }
@@ -33,9 +39,13 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<AdValueEventArgs> OnPaidEvent { add { } remove { } }
 
 		public static void LoadAd(string adUnitId, ScreenOrientation orientation, AdRequest request, Action<AppOpenAd, AdFailedToLoadEventArgs> adLoadCallback)
-			=> adLoadCallback?.Invoke(null, new AdFailedToLoadEventArgs { LoadAdError = new LoadAdError("No fill.") });
+		{
+			bool fills = s_NextLoadFills;
+			s_NextLoadFills = false;
+			adLoadCallback?.Invoke(fills ? new AppOpenAd() : null, fills ? null : new AdFailedToLoadEventArgs { LoadAdError = new LoadAdError("No fill.") });
+		}
 
-		public void Show() { }
+		public void Show() => ShownCount++;
 		public void Destroy() { }
 	}
 }
@@ -43,4 +53,13 @@ namespace GoogleMobileAds.Api
 namespace GoogleMobileAds.Common
 {
 	public enum AppState { Background = 0, Foreground = 1 }
+
+	public static class AppStateEventNotifier
+	{
+		public static event Action<AppState> AppStateChanged
+		{
+			add => Application.focusChanged += focus => value(focus ? AppState.Foreground : AppState.Background);
+			remove { }
+		}
+	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (Application and its enums): settable plain state; OpenURL and Quit are recorded, not performed.
+// Stand-in for the Unity engine (Application and its enums): settable plain state; OpenURL and Quit are recorded, not performed;
+// SetFocus is the host pausing (false) or resuming (true) the app.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ namespace UnityEngine
 		public static readonly List<string> openedURLs = new List<string>();
 		public static string lastOpenedURL { get; private set; }
 		public static bool quitRequested { get; set; }
+		public static event Action<bool> focusChanged;
 
 		public static string identifier { get; set; }
 		public static RuntimePlatform platform => RuntimePlatform.Android;
@@ -34,9 +36,11 @@ namespace UnityEngine
 		{
 			openedURLs.Clear(); lastOpenedURL = null; quitRequested = false;
 			identifier = "com.stickman.game";
+			focusChanged = null;
 		}
 
 		public static void OpenURL(string url) { openedURLs.Add(url); lastOpenedURL = url; }
 		public static void Quit() => quitRequested = true;
+		public static void SetFocus(bool focus) => focusChanged?.Invoke(focus);
 	}
 }

@@ -205,6 +205,7 @@ namespace UnityEngine
 		static object CloneValue(object v, Dictionary<object, object> map, int depth)
 		{
 			if (v is Object o) return map.TryGetValue(o, out object m) ? m : o;
+			if (v is Delegate d && d.Target is Object dt && map.TryGetValue(dt, out object dm)) return Delegate.CreateDelegate(d.GetType(), dm, d.Method);
 			if (v == null || v is string || v is Delegate || v is Type || depth > 8) return v;
 			Type t = v.GetType();
 			if (t.IsPrimitive || t.IsEnum) return v;

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine.Events): UnityEvent with runtime listeners; no persistent (inspector) calls.
+// Stand-in for the Unity engine (UnityEngine.Events): UnityEvent with runtime listeners; no persistent (inspector) calls,
+// but a listener on a component of a copied object calls the copy's component (Instantiate), as an inspector call would.
 using System;
 using System.Collections.Generic;
 
