@@ -32,4 +32,10 @@ public static class CameraBuilder
 		go.SetActive(true);
 		return follow;
 	}
+
+	// A temporary follow of the target on the event, zooming to the size.
+	public static TempFollowSettings Follow(Transform target, TempCameraFollowEvent on, float size)
+	{
+		return new TempFollowSettings { tFollowEvent = on, target = target, useCameraSizeZoom = true, targetCamSize = size, followTime = 1f, outTransitionTime = 0.5f };
+	}
 }

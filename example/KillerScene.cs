@@ -29,7 +29,7 @@ public static class KillerScene
 			KillerScene.BuildEnemy(root.transform, "Enemy1", new Vector3(6f, 0f, 0f)),
 			KillerScene.BuildEnemy(root.transform, "Enemy2", new Vector3(9f, 0f, 0f))
 		};
-		CameraBuilder.BuildCamera(root.transform, player.transform);
+		CameraBuilder.BuildCamera(root.transform, player.transform, player.death.tFollowSettings, game.enemies[0].death.tFollowSettings);
 		MapBuilder.Killer(root.transform, levelId);
 		root.SetActive(true);
 	}
@@ -83,7 +83,7 @@ public static class KillerScene
 		enemy.stickmanWeaponIK = weaponIK;
 		enemy.maxHealth = KillerScene.EnemyHealth;
 		enemy.weaponType = StickmanEnemyWeaponType.Pistol;
-		enemy.death = new DeathData();
+		enemy.death = new DeathData { tFollowSettings = CameraBuilder.Follow(physicsAnimation.physicsController.physicsLimbs[0].transform, TempCameraFollowEvent.OnEnemyDeath, 3f) };
 		enemy.healthbar = MenuScene.Node(go.transform, "Healthbar", new Vector3(0f, 2.6f, 0f)).AddComponent<WorldHealthbar>();
 
 		StickmanPhysicsLimb hand = go.GetComponentsInChildren<StickmanPhysicsLimb>(true).First(limb => limb.name == "forearm_l");

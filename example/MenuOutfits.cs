@@ -239,6 +239,17 @@ public static class MenuOutfits
 		return controller;
 	}
 
+	// Each stunt GameData names with its icon (a blank sprite named by the stunt's key).
+	internal static StuntIcon[] StuntIcons()
+	{
+		return GameData.instance.GetStuntsInfo().ConvertAll(stunt =>
+		{
+			Sprite sprite = MenuScene.Sprite(128, 128);
+			sprite.name = stunt.keyName;
+			return new StuntIcon { stuntName = stunt.keyName, stuntSprite = sprite };
+		}).ToArray();
+	}
+
 	private static void BuildPoses(StuntShopManager poses, MenuCanvas menu, Transform dialogs)
 	{
 		Transform root = poses.transform;
@@ -250,14 +261,12 @@ public static class MenuOutfits
 
 		// Every stunt GameData names, its icon, in rows of three; the first two are free.
 		List<StuntInfo> stunts = GameData.instance.GetStuntsInfo();
-		poses.stuntIcons = new StuntIcon[stunts.Count];
+		poses.stuntIcons = MenuOutfits.StuntIcons();
 		poses.listDataStunt = root.gameObject.AddComponent<ListDataStunt>();
 		poses.listDataStunt.dataStunts = new List<DataStunt>();
 		for (int id = 0; id < stunts.Count; id++)
 		{
-			Sprite sprite = MenuScene.Sprite(128, 128);
-			sprite.name = stunts[id].keyName;
-			poses.stuntIcons[id] = new StuntIcon { stuntName = stunts[id].keyName, stuntSprite = sprite };
+			Sprite sprite = poses.stuntIcons[id].stuntSprite;
 			if (id % MenuOutfits.StuntsPerRow == 0)
 			{
 				poses.listDataStunt.dataStunts.Add(new DataStunt { stunts = new List<Stunt>() });

@@ -35,11 +35,21 @@ public static class ParkourScene
 		CanvasManager canvasManager = canvas.AddComponent<CanvasManager>();
 		canvasManager.fog = MenuScene.Child(canvas.transform, "Fog").AddComponent<Image>();
 		canvasManager.inGameCanvasController = ParkourScene.BuildHud(canvas.transform, root);
+		// Every third level starts with the hold-and-release jump.
+		if (levelId % 3 == 0)
+		{
+			canvasManager.inGameCanvasController.runStartInputType = RunStartInputType.jump;
+		}
 		canvasManager.gameResultCanvas = ParkourScene.BuildResult(canvas.transform, canvasManager.inGameCanvasController);
-		CameraFollow follow = CameraBuilder.BuildCamera(root.transform, player.transform);
+		// The camera zooms in on the player's death (its death follow) and out on it at the run's start.
+		CameraFollow follow = CameraBuilder.BuildCamera(root.transform, player.transform, player.death.tFollowSettings, CameraBuilder.Follow(player.death.tFollowSettings.target, TempCameraFollowEvent.OnCameraRunStart, 7f));
 		// The intro move: the camera comes in from its offset while control is blocked.
 		MenuScene.SetField(follow.cam.gameObject.AddComponent<StartMoveCamera>(), "cameraFollow", follow);
 		MapBuilder.Parkour(root.transform);
+		foreach (InGameRotationButton rotation in root.GetComponentsInChildren<InGameRotationButton>(true))
+		{
+			ParkourScene.Tutorial(rotation, 0);
+		}
 		root.SetActive(true);
 	}
 
@@ -61,7 +71,11 @@ public static class ParkourScene
 		MenuScene.Button(after, "ButtonMenu", "Menu", hud.ActivateInGameMenu);
 		MenuScene.Button(after, "ButtonJump", "Jump", hud.SendJumpInput);
 		hud.ungrabButton = MenuScene.Button(after, "ButtonUngrab", "Let go", hud.HandleUngrabButtonClick).gameObject;
-		hud.inGameStuntButtons = new[] { MenuScene.Image(after, "StuntLeft").gameObject.AddComponent<InGameStuntButton>(), MenuScene.Image(after, "StuntRight").gameObject.AddComponent<InGameStuntButton>() };
+		hud.inGameStuntButtons = new[] { ParkourScene.StuntButton(after, "StuntLeft"), ParkourScene.StuntButton(after, "StuntRight") };
+		GameObject poses = MenuScene.Child(go.transform, "Poses");
+		poses.SetActive(false);
+		hud.stuntsManager = poses.AddComponent<StuntShopManager>();
+		hud.stuntsManager.stuntIcons = MenuOutfits.StuntIcons();
 
 		hud.infoBarGroup = MenuScene.Child(go.transform, "InfoBar");
 		hud.gameInfoBar = hud.infoBarGroup.AddComponent<GameInfoBar>();
@@ -93,6 +107,23 @@ public static class ParkourScene
 		MenuScene.Button(menu, "ButtonSkip", "Skip level", hud.SkipLevel);
 		MenuScene.Button(menu, "ButtonMainMenu", "Main menu", hud.GotoMainMenu);
 		return hud;
+	}
+
+	// A stunt button: a tap plays its stunt (its pointer-down call) and, as the pose tutorial button, the pose hint.
+	private static InGameStuntButton StuntButton(Transform parent, string name)
+	{
+		Button button = MenuScene.Button(parent, name);
+		InGameStuntButton stunt = button.gameObject.AddComponent<InGameStuntButton>();
+		stunt.stuntIconImage = button.image;
+		button.onClick.AddListener(stunt.OnPointerDown);
+		ParkourScene.Tutorial(stunt, 1);
+		return stunt;
+	}
+
+	// A TutorialButton of the state (0: direction, 1: pose) on the button.
+	private static void Tutorial(Component button, int state)
+	{
+		MenuScene.SetField(button.gameObject.AddComponent<TutorialButton>(), "state", state);
 	}
 
 	// The win and lose groups of both modes (hidden; the running ones with their buttons), and the popup prefabs.

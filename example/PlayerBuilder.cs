@@ -47,7 +47,7 @@ public static class PlayerBuilder
 		equipment.equipmentItemsPrefabs = MenuOutfits.ItemPrefabs();
 		player.physicsAnimationController = physicsAnimation;
 		player.equipmentHolder = equipment;
-		player.death = new DeathData();
+		player.death = new DeathData { tFollowSettings = CameraBuilder.Follow(physicsAnimation.physicsController.physicsLimbs[0].transform, TempCameraFollowEvent.OnPlayerDeath, 3f) };
 		player.maxHealth = 100f;
 		player.jumpForce = 20f;
 		player.defaultJumpFromPositionForce = 8f;

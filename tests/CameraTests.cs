@@ -5,12 +5,10 @@ using Xunit;
 [Collection("Unity")]
 public class CameraTests
 {
-	// Start runs the menu drift (CameraFollow.2.cs); it is stopped so only the follow moves the camera.
 	static CameraFollow Build(Transform target, params TempFollowSettings[] follows)
 	{
 		CameraFollow follow = CameraBuilder.BuildCamera(null, target, follows);
 		Frames.Step();
-		follow.StopAllCoroutines();
 		return follow;
 	}
 

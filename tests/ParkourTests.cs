@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Firebase.Analytics;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -118,10 +119,12 @@ public class ParkourTests
 		game.playerLifesCount = 1;
 		Die(game);
 		TooHardPopup popup = Object.FindObjectOfType<TooHardPopup>();
-		Assert.NotNull(popup);
+		GameObject popupObject = popup.gameObject;
+		Text loading = AdsManager.Instance.dialogRequest;
 		Click(popup, "ButtonWatchVideo");
 		Frames.Run(0.5f);
 		Assert.Equal(0, GameData.instance.money);
+		Assert.False(loading.gameObject.activeSelf);
 		IronSource.Agent.SetRewardedVideoAvailable(true);
 		IronSource.Agent.SetNextRewardedOutcome(true);
 		Click(popup, "ButtonWatchVideo");
@@ -129,6 +132,50 @@ public class ParkourTests
 		Assert.Equal(100, GameData.instance.money);
 		Assert.True(Result.parkourWinGroup.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt(DataString.LEVEL_WON_ + (int)GameType.parkour_Running));
+		Assert.True(popupObject == null);
+		Assert.False(loading.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void PlacedStuntShowsItsIconAndATapPlaysIt()
+	{
+		Load(1);
+		PlayerPrefs.SetString(DataString.POSE_LEFT, DataString.POSE_2);
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Run(0.1f);
+		Assert.Equal(DataString.POSE_2, Hud.inGameStuntButtons[0].stuntIconImage.sprite.name);
+		Run();
+		Click(Hud, "StuntLeft");
+		FieldInfo played = typeof(StickmanAnimationController).GetField("lastPlayedStuntAnimation", BindingFlags.Instance | BindingFlags.NonPublic);
+		Assert.Equal(DataString.POSE_2, played.GetValue(GameControllerBase.instance.stickmanPlayer.physicsAnimationController.animationController));
+	}
+
+	[Fact]
+	public void ThirdLevelStartsWithAHoldAndReleaseJump()
+	{
+		ParkourGC game = Load(3);
+		JumpStartButton jump = Hud.jumpStartButton;
+		Assert.True(jump.gameObject.activeSelf && !Hud.runStartButton.gameObject.activeSelf);
+		jump.OnPointerDown(new PointerEventData(EventSystem.current));
+		Frames.Run(0.5f);
+		jump.OnPointerUp(new PointerEventData(EventSystem.current));
+		Assert.True(Hud.afterStartGroup.activeSelf);
+		Assert.Equal(StickmanMotionStartType.jump_from_position, game.stickmanPlayer.motionStartType);
+	}
+
+	[Fact]
+	public void CameraFollowsTheRunningPlayerWithItsRunStartFollowAndTurnsToItsDeathFollow()
+	{
+		ParkourGC game = Load(1);
+		CameraFollow follow = CameraFollow.instance;
+		Run();
+		game.stickmanPlayer.transform.position += new Vector3(10f, 0f, 0f);
+		Frames.Run(2f);
+		Assert.Equal(TempCameraFollowEvent.OnCameraRunStart, follow.currentRunningSettings.tFollowEvent);
+		Frames.Run(1.5f);
+		Assert.Equal(Shared.getMasterBody.transform.position.x, follow.transform.position.x, 2);
+		Die(game);
+		Assert.Same(game.stickmanPlayer.death.tFollowSettings, follow.currentRunningSettings);
 	}
 
 	[Fact]

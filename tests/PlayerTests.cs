@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // Issue 10: the player stickman (built by PlayerBuilder) jumping, rotating, taking damage and dying.
@@ -127,6 +128,21 @@ public class PlayerTests
 		player.ResetPlayer();
 		Assert.False(player.dead);
 		Assert.Equal(100f, player.health, 3);
+	}
+
+	[Fact]
+	public void ABarrelExplodingAtThePlayerHitsEachLimbAsACollision()
+	{
+		Clean();
+		Program.Boot();
+		SceneManager.LoadScene("Killer_1");
+		Frames.Step();
+		StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
+		ExplosiveBarrel barrel = Object.FindObjectOfType<ExplosiveBarrel>();
+		player.transform.position = barrel.transform.position;
+		barrel.GetBulletDamage(new BulletDamageArgs(1f));
+		// 11 limbs × explosionDamage 100 × collisionDamageModifier 2 × 0.001.
+		Assert.Equal(100f - 11 * 0.2f, player.health, 3);
 	}
 
 	[Fact]

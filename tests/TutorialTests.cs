@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -40,6 +41,25 @@ public class TutorialTests
 		Assert.False(Hint(tutorial, "ButtonHand").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(3, changes);
+	}
+
+	[Fact]
+	public void EveryLevelHintRunsAndTheLevelHoldsTheDirectionAndPoseTutorialButtons()
+	{
+		TutorialController tutorial = OpenMenu();
+		foreach (int level in new[] { 1, 2, 3, 9 })
+		{
+			foreach (TutorialController.TutorialEvent hint in System.Enum.GetValues(typeof(TutorialController.TutorialEvent)))
+			{
+				tutorial.ActionEvent(level, hint, true);
+				Frames.Run(0.1f);
+				tutorial.ActionEvent(level, hint, false);
+			}
+		}
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Step();
+		TutorialButton[] buttons = GameControllerBase.instance.transform.parent.GetComponentsInChildren<TutorialButton>(true);
+		Assert.Equal(new[] { "LeftRotationButton", "RightRotationButton", "StuntLeft", "StuntRight" }, buttons.Select(b => b.name));
 	}
 
 	[Fact]

@@ -327,6 +327,7 @@ public partial class AdsManager : MonoBehaviour
         }
         else
         {
+            dialogRequest.gameObject.SetActive(false);
             if (_mesengerDialog != null)
             {
                 _mesengerDialog.SetText("No Video");
@@ -415,6 +416,7 @@ public partial class AdsManager : MonoBehaviour
     IEnumerator HandleClose()
     {
         yield return new WaitForSeconds(0.2f);
+        dialogRequest.gameObject.SetActive(false);
         Typeads.Invoke(watchVideoSucc ? TYPEADS.WATCH_SUCC : TYPEADS.WATCH_CLOSE);
         {
             if (watchVideoSucc)

@@ -7,7 +7,9 @@ public partial class CameraFollow : MonoBehaviour
 {
     void Start()
     {
-        StartCoroutine(CameraMovement());
+        // Only a camera that follows no target drifts.
+        if (target == null)
+            StartCoroutine(CameraMovement());
     }
 
     IEnumerator CameraMovement()

@@ -38,6 +38,7 @@ public partial class CameraFollow : MonoBehaviour
 			this.GenerateParalax();
 		}
 		this.AddDefaultTempCameraFollow();
+		GameEvents.OnStartMotion += this.OnStartRunning;
 	}
 
 	/// <summary>
@@ -113,6 +114,7 @@ public partial class CameraFollow : MonoBehaviour
 	private void OnDestroy()
 	{
 		EventDispatcher<EnemyDeathEvent>.RemoveListener(EnemyDeathEvent.eventName, this.TempFollowEnemyDeath);
+		GameEvents.OnStartMotion -= this.OnStartRunning;
 	}
 
 	public void TempFollowPlayerDeath(StickmanPlayer player)

@@ -263,7 +263,8 @@ public class InGameCanvasController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The stunt buttons hold the stunts placed in the pose shop (saved left and right).
+	/// The stunt buttons hold the stunts placed in the pose shop (saved left and right), with their
+	/// icons.
 	/// </summary>
 	public void UpdateStuntsValues()
 	{
@@ -271,6 +272,7 @@ public class InGameCanvasController : MonoBehaviour
 		for (int i = 0; i < this.inGameStuntButtons.Length; i++)
 		{
 			this.inGameStuntButtons[i].SetStunt(stunts[i]);
+			this.inGameStuntButtons[i].SetStuntIcon(this.stuntsManager.GetSpriteIcon(stunts[i]));
 		}
 	}
 

@@ -328,8 +328,20 @@ public class StickmanPlayer : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Fire and explosions hit as a collision does (its modifier and protection): an explosion with
+	/// its main damage, fire with the 15 an enemy takes from it.
+	/// </summary>
 	public void OnLimbOtherDamage(OtherDamageArgs args, StickmanPhysicsLimb limb)
 	{
+		if (args.damageType == OtherDamageType.Explosion)
+		{
+			this.OnLimbCollisionDamage(new CollisionDamageArgs(null, ((ExplosionDamageArgs)args.argValue).mainDamage), limb);
+		}
+		else if (args.damageType == OtherDamageType.Fire)
+		{
+			this.OnLimbCollisionDamage(new CollisionDamageArgs(null, 15f), limb);
+		}
 	}
 
 	/// <summary>

@@ -240,7 +240,7 @@ public class StuntShopManager : MonoBehaviour, EnhancedUI.EnhancedScroller.IEnha
 		this.RefreshStuntButtons();
 	}
 
-	private Sprite GetSpriteIcon(string stuntName)
+	public Sprite GetSpriteIcon(string stuntName)
 	{
 		foreach (StuntIcon stuntIcon in this.stuntIcons)
 		{

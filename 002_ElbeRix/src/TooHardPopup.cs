@@ -51,7 +51,7 @@ public class TooHardPopup : MonoBehaviour
     {
         callbackRestart?.Invoke();
 
-        Destroy(this);
+        Destroy(this.gameObject);
     }
 
     private void OnAdFinished(AdsManager.TYPEADS typeads)
