@@ -46,6 +46,7 @@ public static class ParkourScene
 		// The intro move: the camera comes in from its offset while control is blocked.
 		MenuScene.SetField(follow.cam.gameObject.AddComponent<StartMoveCamera>(), "cameraFollow", follow);
 		MapBuilder.Parkour(root.transform);
+		// The rotation buttons are the direction tutorial buttons.
 		foreach (InGameRotationButton rotation in root.GetComponentsInChildren<InGameRotationButton>(true))
 		{
 			ParkourScene.Tutorial(rotation, 0);
