@@ -35,8 +35,8 @@ public static class MenuOutfits
 		menu.coinGroup.AddComponent<TopBar>();
 		MenuOutfits.BuildEffects();
 		Transform dialogs = menu.shopManager.transform.Find("Dialog");
-		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu, dialogs);
-		MenuOutfits.BuildPoses(menu.stuntShopManager, menu, dialogs);
+		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu.player, dialogs, () => menu.ActivateOutfitCanvasManager(false));
+		MenuOutfits.BuildPoses(menu.stuntShopManager, dialogs, () => menu.ActivatePoseCanvasManager(false));
 		// The gift box offers the video helmet (id 2) for a watched video.
 		GiftBoxPopup gift = menu.giftBoxPopup.GetComponent<GiftBoxPopup>();
 		gift.group1 = MenuScene.Child(gift.transform, "Group1").GetComponent<RectTransform>();
@@ -45,6 +45,22 @@ public static class MenuOutfits
 		MenuScene.Text(gift.group1, "Text", "Watch a video for a Viking helmet");
 		MenuScene.Button(gift.group1, "ButtonWatchVideo", null, gift.ButtonWatchVideo);
 		MenuScene.Button(gift.group1, "ButtonClose", null, () => menu.ActivateGiftBoxPopup(false));
+	}
+
+	// A level canvas's shop, outfit and pose screens and abilities screen. The outfit screen is shown as the level
+	// starts, so it hands the saved outfit's protection to the level's player; the others open on request.
+	public static void BuildLevel(CanvasManager canvas)
+	{
+		MenuShops.EnsureGameData().outfitItemsPropertiesNames = MenuOutfits.PropertyNames;
+		canvas.shopManager = MenuScene.Hidden<ShopManager>(canvas.transform, "Shop");
+		canvas.outfitCanvasManager = MenuScene.Child(canvas.transform, "Outfits").AddComponent<OutfitCanvasManager>();
+		canvas.stuntShopManager = MenuScene.Hidden<StuntShopManager>(canvas.transform, "Poses");
+		MenuShops.BuildShop(canvas.shopManager, canvas.outfitCanvasManager, canvas.stuntShopManager, () => canvas.shopManager.Activate(false, ShopManager.State.none));
+		Transform dialogs = canvas.shopManager.transform.Find("Dialog");
+		MenuOutfits.BuildOutfits(canvas.outfitCanvasManager, canvas.outfitCanvasManager.transform, dialogs, () => canvas.ActivateOutfitCanvasManager(false));
+		MenuOutfits.BuildPoses(canvas.stuntShopManager, dialogs, () => canvas.ActivateStuntShopManager(false));
+		canvas.abilitiesCanvas = MenuShops.BuildAbilities(canvas);
+		MenuScene.Button(canvas.inGameCanvasController.beforeStartGroup.transform, "ButtonAbilities", "Abilities", () => canvas.ActivateAbilitiesCanvas(true));
 	}
 
 	// The outfit item prefabs by id (also a player's EquipmentPlayerHolder.equipmentItemsPrefabs): each on its limb,
@@ -100,14 +116,14 @@ public static class MenuOutfits
 		return item;
 	}
 
-	private static void BuildOutfits(OutfitCanvasManager outfits, MenuCanvas menu, Transform dialogs)
+	private static void BuildOutfits(OutfitCanvasManager outfits, Transform player, Transform dialogs, UnityAction close)
 	{
 		Transform root = outfits.transform;
 		outfits.nameText = MenuScene.Text(root, "NameText");
 		outfits.animationController = MenuOutfits.Model(root, "PreviewModel");
 		outfits.stickmanModelRectTransform = outfits.animationController.GetComponent<RectTransform>();
-		// The main model is the menu's player: it wears the equipped outfit.
-		outfits.animationController2 = MenuOutfits.Model(menu.player, "PlayerModel");
+		// The main model (on the menu's player, or the level's screen) wears the equipped outfit.
+		outfits.animationController2 = MenuOutfits.Model(player, "PlayerModel");
 
 		Transform[] prefabs = MenuOutfits.ItemPrefabs();
 		outfits.items = new List<OutfitItemTypeData>();
@@ -203,7 +219,7 @@ public static class MenuOutfits
 		Frames.MakePrefab(cellView.gameObject);
 		outfits.cellViewPrefab = cellView;
 		MenuScene.SetField(outfits, "selectedHolder", MenuOutfits.Selected(root));
-		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateOutfitCanvasManager(false));
+		MenuScene.Button(root, "ButtonClose", null, close);
 		MenuOutfits.Dialogs(dialogs, "offOutfit/dialogOutfit", "Buy this outfit?", outfits.AcceptPurchaseSelectedItem, () => outfits.ActivateDialog1(false), () => outfits.ActivateDialog2(false));
 	}
 
@@ -239,7 +255,7 @@ public static class MenuOutfits
 		return controller;
 	}
 
-	private static void BuildPoses(StuntShopManager poses, MenuCanvas menu, Transform dialogs)
+	private static void BuildPoses(StuntShopManager poses, Transform dialogs, UnityAction close)
 	{
 		Transform root = poses.transform;
 		poses.preview = MenuScene.Child(root, "Preview").transform;
@@ -295,7 +311,7 @@ public static class MenuOutfits
 		dragBack.mainButtonHolder = dragBack.transform;
 		dragBack.animator = dragBack.gameObject.AddComponent<Animator>();
 		dragBack.raycastTargets = new Graphic[] { dragBackImage };
-		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivatePoseCanvasManager(false));
+		MenuScene.Button(root, "ButtonClose", null, close);
 		MenuOutfits.Dialogs(dialogs, "offPose/dialogPose", "Buy this pose?", poses.AcceptPurchaseSelectedItem, () => poses.ActivateDialog1(false), () => poses.ActivateDialog2(false));
 	}
 

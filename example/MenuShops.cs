@@ -1,5 +1,5 @@
-// The menu's settings screen, coin shop (with its outfit / pose / coin tabs) and abilities screen, with the saved
-// data (GameData) and the sound (SoundManager) they work on. MenuScene.Build calls MenuShops.Build.
+// The menu's settings screen and coin shop (with its outfit / pose / coin tabs; a level's canvas holds one too), a
+// level's abilities screen, the saved data (GameData) and the sound (SoundManager). MenuScene.Build calls Build.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -13,8 +13,7 @@ public static class MenuShops
 		MenuShops.EnsureGameData();
 		MenuShops.EnsureSoundManager();
 		MenuShops.BuildSettings(menu.settingGroup, menu);
-		MenuShops.BuildShop(menu.shopManager, menu);
-		MenuShops.BuildAbilities(menu.transform);
+		MenuShops.BuildShop(menu.shopManager, menu.outfitCanvasManager, menu.stuntShopManager, () => menu.ActivateShopManager(false));
 	}
 
 	// The saved data lives for the whole run (one object, kept over scene loads).
@@ -71,7 +70,7 @@ public static class MenuShops
 	}
 
 	// The shop stays in the scene faded out: ShopManager.Activate fades its ShopFade graphics in and out.
-	private static void BuildShop(ShopManager shop, MenuCanvas menu)
+	internal static void BuildShop(ShopManager shop, OutfitCanvasManager outfits, StuntShopManager poses, UnityAction close)
 	{
 		Transform root = shop.transform;
 		MenuScene.SetField(shop, "background", MenuScene.Image(root, "Background").gameObject);
@@ -79,7 +78,7 @@ public static class MenuShops
 		Text money = MenuScene.Text(root, "MoneyText");
 		shop.moneyText = money;
 		shop.fadeExceptions = new CanvasRenderer[0];
-		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateShopManager(false));
+		MenuScene.Button(root, "ButtonClose", null, close);
 
 		// Tabs: one button each, with the icon that marks the open tab.
 		string[] tabs = { "Outfit", "Pose", "Coin" };
@@ -92,11 +91,11 @@ public static class MenuShops
 			MenuScene.SetField(shop, "icon" + tabs[i], icon.gameObject);
 		}
 
-		// The outfit and pose tabs are the menu's outfit and stunt shops.
-		menu.outfitCanvasManager.shopManager = shop;
-		MenuScene.SetField(shop, "outfitGroup", menu.outfitCanvasManager);
-		menu.stuntShopManager.shopManager = shop;
-		MenuScene.SetField(shop, "stuntShopManager", menu.stuntShopManager);
+		// The outfit and pose tabs are the scene's outfit and stunt shops.
+		outfits.shopManager = shop;
+		MenuScene.SetField(shop, "outfitGroup", outfits);
+		poses.shopManager = shop;
+		MenuScene.SetField(shop, "stuntShopManager", poses);
 		MenuScene.SetField(shop, "coinManager", MenuShops.BuildCoinGroup(root, shop));
 
 		// The dialogs' canvases: the two outfit dialogs share one, the two pose dialogs another.
@@ -178,12 +177,13 @@ public static class MenuShops
 
 	// Three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the levels
 	// (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
-	private static AbilitiesCanvas BuildAbilities(Transform canvas)
+	internal static AbilitiesCanvas BuildAbilities(CanvasManager canvas)
 	{
-		GameObject root = MenuScene.Child(canvas, "Abilities");
+		GameObject root = MenuScene.Child(canvas.transform, "Abilities");
 		root.SetActive(false);
 		AbilitiesCanvas abilities = root.AddComponent<AbilitiesCanvas>();
 		abilities.moneyText = MenuScene.Text(root.transform, "MoneyText");
+		MenuScene.Button(root.transform, "ButtonClose", null, () => canvas.ActivateAbilitiesCanvas(false));
 		abilities.fadeExceptions = new CanvasRenderer[0];
 		string[] names = { "speed", "power", "health" };
 		int[] prices = { 0, 100, 200, 400, 800 };

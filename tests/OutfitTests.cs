@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 8: the outfit shop (buying, equipping, the player's properties), wearing outfits and the gift box's outfit.
+// Issue 8: the outfit shop (buying, equipping, the player's properties), wearing outfits and the gift box's outfit;
+// issue 23: the not-enough-coins dialog stays, a level's player gets the outfit's protection.
 [Collection("Unity")]
 public class OutfitTests
 {
@@ -60,6 +61,13 @@ public class OutfitTests
 		Assert.Equal(50, GameData.instance.money);
 		Assert.True(Item(menu, 1).locked.activeSelf);
 		Assert.Equal((int)OutfitItemPurchaseState.locked, PlayerPrefs.GetInt(DataString.OUTFIT_ITEM_ + 1));
+		// The not-enough-coins dialog, opened as the confirm one closes, stays until its own close.
+		Transform noMoney = menu.shopManager.transform.Find("Dialog/offOutfit/dialogOutfit2");
+		Frames.Run(1f);
+		Assert.True(noMoney.gameObject.activeInHierarchy);
+		DataTests.Click(noMoney, "ButtonOk");
+		Frames.Run(0.5f);
+		Assert.False(noMoney.gameObject.activeInHierarchy);
 	}
 
 	[Fact]
@@ -91,6 +99,24 @@ public class OutfitTests
 		menu = Open("ButtonOutfit");
 		Assert.True(Item(menu, 1).equipIcon.activeSelf);
 		Assert.NotNull(Head(menu.outfitCanvasManager.animationController2).GetComponentInChildren<HelmetItem>());
+	}
+
+	[Fact]
+	public void LevelPlayerGetsTheProtectionOfTheOutfitEquippedInTheMenu()
+	{
+		PlayerPrefs.SetInt(DataString.OUTFIT_ITEM_ + 0, (int)OutfitItemPurchaseState.unlocked);
+		PlayerPrefs.SetInt(DataString.OUTFIT_ITEM_ + 3, (int)OutfitItemPurchaseState.unlocked);
+		MenuCanvas menu = Open("ButtonOutfit");
+		Item(menu, 0).GetComponent<Button>().onClick.Invoke();
+		Item(menu, 3).GetComponent<Button>().onClick.Invoke();
+		StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
+		float[] protection = { player.bulletDamageOutfitProtectionPercent, player.collisionDamageOutfitProtectionPercent, player.agilityPercent };
+		Assert.Equal(new[] { 25f, 15f, 0f }, protection);
+
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Step();
+		player = GameControllerBase.instance.stickmanPlayer;
+		Assert.Equal(protection, new[] { player.bulletDamageOutfitProtectionPercent, player.collisionDamageOutfitProtectionPercent, player.agilityPercent });
 	}
 
 	[Fact]

@@ -1,9 +1,10 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 7: the coin shop (free, video, buy) and the abilities screen.
+// Issue 7: the coin shop (free, video, buy) and the abilities screen (issue 23: a level's, with the balance).
 [Collection("Unity")]
 public class ShopTests
 {
@@ -67,36 +68,48 @@ public class ShopTests
 		Assert.Equal(1000, GameData.instance.money);
 	}
 
-	[Fact]
-	public void AbilityLevelIsBoughtOnlyWithEnoughMoneyAndSurvivesLoading()
+	// A running level before the run, with its abilities screen opened by its button.
+	private static Transform OpenAbilities()
 	{
-		DataTests.OpenMenu();
-		GameData.instance.money = 150;
-		AbilitiesCanvas abilities = Object.FindObjectOfType<AbilitiesCanvas>(true);
-		abilities.gameObject.SetActive(true);
-		Transform row = abilities.transform.Find("Ability_speed");
-		AbilityIndicator indicator = row.GetComponent<AbilityIndicator>();
-		Assert.Equal("100", indicator.priceText.text);
+		Program.Boot();
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Step();
+		DataTests.Click(CanvasManager.instance.inGameCanvasController.beforeStartGroup.transform, "ButtonAbilities");
+		return CanvasManager.instance.abilitiesCanvas.transform;
+	}
 
-		DataTests.Click(row, "ButtonPlus");
-		Assert.Equal(50, GameData.instance.money);
+	[Fact]
+	public void LevelAbilitiesShowTheBalanceBuyBelowTheTopWithEnoughMoneyAndSurviveLoading()
+	{
+		PlayerPrefs.SetInt(DataString.MONEY, 850);
+		PlayerPrefs.SetString(DataString.ABILITY_ + "power", "2,2,2,2,2");
+		Transform abilities = ShopTests.OpenAbilities();
+		Text money = abilities.GetComponent<AbilitiesCanvas>().moneyText;
+		Assert.Equal("850", money.text);
+		// At the top, + takes nothing.
+		DataTests.Click(abilities, "Ability_power/ButtonPlus");
+		Assert.Equal("850", money.text);
+
+		AbilityIndicator indicator = abilities.Find("Ability_speed").GetComponent<AbilityIndicator>();
+		Assert.Equal("100", indicator.priceText.text);
+		DataTests.Click(abilities, "Ability_speed/ButtonPlus");
+		Assert.Equal("750", money.text);
 		Assert.Equal(indicator.usedColor, indicator.indicators[0].color);
 		Assert.Equal(indicator.unlockedColor, indicator.indicators[1].color);
 		Assert.Equal("200", indicator.priceText.text);
-		DataTests.Click(row, "ButtonPlus");
-		Assert.Equal(50, GameData.instance.money);
+		GameData.instance.money = 150;
+		DataTests.Click(abilities, "Ability_speed/ButtonPlus");
+		Assert.Equal("150", money.text);
 		Assert.Equal(indicator.unlockedColor, indicator.indicators[1].color);
 
 		Frames.Reset();
 		PlayerPrefs.Reload();
-		DataTests.OpenMenu();
-		abilities = Object.FindObjectOfType<AbilitiesCanvas>(true);
-		abilities.gameObject.SetActive(true);
-		indicator = abilities.transform.Find("Ability_speed").GetComponent<AbilityIndicator>();
+		abilities = ShopTests.OpenAbilities();
+		indicator = abilities.Find("Ability_speed").GetComponent<AbilityIndicator>();
 		Assert.Equal(indicator.usedColor, indicator.indicators[0].color);
-		Assert.Equal(1, abilities.GetUsed(new[] { 0, 1, 2 }));
-		DataTests.Click(abilities.transform, "Ability_speed/ButtonMinus");
-		Assert.Equal(150, GameData.instance.money);
+		Assert.Equal(5, abilities.GetComponent<AbilitiesCanvas>().GetUsed(new[] { 0, 1, 2 }));
+		DataTests.Click(abilities, "Ability_speed/ButtonMinus");
+		Assert.Equal("250", abilities.GetComponent<AbilitiesCanvas>().moneyText.text);
 		Assert.Equal(indicator.unlockedColor, indicator.indicators[0].color);
 	}
 }

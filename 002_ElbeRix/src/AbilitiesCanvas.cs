@@ -50,11 +50,12 @@ public class AbilitiesCanvas : MonoBehaviour
             }
             prop.drawer.UpdateRoot();
         }
+        moneyText.text = GameData.instance.GetFormatedMoneyText();
     }
 
     /// <summary>
-    /// A positive dir buys the next level if the money allows it. Zero or a negative dir refunds
-    /// the used level's price. Each change is saved at once.
+    /// A positive dir buys the next level if there is one and the money allows it. Zero or a
+    /// negative dir refunds the used level's price. Each change is saved at once.
     /// </summary>
     public void ClickProperty(AbilityProperty prop, int dir)
     {
@@ -66,17 +67,6 @@ public class AbilitiesCanvas : MonoBehaviour
                 if (GameData.instance.CanUseMoney(prop.GetNextPrice()))
                 {
                     GameData.instance.RemoveMoney(prop.GetNextPrice());
-                    prop.UnlockNextValue();
-                    SaveData();
-                    Database.Save();
-                }
-            }
-            else
-            {
-                // With no next value, the price is taken at the current value's index.
-                if (GameData.instance.CanUseMoney(prop.price[prop.GetCurrentValue()]))
-                {
-                    GameData.instance.RemoveMoney(prop.price[prop.GetCurrentValue()]);
                     prop.UnlockNextValue();
                     SaveData();
                     Database.Save();
@@ -160,6 +150,7 @@ public class AbilitiesCanvas : MonoBehaviour
         {
             array[i].drawer.UpdateRoot();
         }
+        moneyText.text = GameData.instance.GetFormatedMoneyText();
     }
 
     protected void SaveData()

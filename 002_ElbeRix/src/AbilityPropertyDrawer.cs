@@ -10,7 +10,7 @@ public abstract class AbilityPropertyDrawer : MonoBehaviour
 
 	public void UpdateRoot()
 	{
-		// The price that ClickProperty would take: the next level's, or the current one's at the top.
+		// The next level's price, which ClickProperty takes; at the top, where it takes none, the top level's.
 		int price = this.property.GetNextValueExists(1) ? this.property.GetNextPrice() : this.property.price[this.property.GetCurrentValue()];
 		this.SetPrice(price.ToString());
 		this.ShowProgress(new int[] { this.property.GetUsedIndex(), this.property.GetUsedOrUnlockedIndex() });

@@ -81,6 +81,9 @@ public class ShopManager : MonoBehaviour
             // The scale is set to zero before the canvas is enabled, so the pop-up never shows a
             // frame at full size.
             popup.transform.localScale = Vector3.zero;
+            // A dialog of this canvas still closing would hide the canvas, and this one with it.
+            foreach (Transform other in canvas.transform)
+                other.DOKill();
             canvas.SetActive(true);
 
             popup.transform.DOScale(Vector3.one, 0.2f)
