@@ -36,7 +36,7 @@ public static class MenuOutfits
 		MenuOutfits.BuildEffects();
 		Transform dialogs = menu.shopManager.transform.Find("Dialog");
 		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu.player, dialogs, () => menu.ActivateOutfitCanvasManager(false));
-		MenuOutfits.BuildPoses(menu.stuntShopManager, dialogs, () => menu.ActivatePoseCanvasManager(false));
+		MenuOutfits.BuildPoses(menu.stuntShopManager, menu, dialogs);
 		// The gift box offers the video helmet (id 2) for a watched video.
 		GiftBoxPopup gift = menu.giftBoxPopup.GetComponent<GiftBoxPopup>();
 		gift.group1 = MenuScene.Child(gift.transform, "Group1").GetComponent<RectTransform>();
@@ -47,18 +47,18 @@ public static class MenuOutfits
 		MenuScene.Button(gift.group1, "ButtonClose", null, () => menu.ActivateGiftBoxPopup(false));
 	}
 
-	// A level canvas's shop, outfit and pose screens and abilities screen. The outfit screen is shown as the level
-	// starts, so it hands the saved outfit's protection to the level's player; the others open on request.
+	// A level canvas's outfit screen with the shop it buys through (its dialogs; the balance is the HUD's), and the
+	// abilities screen with its button before the run. The outfit screen is shown as the level starts, so it hands the
+	// saved outfit's protection to the level's player.
 	public static void BuildLevel(CanvasManager canvas)
 	{
 		MenuShops.EnsureGameData().outfitItemsPropertiesNames = MenuOutfits.PropertyNames;
-		canvas.shopManager = MenuScene.Hidden<ShopManager>(canvas.transform, "Shop");
+		canvas.shopManager = MenuScene.Child(canvas.transform, "Shop").AddComponent<ShopManager>();
+		canvas.shopManager.moneyText = canvas.inGameCanvasController.moneyText;
 		canvas.outfitCanvasManager = MenuScene.Child(canvas.transform, "Outfits").AddComponent<OutfitCanvasManager>();
-		canvas.stuntShopManager = MenuScene.Hidden<StuntShopManager>(canvas.transform, "Poses");
-		MenuShops.BuildShop(canvas.shopManager, canvas.outfitCanvasManager, canvas.stuntShopManager, () => canvas.shopManager.Activate(false, ShopManager.State.none));
-		Transform dialogs = canvas.shopManager.transform.Find("Dialog");
-		MenuOutfits.BuildOutfits(canvas.outfitCanvasManager, canvas.outfitCanvasManager.transform, dialogs, () => canvas.ActivateOutfitCanvasManager(false));
-		MenuOutfits.BuildPoses(canvas.stuntShopManager, dialogs, () => canvas.ActivateStuntShopManager(false));
+		canvas.outfitCanvasManager.shopManager = canvas.shopManager;
+		MenuScene.SetField(canvas.shopManager, "outfitGroup", canvas.outfitCanvasManager);
+		MenuOutfits.BuildOutfits(canvas.outfitCanvasManager, canvas.outfitCanvasManager.transform, MenuShops.BuildDialogs(canvas.shopManager), () => canvas.ActivateOutfitCanvasManager(false));
 		canvas.abilitiesCanvas = MenuShops.BuildAbilities(canvas);
 		MenuScene.Button(canvas.inGameCanvasController.beforeStartGroup.transform, "ButtonAbilities", "Abilities", () => canvas.ActivateAbilitiesCanvas(true));
 	}
@@ -122,7 +122,7 @@ public static class MenuOutfits
 		outfits.nameText = MenuScene.Text(root, "NameText");
 		outfits.animationController = MenuOutfits.Model(root, "PreviewModel");
 		outfits.stickmanModelRectTransform = outfits.animationController.GetComponent<RectTransform>();
-		// The main model (on the menu's player, or the level's screen) wears the equipped outfit.
+		// The main model (on the menu's player, or a level's screen) wears the equipped outfit.
 		outfits.animationController2 = MenuOutfits.Model(player, "PlayerModel");
 
 		Transform[] prefabs = MenuOutfits.ItemPrefabs();
@@ -255,7 +255,7 @@ public static class MenuOutfits
 		return controller;
 	}
 
-	private static void BuildPoses(StuntShopManager poses, Transform dialogs, UnityAction close)
+	private static void BuildPoses(StuntShopManager poses, MenuCanvas menu, Transform dialogs)
 	{
 		Transform root = poses.transform;
 		poses.preview = MenuScene.Child(root, "Preview").transform;
@@ -311,7 +311,7 @@ public static class MenuOutfits
 		dragBack.mainButtonHolder = dragBack.transform;
 		dragBack.animator = dragBack.gameObject.AddComponent<Animator>();
 		dragBack.raycastTargets = new Graphic[] { dragBackImage };
-		MenuScene.Button(root, "ButtonClose", null, close);
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivatePoseCanvasManager(false));
 		MenuOutfits.Dialogs(dialogs, "offPose/dialogPose", "Buy this pose?", poses.AcceptPurchaseSelectedItem, () => poses.ActivateDialog1(false), () => poses.ActivateDialog2(false));
 	}
 

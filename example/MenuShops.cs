@@ -1,5 +1,5 @@
-// The menu's settings screen and coin shop (with its outfit / pose / coin tabs; a level's canvas holds one too), a
-// level's abilities screen, the saved data (GameData) and the sound (SoundManager). MenuScene.Build calls Build.
+// The menu's settings screen and coin shop (with its outfit / pose / coin tabs), a level's abilities screen, with the
+// saved data (GameData) and the sound (SoundManager) they work on. MenuScene.Build calls MenuShops.Build.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -13,7 +13,7 @@ public static class MenuShops
 		MenuShops.EnsureGameData();
 		MenuShops.EnsureSoundManager();
 		MenuShops.BuildSettings(menu.settingGroup, menu);
-		MenuShops.BuildShop(menu.shopManager, menu.outfitCanvasManager, menu.stuntShopManager, () => menu.ActivateShopManager(false));
+		MenuShops.BuildShop(menu.shopManager, menu);
 	}
 
 	// The saved data lives for the whole run (one object, kept over scene loads).
@@ -70,7 +70,7 @@ public static class MenuShops
 	}
 
 	// The shop stays in the scene faded out: ShopManager.Activate fades its ShopFade graphics in and out.
-	internal static void BuildShop(ShopManager shop, OutfitCanvasManager outfits, StuntShopManager poses, UnityAction close)
+	private static void BuildShop(ShopManager shop, MenuCanvas menu)
 	{
 		Transform root = shop.transform;
 		MenuScene.SetField(shop, "background", MenuScene.Image(root, "Background").gameObject);
@@ -78,7 +78,7 @@ public static class MenuShops
 		Text money = MenuScene.Text(root, "MoneyText");
 		shop.moneyText = money;
 		shop.fadeExceptions = new CanvasRenderer[0];
-		MenuScene.Button(root, "ButtonClose", null, close);
+		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateShopManager(false));
 
 		// Tabs: one button each, with the icon that marks the open tab.
 		string[] tabs = { "Outfit", "Pose", "Coin" };
@@ -91,27 +91,15 @@ public static class MenuShops
 			MenuScene.SetField(shop, "icon" + tabs[i], icon.gameObject);
 		}
 
-		// The outfit and pose tabs are the scene's outfit and stunt shops.
-		outfits.shopManager = shop;
-		MenuScene.SetField(shop, "outfitGroup", outfits);
-		poses.shopManager = shop;
-		MenuScene.SetField(shop, "stuntShopManager", poses);
+		// The outfit and pose tabs are the menu's outfit and stunt shops.
+		menu.outfitCanvasManager.shopManager = shop;
+		MenuScene.SetField(shop, "outfitGroup", menu.outfitCanvasManager);
+		menu.stuntShopManager.shopManager = shop;
+		MenuScene.SetField(shop, "stuntShopManager", menu.stuntShopManager);
 		MenuScene.SetField(shop, "coinManager", MenuShops.BuildCoinGroup(root, shop));
 
 		// The dialogs' canvases: the two outfit dialogs share one, the two pose dialogs another.
-		GameObject dialog = MenuScene.Child(root, "Dialog");
-		MenuScene.SetField(shop, "dialog", dialog);
-		string[][] dialogs = { new[] { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, new[] { "offPose", "dialogPose1", "dialogPose2" }, new[] { "offCoin", "dialogCoin" } };
-		foreach (string[] names in dialogs)
-		{
-			GameObject off = MenuScene.Child(dialog.transform, names[0]);
-			off.SetActive(false);
-			MenuScene.SetField(shop, names[0], off);
-			for (int j = 1; j < names.Length; j++)
-			{
-				MenuScene.SetField(shop, names[j], MenuScene.Child(off.transform, names[j]));
-			}
-		}
+		MenuShops.BuildDialogs(shop);
 
 		// The coin effect counts the shown balance up from where moneyText stands.
 		GameObject prefabs = MenuScene.Child(root, "Prefabs");
@@ -134,6 +122,25 @@ public static class MenuShops
 			}
 		}
 		shop.gameObject.SetActive(true);
+	}
+
+	// A shop's dialogs (the menu's shop or a level's), each under its canvas, as the ShopManager fields name them.
+	internal static Transform BuildDialogs(ShopManager shop)
+	{
+		GameObject dialog = MenuScene.Child(shop.transform, "Dialog");
+		MenuScene.SetField(shop, "dialog", dialog);
+		string[][] dialogs = { new[] { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, new[] { "offPose", "dialogPose1", "dialogPose2" }, new[] { "offCoin", "dialogCoin" } };
+		foreach (string[] names in dialogs)
+		{
+			GameObject off = MenuScene.Child(dialog.transform, names[0]);
+			off.SetActive(false);
+			MenuScene.SetField(shop, names[0], off);
+			for (int j = 1; j < names.Length; j++)
+			{
+				MenuScene.SetField(shop, names[j], MenuScene.Child(off.transform, names[j]));
+			}
+		}
+		return dialog.transform;
 	}
 
 	private static CoinManager BuildCoinGroup(Transform shopRoot, ShopManager shop)
@@ -175,8 +182,8 @@ public static class MenuShops
 		return coinButton;
 	}
 
-	// Three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the levels
-	// (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
+	// A level's three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the
+	// levels (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
 	internal static AbilitiesCanvas BuildAbilities(CanvasManager canvas)
 	{
 		GameObject root = MenuScene.Child(canvas.transform, "Abilities");

@@ -36,10 +36,10 @@ public static class ParkourScene
 		canvasManager.fog = MenuScene.Child(canvas.transform, "Fog").AddComponent<Image>();
 		canvasManager.inGameCanvasController = ParkourScene.BuildHud(canvas.transform, root);
 		canvasManager.gameResultCanvas = ParkourScene.BuildResult(canvas.transform, canvasManager.inGameCanvasController);
-		MenuOutfits.BuildLevel(canvasManager);
 		CameraFollow follow = CameraBuilder.BuildCamera(root.transform, player.transform);
 		// The intro move: the camera comes in from its offset while control is blocked.
 		MenuScene.SetField(follow.cam.gameObject.AddComponent<StartMoveCamera>(), "cameraFollow", follow);
+		MenuOutfits.BuildLevel(canvasManager);
 		MapBuilder.Parkour(root.transform);
 		root.SetActive(true);
 	}
