@@ -1,5 +1,6 @@
 // The running levels' scenes "Parkour_<id>" (GameControllerBase.LevelSceneName(GameType.parkour_Running, id)): the
-// ParkourGC, the level data, the player with its input, the finish, the HUD and the result canvas with its popups.
+// ParkourGC, the level data, the player with its input, the finish, the HUD, the result canvas with its popups and
+// the outfit and abilities screens (MenuOutfits.BuildLevel).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
