@@ -35,7 +35,7 @@ public static class MenuOutfits
 		menu.coinGroup.AddComponent<TopBar>();
 		MenuOutfits.BuildEffects();
 		Transform dialogs = menu.shopManager.transform.Find("Dialog");
-		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu, dialogs);
+		MenuOutfits.BuildOutfits(menu.outfitCanvasManager, menu.player, dialogs, () => menu.ActivateOutfitCanvasManager(false));
 		MenuOutfits.BuildPoses(menu.stuntShopManager, menu, dialogs);
 		// The gift box offers the video helmet (id 2) for a watched video.
 		GiftBoxPopup gift = menu.giftBoxPopup.GetComponent<GiftBoxPopup>();
@@ -45,6 +45,22 @@ public static class MenuOutfits
 		MenuScene.Text(gift.group1, "Text", "Watch a video for a Viking helmet");
 		MenuScene.Button(gift.group1, "ButtonWatchVideo", null, gift.ButtonWatchVideo);
 		MenuScene.Button(gift.group1, "ButtonClose", null, () => menu.ActivateGiftBoxPopup(false));
+	}
+
+	// A level canvas's outfit screen with the shop it buys through (its dialogs; the balance is the HUD's), and the
+	// abilities screen with its button before the run. The outfit screen is shown as the level starts, so it hands the
+	// saved outfit's protection to the level's player.
+	public static void BuildLevel(CanvasManager canvas)
+	{
+		MenuShops.EnsureGameData().outfitItemsPropertiesNames = MenuOutfits.PropertyNames;
+		canvas.shopManager = MenuScene.Child(canvas.transform, "Shop").AddComponent<ShopManager>();
+		canvas.shopManager.moneyText = canvas.inGameCanvasController.moneyText;
+		canvas.outfitCanvasManager = MenuScene.Child(canvas.transform, "Outfits").AddComponent<OutfitCanvasManager>();
+		canvas.outfitCanvasManager.shopManager = canvas.shopManager;
+		MenuScene.SetField(canvas.shopManager, "outfitGroup", canvas.outfitCanvasManager);
+		MenuOutfits.BuildOutfits(canvas.outfitCanvasManager, canvas.outfitCanvasManager.transform, MenuShops.BuildDialogs(canvas.shopManager), () => canvas.ActivateOutfitCanvasManager(false));
+		canvas.abilitiesCanvas = MenuShops.BuildAbilities(canvas);
+		MenuScene.Button(canvas.inGameCanvasController.beforeStartGroup.transform, "ButtonAbilities", "Abilities", () => canvas.ActivateAbilitiesCanvas(true));
 	}
 
 	// The outfit item prefabs by id (also a player's EquipmentPlayerHolder.equipmentItemsPrefabs): each on its limb,
@@ -100,14 +116,14 @@ public static class MenuOutfits
 		return item;
 	}
 
-	private static void BuildOutfits(OutfitCanvasManager outfits, MenuCanvas menu, Transform dialogs)
+	private static void BuildOutfits(OutfitCanvasManager outfits, Transform player, Transform dialogs, UnityAction close)
 	{
 		Transform root = outfits.transform;
 		outfits.nameText = MenuScene.Text(root, "NameText");
 		outfits.animationController = MenuOutfits.Model(root, "PreviewModel");
 		outfits.stickmanModelRectTransform = outfits.animationController.GetComponent<RectTransform>();
-		// The main model is the menu's player: it wears the equipped outfit.
-		outfits.animationController2 = MenuOutfits.Model(menu.player, "PlayerModel");
+		// The main model (on the menu's player, or a level's screen) wears the equipped outfit.
+		outfits.animationController2 = MenuOutfits.Model(player, "PlayerModel");
 
 		Transform[] prefabs = MenuOutfits.ItemPrefabs();
 		outfits.items = new List<OutfitItemTypeData>();
@@ -203,7 +219,7 @@ public static class MenuOutfits
 		Frames.MakePrefab(cellView.gameObject);
 		outfits.cellViewPrefab = cellView;
 		MenuScene.SetField(outfits, "selectedHolder", MenuOutfits.Selected(root));
-		MenuScene.Button(root, "ButtonClose", null, () => menu.ActivateOutfitCanvasManager(false));
+		MenuScene.Button(root, "ButtonClose", null, close);
 		MenuOutfits.Dialogs(dialogs, "offOutfit/dialogOutfit", "Buy this outfit?", outfits.AcceptPurchaseSelectedItem, () => outfits.ActivateDialog1(false), () => outfits.ActivateDialog2(false));
 	}
 

@@ -1,5 +1,5 @@
-// The menu's settings screen, coin shop (with its outfit / pose / coin tabs) and abilities screen, with the saved
-// data (GameData) and the sound (SoundManager) they work on. MenuScene.Build calls MenuShops.Build.
+// The menu's settings screen and coin shop (with its outfit / pose / coin tabs), a level's abilities screen, with the
+// saved data (GameData) and the sound (SoundManager) they work on. MenuScene.Build calls MenuShops.Build.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -16,7 +16,6 @@ public static class MenuShops
 		MenuShops.BuildShop(menu.shopManager, menu);
 		// The "No ads" popup buys remove_ads as the coin shop's buy buttons buy their packs.
 		MenuShops.CoinButton(menu.removeAdsPopup.transform, menu.shopManager.GetComponentInChildren<CoinManager>(true), "BuyRemoveAds", "buy", 0, 0, InAppManager.TYPE_INAPP.remove_ads, null);
-		MenuShops.BuildAbilities(menu.transform);
 	}
 
 	// The saved data lives for the whole run (one object, kept over scene loads).
@@ -103,19 +102,7 @@ public static class MenuShops
 		MenuScene.SetField(shop, "coinManager", MenuShops.BuildCoinGroup(root, shop));
 
 		// The dialogs' canvases: the two outfit dialogs share one, the two pose dialogs another.
-		GameObject dialog = MenuScene.Child(root, "Dialog");
-		MenuScene.SetField(shop, "dialog", dialog);
-		string[][] dialogs = { new[] { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, new[] { "offPose", "dialogPose1", "dialogPose2" }, new[] { "offCoin", "dialogCoin" } };
-		foreach (string[] names in dialogs)
-		{
-			GameObject off = MenuScene.Child(dialog.transform, names[0]);
-			off.SetActive(false);
-			MenuScene.SetField(shop, names[0], off);
-			for (int j = 1; j < names.Length; j++)
-			{
-				MenuScene.SetField(shop, names[j], MenuScene.Child(off.transform, names[j]));
-			}
-		}
+		MenuShops.BuildDialogs(shop);
 
 		// The coin effect counts the shown balance up from where moneyText stands.
 		GameObject prefabs = MenuScene.Child(root, "Prefabs");
@@ -138,6 +125,25 @@ public static class MenuShops
 			}
 		}
 		shop.gameObject.SetActive(true);
+	}
+
+	// A shop's dialogs (the menu's shop or a level's), each under its canvas, as the ShopManager fields name them.
+	internal static Transform BuildDialogs(ShopManager shop)
+	{
+		GameObject dialog = MenuScene.Child(shop.transform, "Dialog");
+		MenuScene.SetField(shop, "dialog", dialog);
+		string[][] dialogs = { new[] { "offOutfit", "dialogOutfit1", "dialogOutfit2" }, new[] { "offPose", "dialogPose1", "dialogPose2" }, new[] { "offCoin", "dialogCoin" } };
+		foreach (string[] names in dialogs)
+		{
+			GameObject off = MenuScene.Child(dialog.transform, names[0]);
+			off.SetActive(false);
+			MenuScene.SetField(shop, names[0], off);
+			for (int j = 1; j < names.Length; j++)
+			{
+				MenuScene.SetField(shop, names[j], MenuScene.Child(off.transform, names[j]));
+			}
+		}
+		return dialog.transform;
 	}
 
 	private static CoinManager BuildCoinGroup(Transform shopRoot, ShopManager shop)
@@ -183,14 +189,15 @@ public static class MenuShops
 		return coinButton;
 	}
 
-	// Three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the levels
-	// (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
-	private static AbilitiesCanvas BuildAbilities(Transform canvas)
+	// A level's three abilities, each a row with the price, four marks and the buy (+) and refund (-) buttons. Of the
+	// levels (prices 0, 100, 200, 400, 800) the first is used, the next unlocked, the rest locked.
+	internal static AbilitiesCanvas BuildAbilities(CanvasManager canvas)
 	{
-		GameObject root = MenuScene.Child(canvas, "Abilities");
+		GameObject root = MenuScene.Child(canvas.transform, "Abilities");
 		root.SetActive(false);
 		AbilitiesCanvas abilities = root.AddComponent<AbilitiesCanvas>();
 		abilities.moneyText = MenuScene.Text(root.transform, "MoneyText");
+		MenuScene.Button(root.transform, "ButtonClose", null, () => canvas.ActivateAbilitiesCanvas(false));
 		abilities.fadeExceptions = new CanvasRenderer[0];
 		string[] names = { "speed", "power", "health" };
 		int[] prices = { 0, 100, 200, 400, 800 };

@@ -1,5 +1,6 @@
 // The running levels' scenes "Parkour_<id>" (GameControllerBase.LevelSceneName(GameType.parkour_Running, id)): the
-// ParkourGC, the level data, the player with its input, the finish, the HUD and the result canvas with its popups.
+// ParkourGC, the level data, the player with its input, the finish, the HUD, the result canvas with its popups and
+// the outfit and abilities screens (MenuOutfits.BuildLevel).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -45,6 +46,7 @@ public static class ParkourScene
 		CameraFollow follow = CameraBuilder.BuildCamera(root.transform, player.transform, player.death.tFollowSettings, CameraBuilder.Follow(player.death.tFollowSettings.target, TempCameraFollowEvent.OnCameraRunStart, 7f));
 		// The intro move: the camera comes in from its offset while control is blocked.
 		MenuScene.SetField(follow.cam.gameObject.AddComponent<StartMoveCamera>(), "cameraFollow", follow);
+		MenuOutfits.BuildLevel(canvasManager);
 		MapBuilder.Parkour(root.transform);
 		// The rotation buttons are the direction tutorial buttons.
 		foreach (InGameRotationButton rotation in root.GetComponentsInChildren<InGameRotationButton>(true))
