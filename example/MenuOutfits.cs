@@ -47,9 +47,10 @@ public static class MenuOutfits
 		MenuScene.Button(gift.group1, "ButtonClose", null, () => menu.ActivateGiftBoxPopup(false));
 	}
 
-	// A level canvas's outfit screen with the shop it buys through (its dialogs; the balance is the HUD's), and the
-	// abilities screen with its button before the run. The outfit screen is shown as the level starts, so it hands the
-	// saved outfit's protection to the level's player.
+	// A level canvas's outfit screen with the shop it buys through (its dialogs; the balance is the HUD's), its pose
+	// shop (the HUD's stunt icons), and the abilities screen with its button before the run. The outfit screen is awake
+	// but faded out as the level starts (as the menu's shop is), so it hands the saved outfit's protection to the
+	// level's player.
 	public static void BuildLevel(CanvasManager canvas)
 	{
 		MenuShops.EnsureGameData().outfitItemsPropertiesNames = MenuOutfits.PropertyNames;
@@ -57,7 +58,10 @@ public static class MenuOutfits
 		canvas.shopManager.moneyText = canvas.inGameCanvasController.moneyText;
 		canvas.outfitCanvasManager = MenuScene.Child(canvas.transform, "Outfits").AddComponent<OutfitCanvasManager>();
 		canvas.outfitCanvasManager.shopManager = canvas.shopManager;
+		canvas.outfitCanvasManager.gameObject.AddComponent<CanvasGroup>().alpha = 0f;
 		MenuScene.SetField(canvas.shopManager, "outfitGroup", canvas.outfitCanvasManager);
+		canvas.stuntShopManager = canvas.inGameCanvasController.stuntsManager;
+		MenuScene.SetField(canvas.shopManager, "stuntShopManager", canvas.stuntShopManager);
 		MenuOutfits.BuildOutfits(canvas.outfitCanvasManager, canvas.outfitCanvasManager.transform, MenuShops.BuildDialogs(canvas.shopManager), () => canvas.ActivateOutfitCanvasManager(false));
 		canvas.abilitiesCanvas = MenuShops.BuildAbilities(canvas);
 		MenuScene.Button(canvas.inGameCanvasController.beforeStartGroup.transform, "ButtonAbilities", "Abilities", () => canvas.ActivateAbilitiesCanvas(true));
