@@ -23,11 +23,16 @@ public static class KillerScene
 		KillerGC game = MenuScene.Node(root.transform, "KillerGC").AddComponent<KillerGC>();
 		game.levelID = levelId;
 		game.levelType = (int)GameType.killer_Destroy;
-		StickmanPlayer player = PlayerBuilder.BuildPlayer(root.transform);
+		StickmanPlayer player = PlayerBuilder.BuildPlayer(root.transform, true);
+		// The level's HUD, as a running level's.
+		CanvasManager canvasManager = root.transform.Find("Canvas").gameObject.AddComponent<CanvasManager>();
+		canvasManager.fog = MenuScene.Image(canvasManager.transform, "Fog");
+		canvasManager.inGameCanvasController = ParkourScene.BuildHud(canvasManager.transform, root);
+		// The second enemy stands higher, so a shot can pass over the first.
 		game.enemies = new List<StickmanEnemy>
 		{
 			KillerScene.BuildEnemy(root.transform, "Enemy1", new Vector3(6f, 0f, 0f)),
-			KillerScene.BuildEnemy(root.transform, "Enemy2", new Vector3(9f, 0f, 0f))
+			KillerScene.BuildEnemy(root.transform, "Enemy2", new Vector3(9f, 2f, 0f))
 		};
 		CameraBuilder.BuildCamera(root.transform, player.transform);
 		MapBuilder.Killer(root.transform, levelId);

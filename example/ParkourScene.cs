@@ -40,12 +40,14 @@ public static class ParkourScene
 		// The intro move: the camera comes in from its offset while control is blocked.
 		MenuScene.SetField(follow.cam.gameObject.AddComponent<StartMoveCamera>(), "cameraFollow", follow);
 		MapBuilder.Parkour(root.transform);
+		// A running level's gun has ammo without end.
+		MenuScene.Node(root.transform, "Ammo").AddComponent<AmmoController>().ammoSupplyModule = new InfiniteAmmoSupplyModule();
 		root.SetActive(true);
 	}
 
 	// The HUD: the before-start hint (the start buttons are the input canvas's), the after-start buttons, the info
 	// bar, health bar, money (the top bar), weapon group, notification bar and the in-game menu.
-	private static InGameCanvasController BuildHud(Transform parent, GameObject root)
+	internal static InGameCanvasController BuildHud(Transform parent, GameObject root)
 	{
 		GameObject go = MenuScene.Child(parent, "InGameCanvas");
 		InGameCanvasController hud = go.AddComponent<InGameCanvasController>();
@@ -82,7 +84,15 @@ public static class ParkourScene
 		hud.moneyText = MenuScene.Text(topBar.transform, "Money");
 
 		hud.playerWeaponGroup = MenuScene.Child(go.transform, "PlayerWeaponGroup");
+		MenuScene.Button(hud.playerWeaponGroup.transform, "ButtonWeapon", "Weapon", hud.PlayerWeaponMenuClick);
 		hud.playerWeaponActivationGroup = MenuScene.Child(hud.playerWeaponGroup.transform, "WeaponActivation");
+		Transform aim = hud.playerWeaponActivationGroup.transform;
+		hud.playerWeaponUseImage = MenuScene.Button(aim, "ButtonFire", "Fire", hud.ActivatePlayerWeapon).image;
+		MenuScene.Button(aim, "ButtonClose", "Close", hud.DeactivatePlayerWeapon);
+		hud.weaponRotateLeftButton = PlayerBuilder.RotationButton("WeaponRotateLeft", aim, 1);
+		hud.weaponRotateRightButton = PlayerBuilder.RotationButton("WeaponRotateRight", aim, -1);
+		hud.weaponLockedNotification = MenuScene.Text(go.transform, "WeaponLocked", "Weapon locked");
+		hud.weaponLockedNotification.gameObject.SetActive(false);
 		hud.notificationBarRoot = MenuScene.Child(go.transform, "NotificationBar");
 		hud.notificationBarText = MenuScene.Text(hud.notificationBarRoot.transform, "Text");
 

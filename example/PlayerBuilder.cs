@@ -20,7 +20,7 @@ public static class PlayerBuilder
 
 	public const int PlayerLayer = 8;
 
-	// With input, the scene also gets the InputManager canvas and the player its jump direction arrow.
+	// With input (a level), the scene also gets the InputManager canvas and the player its jump direction arrow and weapons.
 	public static StickmanPlayer BuildPlayer(Transform parent, bool withInput = false)
 	{
 		LayerMask.SetLayerName(PlayerBuilder.PlayerLayer, "Player");
@@ -60,6 +60,7 @@ public static class PlayerBuilder
 		{
 			InputManager input = PlayerBuilder.BuildInput(parent);
 			player.jumpDirectionArrow = input.GetComponentInChildren<JumpDirectionArrow>(true);
+			player.playerWeaponSystem = PlayerBuilder.BuildWeapons(root, physicsAnimation.physicsController.physicsLimbs[4].transform);
 		}
 		root.SetActive(true);
 		return player;
@@ -140,8 +141,8 @@ public static class PlayerBuilder
 		RunStartButton run = PlayerBuilder.Button<RunStartButton>("RunStartButton", canvas.transform);
 		run.runForce = 6f;
 
-		PlayerBuilder.Button<InGameRotationButton>("LeftRotationButton", canvas.transform).direction = 1;
-		PlayerBuilder.Button<InGameRotationButton>("RightRotationButton", canvas.transform).direction = -1;
+		PlayerBuilder.RotationButton("LeftRotationButton", canvas.transform, 1);
+		PlayerBuilder.RotationButton("RightRotationButton", canvas.transform, -1);
 		canvas.SetActive(true);
 		return input;
 	}
@@ -151,6 +152,38 @@ public static class PlayerBuilder
 		T button = MenuScene.Image(parent, name).gameObject.AddComponent<T>();
 		button.mainButtonHolder = button.transform;
 		return button;
+	}
+
+	// The body's rotation buttons (the input canvas's) and the weapon's (the HUD's): 1 left, -1 right.
+	internal static InGameRotationButton RotationButton(string name, Transform parent, int direction)
+	{
+		InGameRotationButton button = PlayerBuilder.Button<InGameRotationButton>(name, parent);
+		button.direction = direction;
+		return button;
+	}
+
+	// A gun a Player_Weapon module in the left hand, shooting the Default layer (the enemies); the pistol
+	// is out, the sniper (slower, stronger) put away.
+	private static PlayerWeaponSystem BuildWeapons(GameObject root, Transform hand)
+	{
+		PlayerWeaponSystem system = root.AddComponent<PlayerWeaponSystem>();
+		system.weapons = new[] { PlayerBuilder.Weapon(hand, "Pistol", 2f, 20f), PlayerBuilder.Weapon(hand, "Sniper", 0.5f, 40f) };
+		system.currentWeapon = system.weapons[0];
+		system.weapons[1].gameObject.SetActive(false);
+		return system;
+	}
+
+	private static PlayerWeapon Weapon(Transform hand, string name, float fireRate, float shotForce)
+	{
+		PlayerWeapon weapon = MenuScene.Node(hand, name, new Vector3(0f, -0.25f, 0f)).AddComponent<PlayerWeapon>();
+		weapon.shootPoint = MenuScene.Node(weapon.transform, "ShootPoint", new Vector3(0.3f, 0f, 0f)).transform;
+		weapon.fireRate = fireRate;
+		weapon.shotForce = shotForce;
+		weapon.maxShootRadius = 30f;
+		weapon.shootLayerMask = LayerMask.GetMask("Default");
+		weapon.rotationSpeed = 30f;
+		weapon.activated = true;
+		return weapon;
 	}
 
 	// The animated skeleton: the same limbs with StickmanAnimationLimbs, under an Animator.

@@ -96,24 +96,13 @@ public class EnemyWeapon : WeaponBase
 	}
 
 	/// <summary>
-	/// Fires along the shoot point's right: a damageable it reaches takes bullet damage of shotForce,
-	/// and the recoil pushes the weapon back with recoilForce.
+	/// Fires along the shoot point's right with shotForce; the recoil pushes the weapon back with
+	/// recoilForce.
 	/// </summary>
 	public override void Shoot()
 	{
-		Vector3 direction = this.shootPoint.right;
-		RaycastHit hit;
-		if (Physics.Raycast(this.shootPoint.position, direction, out hit, this.maxShootRadius, this.shootLayerMask))
-		{
-			IDamageable damageable = hit.collider.GetComponent<IDamageable>();
-			if (damageable != null)
-			{
-				BulletDamageArgs args = new BulletDamageArgs(this.shotForce);
-				args.hitInfo = hit;
-				damageable.GetBulletDamage(args);
-			}
-		}
-		this.rb.AddForce(-direction * this.recoilForce, ForceMode.Impulse);
+		base.ShootRay(this.shootPoint, this.maxShootRadius, this.shootLayerMask, this.shotForce);
+		this.rb.AddForce(-this.shootPoint.right * this.recoilForce, ForceMode.Impulse);
 	}
 
 	private IEnumerator animateBulletLine(Vector3 origin, Vector3 hitPoint)

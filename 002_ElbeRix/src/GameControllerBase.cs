@@ -85,6 +85,17 @@ public class GameControllerBase : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Saves the level as won (the next one of its mode unlocks); the highest won stays.
+	/// </summary>
+	protected void SaveLevelWon()
+	{
+		if (PlayerPrefs.GetInt(DataString.LEVEL_WON_ + this.levelType) < this.levelID)
+		{
+			PlayerPrefs.SetInt(DataString.LEVEL_WON_ + this.levelType, this.levelID);
+		}
+	}
+
 	public virtual void OnStartGameplay()
 	{
 	}

@@ -144,7 +144,9 @@ public class InGameCanvasController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Keeps the health bar on the player's share of its full health.
+	/// Keeps the health bar on the player's share of its full health and the weapon use image on
+	/// the weapon's readiness since its last use; a held weapon rotate button (InGameRotationButton)
+	/// turns the weapon its way.
 	/// </summary>
 	private void Update()
 	{
@@ -152,6 +154,16 @@ public class InGameCanvasController : MonoBehaviour
 		{
 			StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
 			this.SetHealthBarValue(player.health / (player.maxHealth * (1f + player.abilityHealthPercent * 0.01f)));
+			PlayerWeapon weapon = player.playerWeaponSystem.currentWeapon;
+			this.playerWeaponUseImage.fillAmount = (Time.time - this.lastPlayerWeaponUseTime) * weapon.fireRate;
+			foreach (CustomButton button in new[] { this.weaponRotateLeftButton, this.weaponRotateRightButton })
+			{
+				InGameRotationButton rotationButton = (InGameRotationButton)button;
+				if (rotationButton.isPressed)
+				{
+					weapon.Rotate(rotationButton.direction);
+				}
+			}
 		}
 	}
 
@@ -230,10 +242,25 @@ public class InGameCanvasController : MonoBehaviour
 
 	public void ResetWeaponRotationButtonStates()
 	{
+		this.weaponRotateLeftButton.OnPointerUp(null);
+		this.weaponRotateRightButton.OnPointerUp(null);
 	}
 
+	/// <summary>
+	/// The weapon button opens the aiming (the activation group); where the level can't use a weapon
+	/// it shows the locked notification instead.
+	/// </summary>
 	public void PlayerWeaponMenuClick()
 	{
+		if (!GameControllerBase.instance.canUseWeapon)
+		{
+			if (this.weaponLockedCoroutine == null)
+			{
+				this.weaponLockedCoroutine = base.StartCoroutine(this.runWeaponLockedNotification());
+			}
+			return;
+		}
+		this.ShowPlayerWeaponActivation(true);
 	}
 
 	public void CustomItemsMenuClick()
@@ -311,7 +338,7 @@ public class InGameCanvasController : MonoBehaviour
 	private void OnStartGameplay()
 	{
 		this.gamePlayStartTime = Time.time;
-		this.ShowPlayerWeaponGroup(GameControllerBase.instance.canUseWeapon);
+		this.ShowPlayerWeaponGroup(true);
 	}
 
 	/// <summary>
@@ -384,16 +411,29 @@ public class InGameCanvasController : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Closes the aiming, its rotate buttons released.
+	/// </summary>
 	public void DeactivatePlayerWeapon()
 	{
+		this.ShowPlayerWeaponActivation(false);
+		this.ResetWeaponRotationButtonStates();
 	}
 
+	/// <summary>
+	/// The fire button: the weapon shoots as soon as it can (its fire rate and ammo allow).
+	/// </summary>
 	public void ActivatePlayerWeapon()
 	{
+		this.lastPlayerWeaponUseTime = Time.time;
+		GameControllerBase.instance.stickmanPlayer.playerWeaponSystem.currentWeapon.PullTrigger();
 	}
 
 	private IEnumerator runWeaponLockedNotification()
 	{
-		return null;
+		this.weaponLockedNotification.gameObject.SetActive(true);
+		yield return new WaitForSeconds(2f);
+		this.weaponLockedNotification.gameObject.SetActive(false);
+		this.weaponLockedCoroutine = null;
 	}
 }

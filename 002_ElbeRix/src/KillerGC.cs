@@ -35,6 +35,7 @@ public class KillerGC : GameControllerBase
 			stickmanEnemy.OnLose += this.OnLose;
 		}
 		this.levelCompleted = false;
+		CommonData.levelLost = false;
 		HandleFireBase.PushEvent("GAME_TYPE_BATTLE_GAME_STARTED");
 		int hard_Locations = CommonData.hard_Locations;
 		CommonData.hard_Locations = hard_Locations + 1;
@@ -48,11 +49,19 @@ public class KillerGC : GameControllerBase
 		{
 			this.enemies[i].GetStickmanController().Initialize(this.enemies[i].physicsAnimation);
 		}
+		this.InitializeGame();
 	}
 
+	/// <summary>
+	/// The player takes the chosen weapon, which the level lets it use; the HUD is set up and the
+	/// gameplay (the weapon group) starts at once.
+	/// </summary>
 	public void InitializeGame()
 	{
 		PoolingData.GetBehavioural<StickmanPlayer>().ChangeWeaponByModule(CommonData.currentPlayerWeaponModule);
+		this.canUseWeapon = true;
+		CanvasManager.instance.inGameCanvasController.Initialize();
+		GameEvents.TriggerEvent(GameEvent.on_start_gameplay);
 	}
 
 	public override void OnStartGameplay()
@@ -111,7 +120,8 @@ public class KillerGC : GameControllerBase
 		{
 			return;
 		}
-		for (int i = 0; i < this.enemies.Count; i++)
+		// Backwards: each death removes its enemy from the list.
+		for (int i = this.enemies.Count - 1; i >= 0; i--)
 		{
 			StickmanEnemy stickmanEnemy = this.enemies[i];
 			stickmanEnemy.CallDeath();
@@ -261,11 +271,18 @@ public class KillerGC : GameControllerBase
 		SceneLoader.Instance.ReloadCurrentScene();
 	}
 
+	/// <summary>
+	/// The enemies report the player's death, which itself runs OnPlayerDeath (the restart): the
+	/// loss is recorded once.
+	/// </summary>
 	protected void OnLose()
 	{
+		if (CommonData.levelLost)
+		{
+			return;
+		}
 		CommonData.levelLost = true;
 		HandleFireBase.PushEvent("level_fail");
-		this.OnPlayerDeath();
 	}
 
 	protected void OnWin(bool showAdvert = true)
@@ -291,6 +308,7 @@ public class KillerGC : GameControllerBase
 			CommonData.levelAmmoCount--;
 		}
 		this.MakeWin();
+		base.SaveLevelWon();
 		Singleton.ResetInstance<BlackPanel>();
 		PoolingData.GetBehavioural<StickmanPlayer>().DisableHero();
 		if (SinglentonMonoBehaviour<DialogController>.instance.IsOpen<TutorialForShotDialog>())

@@ -210,10 +210,7 @@ public class ParkourGC : GameControllerBase
 		this.gameState = GameState.after_gameplay;
 		this.gameResult = GameResult.win;
 		GameData.instance.AddMoney(this.levelReward);
-		if (PlayerPrefs.GetInt(DataString.LEVEL_WON_ + this.levelType) < this.levelID)
-		{
-			PlayerPrefs.SetInt(DataString.LEVEL_WON_ + this.levelType, this.levelID);
-		}
+		base.SaveLevelWon();
 		ParkourGC.levelHardConfig = null;
 		GameEvents.TriggerEvent(GameEvent.on_end_gameplay);
 		HandleFireBase.PushEventRuningWin(this.levelID);

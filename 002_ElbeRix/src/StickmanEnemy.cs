@@ -81,6 +81,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		// GameControllerBase.instance and its player must already exist when this enemy wakes.
 		this.stickmanWeaponIK.aimTarget = GameControllerBase.instance.stickmanPlayer.physicsAnimationController.physicsController.comSphere.transform;
 		this.HandleEvents();
+		GameControllerBase.instance.stickmanPlayer.onPlayerDeath += this.OnPlayerDeath;
 		if (this.stickmanEnemyState == StickmanEnemyState.RunningToPlayer)
 		{
 			this.physicsAnimation.StartRun(new RunStartEventParams(1f, 0.5f, false, default(Vector2)));
@@ -231,6 +232,13 @@ public partial class StickmanEnemy : MonoBehaviour
 		float damage = collision.relativeVelocity.magnitude * 0.001f;
 		this.health -= damage;
 		this.OnHealthChange();
+	}
+	/// <summary>
+	/// The player killed: the level is lost.
+	/// </summary>
+	private void OnPlayerDeath()
+	{
+		this.OnLose();
 	}
 	public void OnPlayerJump()
 	{

@@ -364,13 +364,13 @@ public class StickmanPlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each rotation button held turns the body its way.
+	/// Each rotation button of the input canvas held turns the body its way (the HUD's aim the weapon).
 	/// </summary>
 	private void HandleInput()
 	{
 		foreach (InGameRotationButton rotationButton in UnityEngine.Object.FindObjectsOfType<InGameRotationButton>())
 		{
-			if (rotationButton.isPressed)
+			if (rotationButton.isPressed && rotationButton.GetComponentInParent<InputManager>() != null)
 			{
 				this.ApplyPhysicsTorque(rotationButton.direction);
 			}
@@ -428,6 +428,7 @@ public class StickmanPlayer : MonoBehaviour
 	public void ChangeWeaponByModule(Player_Weapon module)
 	{
 		this.weaponModule = module;
+		this.playerWeaponSystem.ActivateWeapon(module);
 	}
 
 	/// <summary>

@@ -21,6 +21,25 @@ public abstract class WeaponBase : MonoBehaviour
 
 	public abstract bool ShootInput();
 
+	/// <summary>
+	/// A shot along the shoot point's right: the first damageable it reaches within maxDistance takes
+	/// bullet damage of force.
+	/// </summary>
+	protected void ShootRay(Transform shootPoint, float maxDistance, LayerMask layerMask, float force)
+	{
+		RaycastHit hit;
+		if (Physics.Raycast(shootPoint.position, shootPoint.right, out hit, maxDistance, layerMask))
+		{
+			IDamageable damageable = hit.collider.GetComponent<IDamageable>();
+			if (damageable != null)
+			{
+				BulletDamageArgs args = new BulletDamageArgs(force);
+				args.hitInfo = hit;
+				damageable.GetBulletDamage(args);
+			}
+		}
+	}
+
 	protected virtual void Update()
 	{
 		if (!this.activated || Time.time < this.nextShotTime)

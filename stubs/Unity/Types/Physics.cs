@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine physics): plain state, no simulation; queries find nothing but OverlapSphere (bounds).
+// Stand-in for the Unity engine (UnityEngine physics): plain state, no simulation; Raycast and OverlapSphere answer by collider bounds.
 using System;
 using System.Collections.Generic;
 
@@ -92,8 +92,30 @@ namespace UnityEngine
 
 	public static partial class Physics
 	{
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = -5) => false;
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) { hitInfo = default; return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Raycast(origin, direction, out _, maxDistance, layerMask);
+
+		// The nearest enabled collider of the mask whose bounds the ray enters within maxDistance.
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5)
+		{
+			hitInfo = default;
+			float nearest = float.PositiveInfinity;
+			Vector3 d = direction.normalized;
+			foreach (Collider c in Object.FindObjectsOfType<Collider>())
+			{
+				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				Bounds b = c.bounds;
+				float near = 0f, far = maxDistance;
+				for (int i = 0; i < 3 && near <= far; i++)
+				{
+					if (d[i] == 0f) { if (origin[i] < b.min[i] || origin[i] > b.max[i]) far = -1f; continue; }
+					float t1 = (b.min[i] - origin[i]) / d[i], t2 = (b.max[i] - origin[i]) / d[i];
+					near = Math.Max(near, Math.Min(t1, t2));
+					far = Math.Min(far, Math.Max(t1, t2));
+				}
+				if (near <= far && near < nearest) { nearest = near; hitInfo.collider = c; }
+			}
+			return hitInfo.collider != null;
+		}
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) => Array.FindAll(Object.FindObjectsOfType<Collider>(), c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.bounds.SqrDistance(position) <= radius * radius);
 	}
