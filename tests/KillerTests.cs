@@ -1,6 +1,9 @@
 using System.Linq;
+using Firebase.Analytics;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // Issue 12: the killer level (KillerScene "Killer_1"): enemies take damage and die, the last death wins, the
@@ -8,17 +11,45 @@ using Xunit;
 [Collection("Unity")]
 public class KillerTests
 {
-	static KillerGC Load()
+	static KillerGC Load(string scene = "Killer_1")
 	{
 		Frames.Reset();
 		PlayerPrefs.DeleteAll();
+		FirebaseAnalytics.LoggedEvents.Clear();
 		CommonData.isNotifOpen = false;
 		CommonData.levelAmmoCount = 0;
 		StickmanPhysicsAnimation.PhysicsLimbs.Clear();
-		SceneManager.RegisterBuilder("Killer_1", () => KillerScene.Build(1));
-		SceneManager.LoadScene(GameControllerBase.LevelSceneName(GameType.killer_Destroy, 1));
+		Program.Boot();
+		SceneManager.LoadScene(scene);
 		Frames.Step();
-		return (KillerGC)GameControllerBase.instance;
+		return GameControllerBase.instance as KillerGC;
+	}
+
+	static InGameCanvasController Hud => CanvasManager.instance.inGameCanvasController;
+
+	static int Ammo => SinglentonMonoBehaviour<AmmoController>.instance.ammoSupplyModule.GetCurrentAmmoCount();
+
+	static void Click(Component parent, string button, float seconds = 0.1f)
+	{
+		parent.GetComponentsInChildren<Button>().First(b => b.name == button).onClick.Invoke();
+		Frames.Run(seconds);
+	}
+
+	// The HUD's run start (past a running level's camera intro), which shows its after-start buttons.
+	static void Run()
+	{
+		Frames.Run(0.1f);
+		Object.FindObjectOfType<RunStartButton>().OnPointerDown(new PointerEventData(EventSystem.current));
+		Frames.Step();
+	}
+
+	// Holds the HUD's weapon rotate button (1 left, up; -1 right, down) for the seconds.
+	static void Aim(int direction, float seconds)
+	{
+		CustomButton button = direction > 0 ? Hud.weaponRotateLeftButton : Hud.weaponRotateRightButton;
+		button.OnPointerDown(new PointerEventData(EventSystem.current));
+		Frames.Run(seconds);
+		button.OnPointerUp(new PointerEventData(EventSystem.current));
 	}
 
 	static StickmanPhysicsLimb Limb(Component stickman, string name)
@@ -123,5 +154,94 @@ public class KillerTests
 		ammo.OnShoot();
 		Assert.False(ammo.HasAmmo());
 		Assert.True(new InfiniteAmmoSupplyModule().HasAmmo());
+	}
+
+	// Issue 25: from the menu, the pistol (aimed with the HUD) kills both enemies, a shot a round; the win
+	// pays the ammo left and unlocks level 2.
+	[Fact]
+	public void FromTheMenuThePistolKillsBothEnemiesAndTheWinUnlocksTheNextLevel()
+	{
+		Load(MenuScene.Name);
+		Frames.Run(0.5f);
+		Click(MenuCanvas.instance.mainGroup.transform, "ButtonDestroy");
+		MenuScene.LevelButtons(MenuCanvas.instance.destroyButtonsGroup)[0].GetComponent<Button>().onClick.Invoke();
+		Frames.Run(0.1f);
+		KillerGC game = (KillerGC)GameControllerBase.instance;
+		StickmanEnemy[] enemies = game.enemies.ToArray();
+		Run();
+		Click(Hud, "ButtonWeapon");
+		Click(Hud, "ButtonFire", 0.5f);
+		Assert.Equal(KillerScene.LevelAmmo - 1, Ammo);
+		Click(Hud, "ButtonFire", 0.5f);
+		Assert.Equal(StickmanEnemyState.dead, enemies[0].stickmanEnemyState);
+		Aim(1, 0.5f);
+		Click(Hud, "ButtonFire", 0.5f);
+		Click(Hud, "ButtonFire", 0.5f);
+		Assert.True(game.levelCompleted);
+		Assert.Equal(3 * KillerScene.BonusPerAmmo + CommonData.winMoney, GameData.instance.money);
+
+		Click(Hud, "ButtonMenu", 0.3f);
+		Click(Hud, "ButtonMainMenu");
+		SinglentonMonoBehaviour<DialogController>.instance.buttons[0].buttonComponent.onClick.Invoke();
+		Frames.Run(0.5f);
+		Click(MenuCanvas.instance.mainGroup.transform, "ButtonDestroy");
+		MenuLevelButton second = MenuScene.LevelButtons(MenuCanvas.instance.destroyButtonsGroup)[1];
+		Assert.True(second.unlocked.gameObject.activeSelf && !second.locked.gameObject.activeSelf);
+		second.GetComponent<Button>().onClick.Invoke();
+		Frames.Step();
+		Assert.Equal("Killer_2", SceneManager.GetActiveScene().name);
+	}
+
+	// Issue 25: a press with no ammo left fires nothing; the enemy's shots kill the player, which loses the
+	// level once (level_fail) and asks to restart.
+	[Fact]
+	public void NoAmmoFiresNothingAndTheEnemysShotsLoseTheLevel()
+	{
+		KillerGC game = Load();
+		StickmanEnemy second = game.enemies[1];
+		Click(Hud, "ButtonWeapon");
+		for (int i = 0; i < KillerScene.LevelAmmo; i++)
+		{
+			Click(Hud, "ButtonFire", 0.5f);
+		}
+		Assert.Equal(0, Ammo);
+		Aim(1, 0.5f);
+		Click(Hud, "ButtonFire", 0.5f);
+		Assert.Equal(KillerScene.EnemyHealth, second.health);
+		Assert.False(game.stickmanPlayer.dead);
+		Frames.Run(10f);
+		Assert.True(game.stickmanPlayer.dead);
+		Assert.Single(FirebaseAnalytics.LoggedEventNames, "level_fail");
+		Assert.True(SinglentonMonoBehaviour<DialogController>.instance.dynamicDialog.activeSelf);
+	}
+
+	// Issue 25: the HUD's skip kills every enemy.
+	[Fact]
+	public void SkipFromTheHudKillsBothEnemies()
+	{
+		KillerGC game = Load();
+		StickmanEnemy[] enemies = game.enemies.ToArray();
+		Run();
+		Click(Hud, "ButtonMenu", 0.3f);
+		Click(Hud, "ButtonSkip");
+		Assert.All(enemies, enemy => Assert.Equal(StickmanEnemyState.dead, enemy.stickmanEnemyState));
+	}
+
+	// Issue 25: a running level without a gun shows the weapon-locked notification for a while; one with a
+	// gun opens the aiming.
+	[Fact]
+	public void RunningLevelsLockOrOpenTheWeapon()
+	{
+		Load("Parkour_1");
+		Run();
+		Click(Hud, "ButtonWeapon");
+		Assert.True(Hud.weaponLockedNotification.gameObject.activeSelf);
+		Assert.False(Hud.playerWeaponActivationGroup.activeSelf);
+		Frames.Run(2f);
+		Assert.False(Hud.weaponLockedNotification.gameObject.activeSelf);
+		Load("Parkour_9");
+		Run();
+		Click(Hud, "ButtonWeapon");
+		Assert.True(Hud.playerWeaponActivationGroup.activeSelf);
 	}
 }

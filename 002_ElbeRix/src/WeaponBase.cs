@@ -50,11 +50,12 @@ public abstract class WeaponBase : MonoBehaviour
 		if ((ammo == null || ammo.HasAmmo()) && this.ShootInput())
 		{
 			this.nextShotTime = Time.time + 1f / this.fireRate;
-			this.Shoot();
+			// The round is spent before the shot lands, so a winning shot's round is not paid back.
 			if (ammo != null)
 			{
 				ammo.OnShoot();
 			}
+			this.Shoot();
 		}
 	}
 }
