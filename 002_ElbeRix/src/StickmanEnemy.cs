@@ -359,7 +359,7 @@ public partial class StickmanEnemy : MonoBehaviour
 	/// </summary>
 	public DeathData death;
 	/// <summary>
-	/// Raised when this enemy makes the level lost; the killer level's controller listens.
+	/// Raised when the player is killed, which makes the level lost; the killer level's controller listens.
 	/// </summary>
 	public event Action OnLose;
 	[Header("Health")]

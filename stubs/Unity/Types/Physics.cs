@@ -94,7 +94,8 @@ namespace UnityEngine
 	{
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Raycast(origin, direction, out _, maxDistance, layerMask);
 
-		// The nearest enabled collider of the mask whose bounds the ray enters within maxDistance.
+		// The nearest enabled collider of the mask whose bounds the ray enters within maxDistance (as
+		// Unity, not one the origin is inside).
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5)
 		{
 			hitInfo = default;
@@ -104,7 +105,7 @@ namespace UnityEngine
 			{
 				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				Bounds b = c.bounds;
-				float near = 0f, far = maxDistance;
+				float near = float.NegativeInfinity, far = maxDistance;
 				for (int i = 0; i < 3 && near <= far; i++)
 				{
 					if (d[i] == 0f) { if (origin[i] < b.min[i] || origin[i] > b.max[i]) far = -1f; continue; }
@@ -112,7 +113,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (near <= far && near < nearest) { nearest = near; hitInfo.collider = c; }
+				if (near >= 0f && near <= far && near < nearest) { nearest = near; hitInfo.collider = c; }
 			}
 			return hitInfo.collider != null;
 		}
