@@ -81,6 +81,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		// GameControllerBase.instance and its player must already exist when this enemy wakes.
 		this.stickmanWeaponIK.aimTarget = GameControllerBase.instance.stickmanPlayer.physicsAnimationController.physicsController.comSphere.transform;
 		this.HandleEvents();
+		GameControllerBase.instance.stickmanPlayer.onPlayerDeath += this.OnPlayerDeath;
 		if (this.stickmanEnemyState == StickmanEnemyState.RunningToPlayer)
 		{
 			this.physicsAnimation.StartRun(new RunStartEventParams(1f, 0.5f, false, default(Vector2)));
@@ -232,6 +233,13 @@ public partial class StickmanEnemy : MonoBehaviour
 		this.health -= damage;
 		this.OnHealthChange();
 	}
+	/// <summary>
+	/// The player killed: the level is lost.
+	/// </summary>
+	private void OnPlayerDeath()
+	{
+		this.OnLose();
+	}
 	public void OnPlayerJump()
 	{
 		this.playerJumped = true;
@@ -351,7 +359,7 @@ public partial class StickmanEnemy : MonoBehaviour
 	/// </summary>
 	public DeathData death;
 	/// <summary>
-	/// Raised when this enemy makes the level lost; the killer level's controller listens.
+	/// Raised when the player is killed, which makes the level lost; the killer level's controller listens.
 	/// </summary>
 	public event Action OnLose;
 	[Header("Health")]
