@@ -72,6 +72,27 @@ public class AdsTests
 		Assert.Equal(2 * shown, IronSource.Agent.ShownPlacements.Count);
 	}
 
+	// Issue 30: no-fill turns leave one reload waiting, and a paid remove-ads stops it.
+	[Fact]
+	public void NoFillTurnsLeaveOneWaitingInterstitialThatRemoveAdsStops()
+	{
+		Clean();
+		Menu();
+		// Four turns (30 to 120 s) find no fill; then fill stays ready for 3 s.
+		Frames.Run(121f);
+		for (int i = 0; i < 150; i++) { IronSource.Agent.SetInterstitialReady(true); Frames.Step(); }
+		Assert.Single(IronSource.Agent.ShownPlacements);
+		// The turn at 150 s finds no fill and leaves a reload waiting; remove-ads is paid.
+		IronSource.Agent.SetInterstitialReady(false);
+		Frames.Run(28f);
+		UnityEngine.Purchasing.UnityPurchasing.SetNextPurchaseSucceeds(true);
+		DataTests.Click(UnityEngine.Object.FindObjectOfType<MenuCanvas>().removeAdsPopup.transform, "BuyRemoveAds/Button");
+		Assert.Equal(1, GameData.instance.removeAds);
+		IronSource.Agent.SetInterstitialReady(true);
+		Frames.Run(5f);
+		Assert.Single(IronSource.Agent.ShownPlacements);
+	}
+
 	[Fact]
 	public void ResumingTheAppShowsTheLoadedAppOpenAd()
 	{

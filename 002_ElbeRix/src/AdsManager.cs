@@ -49,6 +49,7 @@ public partial class AdsManager : MonoBehaviour
     int Timer_Resume = 30; //30s ads free
     Coroutine coroutineAOAResumeCheck;
     Coroutine coroutineADTime;
+    Coroutine coroutineReloadInstertal;
     bool isCanShowAD = false;
     bool isShowingIntertitial = false;
     bool isShowingVideoReweard = false;
@@ -230,14 +231,16 @@ public partial class AdsManager : MonoBehaviour
         }
         else
         {
-            StartCoroutine(ReloadInstertal());
+            if (coroutineReloadInstertal != null)
+                StopCoroutine(coroutineReloadInstertal);
+            coroutineReloadInstertal = StartCoroutine(ReloadInstertal());
         }
     }
 
     IEnumerator ReloadInstertal()
     {
         yield return new WaitForSeconds(3f);
-        while (true)
+        while (GameData.instance.removeAds == 0)
         {
             if (IronSource.Agent.isInterstitialReady())
             {
