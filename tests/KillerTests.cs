@@ -157,7 +157,7 @@ public class KillerTests
 	}
 
 	// Issue 25: from the menu, the pistol (aimed with the HUD) kills both enemies, a shot a round; the win
-	// pays the ammo left and unlocks level 2.
+	// pays the ammo left and unlocks level 2. Issue 31: the HUD counts the enemies left, 2/2 to 0/2.
 	[Fact]
 	public void FromTheMenuThePistolKillsBothEnemiesAndTheWinUnlocksTheNextLevel()
 	{
@@ -169,15 +169,18 @@ public class KillerTests
 		KillerGC game = (KillerGC)GameControllerBase.instance;
 		StickmanEnemy[] enemies = game.enemies.ToArray();
 		Run();
+		Assert.Equal("2/2", Hud.enemiesCountText.text);
 		Click(Hud, "ButtonWeapon");
 		Click(Hud, "ButtonFire", 0.5f);
 		Assert.Equal(KillerScene.LevelAmmo - 1, Ammo);
 		Click(Hud, "ButtonFire", 0.5f);
 		Assert.Equal(StickmanEnemyState.dead, enemies[0].stickmanEnemyState);
+		Assert.Equal("1/2", Hud.enemiesCountText.text);
 		Aim(1, 0.5f);
 		Click(Hud, "ButtonFire", 0.5f);
 		Click(Hud, "ButtonFire", 0.5f);
 		Assert.True(game.levelCompleted);
+		Assert.Equal("0/2", Hud.enemiesCountText.text);
 		Assert.Equal(3 * KillerScene.BonusPerAmmo + CommonData.winMoney, GameData.instance.money);
 
 		Click(Hud, "ButtonMenu", 0.3f);
@@ -215,7 +218,7 @@ public class KillerTests
 		Assert.True(SinglentonMonoBehaviour<DialogController>.instance.dynamicDialog.activeSelf);
 	}
 
-	// Issue 25: the HUD's skip kills every enemy.
+	// Issue 25: the HUD's skip kills every enemy; issue 31: its count reads 0/2.
 	[Fact]
 	public void SkipFromTheHudKillsBothEnemies()
 	{
@@ -225,6 +228,7 @@ public class KillerTests
 		Click(Hud, "ButtonMenu", 0.3f);
 		Click(Hud, "ButtonSkip");
 		Assert.All(enemies, enemy => Assert.Equal(StickmanEnemyState.dead, enemy.stickmanEnemyState));
+		Assert.Equal("0/2", Hud.enemiesCountText.text);
 	}
 
 	// Issue 25: a running level without a gun shows the weapon-locked notification for a while; one with a

@@ -61,6 +61,7 @@ public class KillerGC : GameControllerBase
 		PoolingData.GetBehavioural<StickmanPlayer>().ChangeWeaponByModule(CommonData.currentPlayerWeaponModule);
 		this.canUseWeapon = true;
 		CanvasManager.instance.inGameCanvasController.Initialize();
+		CanvasManager.instance.inGameCanvasController.SetEnemiesCount(this.enemies.Count, this.startEnemiesCount);
 		GameEvents.TriggerEvent(GameEvent.on_start_gameplay);
 	}
 
@@ -87,6 +88,7 @@ public class KillerGC : GameControllerBase
 			return;
 		}
 		this.enemies.Remove(enemy);
+		CanvasManager.instance.inGameCanvasController.SetEnemiesCount(this.enemies.Count, this.startEnemiesCount);
 		if (this.enemies.Count == 0)
 		{
 			// The win check comes before the lines below, so the last death both wins and sets
