@@ -42,6 +42,13 @@ public class AdsTests
 		ads.showVideoReward(reports.Add);
 		Frames.Run(0.5f);
 		Assert.Equal(new[] { AdsManager.TYPEADS.WAIT_LOADING, AdsManager.TYPEADS.WATCH_SUCC }, reports);
+		// The next video reports once too: closing the first did not add its handlers again.
+		reports.Clear();
+		IronSource.Agent.SetRewardedVideoAvailable(true);
+		IronSource.Agent.SetNextRewardedOutcome(true);
+		ads.showVideoReward(reports.Add);
+		Frames.Run(0.5f);
+		Assert.Equal(new[] { AdsManager.TYPEADS.WAIT_LOADING, AdsManager.TYPEADS.WATCH_SUCC }, reports);
 	}
 
 	[Fact]
@@ -101,8 +108,13 @@ public class AdsTests
 		Menu();
 		Application.SetFocus(false);
 		Assert.Equal(0, AppOpenAd.ShownCount);
+		AppOpenAd.SetNextLoadFills(true);
 		Application.SetFocus(true);
 		Assert.Equal(1, AppOpenAd.ShownCount);
+		// The shown ad is spent: the next resume shows the one loaded when it was dismissed.
+		Application.SetFocus(false);
+		Application.SetFocus(true);
+		Assert.Equal(2, AppOpenAd.ShownCount);
 	}
 
 	static AppodealAdProvider Provider()

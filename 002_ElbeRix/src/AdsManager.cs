@@ -5,6 +5,7 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 using System.Threading.Tasks;
 using Firebase.Analytics;
+using Firebase.Extensions;
 using GoogleMobileAds.Common;
 using DG.Tweening;
 
@@ -54,6 +55,8 @@ public partial class AdsManager : MonoBehaviour
     bool isShowingIntertitial = false;
     bool isShowingVideoReweard = false;
     bool isCanshowADReumseCheck = false;
+    bool isInitializedInterstitial = false;
+    bool isInitializedRewarded = false;
 
     public enum TYPEADS
     {
@@ -253,6 +256,10 @@ public partial class AdsManager : MonoBehaviour
 
     private void InitializeInterstitialAds()
     {
+        // The handlers are added once: each close calls this again.
+        if (isInitializedInterstitial)
+            return;
+        isInitializedInterstitial = true;
         IronSourceEvents.onInterstitialAdReadyEvent += InterstitialAdReadyEvent;
         IronSourceEvents.onInterstitialAdLoadFailedEvent += InterstitialAdLoadFailedEvent;
         IronSourceEvents.onInterstitialAdShowSucceededEvent += InterstitialAdShowSucceededEvent;
@@ -344,6 +351,9 @@ public partial class AdsManager : MonoBehaviour
 
     private void InitializeRewardedAds()
     {
+        if (isInitializedRewarded)
+            return;
+        isInitializedRewarded = true;
         IronSourceEvents.onRewardedVideoAdShowFailedEvent += RewardedVideoAdShowFailedEvent;
         IronSourceEvents.onRewardedVideoAdOpenedEvent += RewardedVideoAdOpenedEvent;
         IronSourceEvents.onRewardedVideoAdClosedEvent += RewardedVideoAdClosedEvent;
@@ -373,7 +383,7 @@ public partial class AdsManager : MonoBehaviour
     void RewardedVideoAdOpenedEvent()
     {
         HandleFireBase.PushEvent("Mod_AdsOpened");
-       
+        isShowingVideoReweard = true;
         LogDone("RV_OnOpen");
     }
     void RewardedVideoAdClosedEvent()
@@ -526,7 +536,7 @@ public partial class AdsManager : MonoBehaviour
 
         // Fetch successful. Parameter values must be activated to use.
         Firebase.RemoteConfig.FirebaseRemoteConfig.DefaultInstance.ActivateAsync()
-          .ContinueWith(task => {
+          .ContinueWithOnMainThread(task => {
               Debug.Log(String.Format("Remote data loaded and ready (last fetch time {0}).",
                                      Firebase.RemoteConfig.FirebaseRemoteConfig.DefaultInstance.Info.FetchTime));
               //handle config 
@@ -602,7 +612,7 @@ public partial class AdsManager : MonoBehaviour
                     new Parameter(FirebaseAnalytics.ParameterAdSource, "admob"),
                     new Parameter(FirebaseAnalytics.ParameterAdUnitName, AD_UNIT_ADMOD),
                     new Parameter(FirebaseAnalytics.ParameterCurrency, adValue.CurrencyCode),
-                    new Parameter(FirebaseAnalytics.ParameterValue, adValue.Value)
+                    new Parameter(FirebaseAnalytics.ParameterValue, adValue.Value / 1000000f)
             };
         FirebaseAnalytics.LogEvent("ad_revenue_sdk", AdParameters);
 
@@ -746,6 +756,8 @@ public partial class AdsManager : MonoBehaviour
     {
         Debug.Log("Closed app open ad");
         isShowingAd = false;
+        // A shown ad is spent: the next resume needs a new one.
+        this.LoadAd();
     }
 
     private void HandleAdFailedToPresentFullScreenContent(object sender, AdErrorEventArgs args)

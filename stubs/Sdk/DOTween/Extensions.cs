@@ -5,6 +5,7 @@ namespace DG.Tweening
 	{
 		public static T SetLoops<T>(this T t, int loops) where T : Tween { if (!t.startupDone) t.loops = loops < -1 || loops == 0 ? 1 : loops; return t; }
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.easeType = ease; return t; }
+		public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
 		public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.isIndependentUpdate = isIndependentUpdate; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 		public static T SetDelay<T>(this T t, float delay) where T : Tween { if (!t.startupDone) t.delay = delay; return t; }

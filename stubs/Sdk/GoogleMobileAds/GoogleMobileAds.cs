@@ -32,10 +32,11 @@ namespace GoogleMobileAds.Api
 		public static void SetNextLoadFills(bool fills) => s_NextLoadFills = fills;
 		public static void Reset() { s_NextLoadFills = false; ShownCount = 0; }
 
-		public event EventHandler<EventArgs> OnAdDidDismissFullScreenContent { add { } remove { } }
-		public event EventHandler<EventArgs> OnAdDidPresentFullScreenContent { add { } remove { } }
+		bool m_Shown;
+		public event EventHandler<EventArgs> OnAdDidDismissFullScreenContent;
+		public event EventHandler<EventArgs> OnAdDidPresentFullScreenContent;
 		public event EventHandler<EventArgs> OnAdDidRecordImpression { add { } remove { } }
-		public event EventHandler<AdErrorEventArgs> OnAdFailedToPresentFullScreenContent { add { } remove { } }
+		public event EventHandler<AdErrorEventArgs> OnAdFailedToPresentFullScreenContent;
 		public event EventHandler<AdValueEventArgs> OnPaidEvent { add { } remove { } }
 
 		public static void LoadAd(string adUnitId, ScreenOrientation orientation, AdRequest request, Action<AppOpenAd, AdFailedToLoadEventArgs> adLoadCallback)
@@ -45,7 +46,15 @@ namespace GoogleMobileAds.Api
 			adLoadCallback?.Invoke(fills ? new AppOpenAd() : null, fills ? null : new AdFailedToLoadEventArgs { LoadAdError = new LoadAdError("No fill.") });
 		}
 
-		public void Show() => ShownCount++;
+		// An ad shows once: it is presented and dismissed at once; shown again, it fails to present.
+		public void Show()
+		{
+			if (m_Shown) { OnAdFailedToPresentFullScreenContent?.Invoke(this, new AdErrorEventArgs { AdError = new AdError("The ad has already been shown.") }); return; }
+			m_Shown = true;
+			ShownCount++;
+			OnAdDidPresentFullScreenContent?.Invoke(this, EventArgs.Empty);
+			OnAdDidDismissFullScreenContent?.Invoke(this, EventArgs.Empty);
+		}
 		public void Destroy() { }
 	}
 }

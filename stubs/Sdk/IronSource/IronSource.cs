@@ -106,7 +106,7 @@ public partial class IronSourceEvents : MonoBehaviour
 	static void Add(Delegate value, [CallerMemberName] string name = null)
 	{
 		s_Handlers.TryGetValue(name, out var field);
-		if (value != null && (field == null || Array.IndexOf(field.GetInvocationList(), value) < 0)) s_Handlers[name] = Delegate.Combine(field, value);
+		if (value != null) s_Handlers[name] = Delegate.Combine(field, value);
 	}
 
 	static void Sub(Delegate value, [CallerMemberName] string name = null) { if (s_Handlers.TryGetValue(name, out var field)) s_Handlers[name] = Delegate.Remove(field, value); }

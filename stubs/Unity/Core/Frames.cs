@@ -6,6 +6,11 @@ namespace UnityEngine
 {
 	public static partial class Frames
 	{
+		static readonly System.Collections.Concurrent.ConcurrentQueue<Action> s_MainThread = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+		// Work handed to the main thread from another thread: it runs at the start of the next frame.
+		internal static void Post(Action action) => s_MainThread.Enqueue(action);
+
 		public static void Step(float dt = 0.02f)
 		{
 			if (Engine.inStep) throw new InvalidOperationException("Frames.Step called from inside a frame.");
@@ -13,6 +18,7 @@ namespace UnityEngine
 			try
 			{
 				Time.BeginFrame(dt);
+				while (s_MainThread.TryDequeue(out Action action)) action();
 				Engine.phase = Engine.Phase.Start;
 				Engine.RunStarts();
 				Engine.phase = Engine.Phase.FixedUpdate;
@@ -50,6 +56,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Engine.inStep = false;
+			s_MainThread.Clear();
 			Engine.DestroyAll();
 			SceneManager.ResetState();
 			Time.Reset();
