@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -27,20 +28,40 @@ public class TutorialTests
 		TutorialController tutorial = OpenMenu();
 		int changes = 0;
 		GameManager.instance.onTimeScale.Add(() => changes++);
-		GameObject pose = Hint(tutorial, "ButtonPose");
-		pose.SetActive(true);
-		tutorial.ActionEvent(3, TutorialController.TutorialEvent.Pose, true);
+		tutorial.ActionEvent(9, TutorialController.TutorialEvent.Pose, true);
+		Assert.True(Hint(tutorial, "ButtonPose2").activeSelf);
 		Assert.Equal(0.01f, Time.timeScale);
 		Assert.Equal(1, changes);
 
-		pose.SetActive(false);
 		tutorial.ActionEvent(9, TutorialController.TutorialEvent.HandOff, true);
+		tutorial.ActionEvent(9, TutorialController.TutorialEvent.Pose, false);
 		Assert.True(Hint(tutorial, "ButtonHand").activeSelf);
 		Assert.Equal(0.01f, Time.timeScale);
 		tutorial.ActionEvent(9, TutorialController.TutorialEvent.HandOff, false);
 		Assert.False(Hint(tutorial, "ButtonHand").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(3, changes);
+		Assert.Equal(4, changes);
+	}
+
+	// A press on a level's rotation or stunt button starts the level 3 wiggle of its hint; turning the hint off stops it.
+	[Fact]
+	public void TutorialButtonsStartTheirLevel3HintsWhichStopWhenTurnedOff()
+	{
+		TutorialController tutorial = OpenMenu();
+		SceneManager.LoadScene("Parkour_1");
+		Frames.Step();
+		TutorialButton[] buttons = GameControllerBase.instance.transform.parent.GetComponentsInChildren<TutorialButton>(true);
+		foreach (var (button, hint, tutorialEvent) in new[] { ("LeftRotationButton", "DirectionButton", TutorialController.TutorialEvent.Direction), ("StuntLeft", "ButtonPose", TutorialController.TutorialEvent.Pose) })
+		{
+			Transform wiggled = Hint(tutorial, hint).transform;
+			buttons.First(b => b.name == button).OnPointerDown(new PointerEventData(EventSystem.current));
+			Frames.Run(0.1f);
+			Assert.NotEqual(0f, wiggled.rotation.eulerAngles.z);
+			tutorial.ActionEvent(3, tutorialEvent, false);
+			Quaternion stopped = wiggled.rotation;
+			Frames.Run(0.3f);
+			Assert.Equal(stopped, wiggled.rotation);
+		}
 	}
 
 	[Fact]

@@ -20,9 +20,10 @@ public class TutorialButton : MonoBehaviour, IPointerDownHandler, IPointerUpHand
             {
                 Debug.Log("11");
                 // The first argument chooses the level handler in TutorialController. Only levels
-                // 1, 2, 3 and 9 are routed; any other level is ignored.
+                // 1, 2, 3 and 9 are routed; any other level is ignored. Level 3 holds both the
+                // direction and the pose hint.
                 TutorialController.instance.ActionEvent(
-                    1,
+                    3,
                     TutorialController.TutorialEvent.Direction,
                     true
                 );
@@ -32,7 +33,7 @@ public class TutorialButton : MonoBehaviour, IPointerDownHandler, IPointerUpHand
             {
                 Debug.Log("22");
                 TutorialController.instance.ActionEvent(
-                    2,
+                    3,
                     TutorialController.TutorialEvent.Pose,
                     true
                 );

@@ -168,14 +168,16 @@ public class TutorialController : MonoBehaviour
                 if (onOrOff)
                 {
                     effect.SetActive(true);
-                    // SetLoops(-1) repeats the wiggle and pulse until the tween is killed.
+                    // SetLoops(-1) repeats the wiggle and pulse until the tween is killed (by its
+                    // target, arrowObject).
                     DOTween.Sequence()
                         .Append(directionButton.DORotate(new Vector3(0, 0, 30), 0.2f, RotateMode.Fast))
                         .Append(directionButton.DORotate(new Vector3(0, 0, -30), 0.2f, RotateMode.Fast))
                         .Append(directionButton.DORotate(new Vector3(0, 0, 0), 0.2f, RotateMode.Fast))
                         .Append(effect.transform.DOScale(new Vector3(2.2f, 2.2f, 2.2f), 0.25f))
                         .OnComplete(() => { effect.SetActive(false); })
-                        .SetLoops(-1);
+                        .SetLoops(-1)
+                        .SetTarget(arrowObject);
                 }
                 else
                 {
@@ -197,7 +199,8 @@ public class TutorialController : MonoBehaviour
                         .Append(buttonPose.DORotate(new Vector3(0, 0, 30), 0.2f, RotateMode.Fast))
                         .Append(buttonPose.DORotate(new Vector3(0, 0, -30), 0.2f, RotateMode.Fast))
                         .Append(buttonPose.DORotate(new Vector3(0, 0, 0), 0.2f, RotateMode.Fast))
-                        .SetLoops(-1);
+                        .SetLoops(-1)
+                        .SetTarget(buttonPose);
                 }
                 else
                 {
@@ -236,13 +239,13 @@ public class TutorialController : MonoBehaviour
 
 
     /// <summary>
-    /// Any of the three buttons active in the hierarchy sets time to 1%. If none is active, normal
+    /// Any of Level 9's three buttons active in the hierarchy sets time to 1%. If none is active, normal
     /// speed returns. A button under a hidden parent counts as inactive.
     /// </summary>
     void TimeScale()
     {
         bool isActivate = false;
-        if (buttonPose.gameObject.activeInHierarchy)
+        if (buttonPose2.gameObject.activeInHierarchy)
             isActivate = true;
 
         if (buttonHand.gameObject.activeInHierarchy)
