@@ -14,7 +14,7 @@ public static class CameraBuilder
 		go.transform.SetParent(parent, false);
 		go.transform.position = target.position + CameraBuilder.Offset;
 		CameraFollow follow = go.AddComponent<CameraFollow>();
-		follow.SetCameraTarget(target);
+		MenuScene.SetField(follow, "_target", target);
 		follow.followOffset = CameraBuilder.Offset;
 		follow.followSpeed = 5f;
 		follow.cam = MenuScene.Node(go.transform, "Camera").AddComponent<Camera>();

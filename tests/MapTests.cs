@@ -86,6 +86,17 @@ public class MapTests
 		Assert.Equal(start, rod.transform.position);
 	}
 
+	// The seesaw's board collider stays on the held (kinematic) board; the player's entry frees the board.
+	[Fact]
+	public void SeesawColliderStaysOnTheHeldBoardUntilThePlayerFreesIt()
+	{
+		StickmanPlayer player = LoadLevel("Parkour_1").stickmanPlayer;
+		Seesaw seesaw = Object.FindObjectOfType<Seesaw>();
+		Assert.Equal(seesaw.rigidbody.transform.position, seesaw.boxCollider.position);
+		seesaw.SendMessage("OnTriggerEnter", player.GetComponentInChildren<Collider>());
+		Assert.False(seesaw.rigidbody.isKinematic);
+	}
+
 	// Issue 26: in Killer_11 the player reaching the boxes' shelf frees them.
 	[Fact]
 	public void ReachingTheShelfInKillerElevenFreesTheBoxes()

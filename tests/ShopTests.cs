@@ -33,11 +33,12 @@ public class ShopTests
 		DataTests.Click(free, "Button");
 		Frames.Run(3f);
 
-		// The balance counts up from the old balance to the new one.
+		// The balance shows the new amount once the effect's text has counted the gain, shrinking away.
 		Text money = shop.GetComponent<ShopManager>().moneyText;
 		Assert.Equal(600, GameData.instance.money);
 		Assert.Equal("600", money.text);
-		Assert.Equal("+$600", money.GetComponentsInChildren<Text>()[1].text);
+		Text gain = money.GetComponentsInChildren<Text>()[1];
+		Assert.Equal(("+$100", 0), (gain.text, gain.fontSize));
 		Assert.False(button.activeSelf);
 		// Opening the coin tab again still shows the countdown of what is left.
 		shop.Find("CoinGroup").gameObject.SetActive(false);

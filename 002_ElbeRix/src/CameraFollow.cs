@@ -42,7 +42,8 @@ public partial class CameraFollow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Start and run-start entries play immediately. Death entries hook the enemy death event and the
+	/// Start and run-start entries play immediately; a play-once run-start entry waits for running to
+	/// start. Death entries hook the enemy death event and the
 	/// player's onPlayerDeath (the player must exist by then).
 	/// Horn entries need an OutfitItem on behaviourHolderTransform, or the subscription fails.
 	/// </summary>
@@ -57,7 +58,7 @@ public partial class CameraFollow : MonoBehaviour
 				{
 					list.Add(tempFollowSettings);
 				}
-				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnCameraRunStart)
+				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnCameraRunStart && !tempFollowSettings.onlyOnce)
 				{
 					list.Add(tempFollowSettings);
 				}
@@ -229,6 +230,7 @@ public partial class CameraFollow : MonoBehaviour
 
 	public static CameraFollow instance;
 
+	[SerializeField]
 	private Transform _target;
 
 	public Vector3 followOffset;

@@ -65,8 +65,8 @@ public class CoinShopButton : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns whether the reward is ready. When it is not, this also starts a countdown coroutine,
-	/// so every call can start another one.
+	/// Returns whether the reward is ready. When it is not, this also starts a countdown coroutine
+	/// in place of the one running before.
 	/// </summary>
 	public bool CheckTime()
 	{
@@ -84,6 +84,10 @@ public class CoinShopButton : MonoBehaviour
 			{
 				// The countdown starts at the minutes left minus one, with 59 seconds.
 				this.second = ((minute - ts2Send) * 60);
+				if (this.routine != null)
+				{
+					this.StopCoroutine(this.routine);
+				}
 				this.routine = this.Cooldown(this.second / 60 - 1);
 				this.StartCoroutine(this.routine);
 			}

@@ -37,8 +37,8 @@ public class EffectMoreCoin : MonoBehaviour
 	}
 
 	/// <summary>
-	/// coin holds the balance before the add and becomes the starting value of both counters,
-	/// which count up to the new balance.
+	/// coin holds the balance before the add and becomes the starting value of the coin counter,
+	/// which counts up to the new balance; the text counts the gain up from 0.
 	/// </summary>
 	public void MoreMoney(int value)
 	{
@@ -49,7 +49,7 @@ public class EffectMoreCoin : MonoBehaviour
 		// Both coroutines run at the same time. Each calls DestroyGameObject when it ends, so
 		// manager.Money runs twice for each MoreMoney call.
 		base.StartCoroutine(this.Effect(coin, coin + value));
-		base.StartCoroutine(this.Text(coin, coin + value));
+		base.StartCoroutine(this.Text(0, value));
 	}
 
 	private IEnumerator Effect(int startValue, int value)
@@ -117,8 +117,8 @@ public class EffectMoreCoin : MonoBehaviour
 		while (startValue != value)
 		{
 			startValue++;
-			// Font size drops by 8 each step from 61: 53, 45, 37 and so on.
-			text.fontSize -= 8;
+			// Font size drops by 8 each step from 61: 53, 45, 37 and so on, down to 0.
+			text.fontSize = Mathf.Max(text.fontSize - 8, 0);
 			text.text = "+$" + startValue;
 			yield return new WaitForSeconds(0.01f);
 		}

@@ -133,7 +133,7 @@ public class ScrollRectCustom : MonoBehaviour
 				--this.currentContent;
 				this.screenContentValue = (this.saveContent - 2) - this.currentContent;
 				this.groupButtons[this.screenContentValue].transform.SetSiblingIndex(this.recycle.GetSiblingIndex());
-				this.screenContentValue = (this.saveContent - 2) - (this.currentContent + 1);
+				this.screenContentValue = (this.saveContent - 2) - (this.currentContent - 1);
 				this.groupButtons[this.screenContentValue].transform.SetSiblingIndex(this.dictionarySibling[this.groupButtons[this.screenContentValue]]);
 			}
 		}

@@ -28,7 +28,7 @@ public partial class Seesaw : MonoBehaviour
 	{
 		if (this.rigidbody.isKinematic)
 		{
-			this.boxCollider.localPosition = this.rigidbody.transform.position;
+			this.boxCollider.position = this.rigidbody.transform.position;
 		}
 	}
 
