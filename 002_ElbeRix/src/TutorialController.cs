@@ -169,7 +169,8 @@ public class TutorialController : MonoBehaviour
                 {
                     effect.SetActive(true);
                     // SetLoops(-1) repeats the wiggle and pulse until the tween is killed (by its
-                    // target, arrowObject).
+                    // target, arrowObject); turning it on again restarts it.
+                    DOTween.Kill(arrowObject);
                     DOTween.Sequence()
                         .Append(directionButton.DORotate(new Vector3(0, 0, 30), 0.2f, RotateMode.Fast))
                         .Append(directionButton.DORotate(new Vector3(0, 0, -30), 0.2f, RotateMode.Fast))
@@ -195,6 +196,7 @@ public class TutorialController : MonoBehaviour
             {
                 if (onOrOff)
                 {
+                    DOTween.Kill(buttonPose);
                     DOTween.Sequence()
                         .Append(buttonPose.DORotate(new Vector3(0, 0, 30), 0.2f, RotateMode.Fast))
                         .Append(buttonPose.DORotate(new Vector3(0, 0, -30), 0.2f, RotateMode.Fast))
