@@ -43,8 +43,8 @@ public partial class CameraFollow : MonoBehaviour
 
 	/// <summary>
 	/// Start and run-start entries play immediately; a play-once run-start entry waits for running to
-	/// start. Death entries hook the enemy death event and the
-	/// player's onPlayerDeath (the player must exist by then).
+	/// start. Death entries hook the enemy death event and the player's onPlayerDeath (the player must
+	/// exist by then).
 	/// Horn entries need an OutfitItem on behaviourHolderTransform, or the subscription fails.
 	/// </summary>
 	private void AddDefaultTempCameraFollow()
