@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BasicRotation : MonoBehaviour
+{
+	public float speed;
+}
