@@ -1,4 +1,4 @@
-// The map elements a level scene holds (issue 13), placed along the run between the player and the finish.
+// The map elements a level scene holds, placed along the run between the player and the finish.
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 16: rewarded videos and pacing of the game's ads manager; the ElbeRix ad manager, its displayers and consent.
+// Rewarded videos and pacing of the game's ads manager; the ElbeRix ad manager, its displayers and consent.
 [Collection("Unity")]
 public class AdsTests
 {
@@ -79,7 +79,7 @@ public class AdsTests
 		Assert.Equal(2 * shown, IronSource.Agent.ShownPlacements.Count);
 	}
 
-	// Issue 30: no-fill turns leave one reload waiting, and a paid remove-ads stops it.
+	// No-fill turns leave one reload waiting, and a paid remove-ads stops it.
 	[Fact]
 	public void NoFillTurnsLeaveOneWaitingInterstitialThatRemoveAdsStops()
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 14: the camera follows its target at its speed with the parallax, and temporary follows on events.
+// The camera follows its target at its speed with the parallax, and temporary follows on events.
 [Collection("Unity")]
 public class CameraTests
 {

@@ -58,7 +58,7 @@ sealed class LocalServer : IDisposable
 	public void Dispose() => listener.Close();
 }
 
-// Issue 18: JSON files and web data, geolocation, the connection check and the cross-promotion.
+// JSON files and web data, geolocation, the connection check and the cross-promotion.
 [Collection("Unity")]
 public class DataServicesTests
 {

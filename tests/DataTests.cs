@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 4: saved data, the settings screen, sound and music.
+// Saved data, the settings screen, sound and music.
 [Collection("Unity")]
 public class DataTests
 {

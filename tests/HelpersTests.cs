@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 19: collider to mesh, the extensions, the particle pool and the scroll centring.
+// Collider to mesh, the extensions, the particle pool and the scroll centring.
 [Collection("Unity")]
 public class HelpersTests
 {

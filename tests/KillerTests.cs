@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 12: the killer level (KillerScene "Killer_1"): enemies take damage and die, the last death wins, the
+// The killer level (KillerScene "Killer_1"): enemies take damage and die, the last death wins, the
 // player's death asks to restart.
 [Collection("Unity")]
 public class KillerTests
@@ -156,8 +156,8 @@ public class KillerTests
 		Assert.True(new InfiniteAmmoSupplyModule().HasAmmo());
 	}
 
-	// Issue 25: from the menu, the pistol (aimed with the HUD) kills both enemies, a shot a round; the win
-	// pays the ammo left and unlocks level 2. Issue 31: the HUD counts the enemies left, 2/2 to 0/2.
+	// From the menu, the pistol (aimed with the HUD) kills both enemies, a shot a round; the win
+	// pays the ammo left and unlocks level 2. The HUD counts the enemies left, 2/2 to 0/2.
 	[Fact]
 	public void FromTheMenuThePistolKillsBothEnemiesAndTheWinUnlocksTheNextLevel()
 	{
@@ -195,7 +195,7 @@ public class KillerTests
 		Assert.Equal("Killer_2", SceneManager.GetActiveScene().name);
 	}
 
-	// Issue 25: a press with no ammo left fires nothing; the enemy's shots kill the player, which loses the
+	// A press with no ammo left fires nothing; the enemy's shots kill the player, which loses the
 	// level once (level_fail) and asks to restart.
 	[Fact]
 	public void NoAmmoFiresNothingAndTheEnemysShotsLoseTheLevel()
@@ -218,7 +218,7 @@ public class KillerTests
 		Assert.True(SinglentonMonoBehaviour<DialogController>.instance.dynamicDialog.activeSelf);
 	}
 
-	// Issue 25: the HUD's skip kills every enemy; issue 31: its count reads 0/2.
+	// The HUD's skip kills every enemy; its count reads 0/2.
 	[Fact]
 	public void SkipFromTheHudKillsBothEnemies()
 	{
@@ -231,7 +231,7 @@ public class KillerTests
 		Assert.Equal("0/2", Hud.enemiesCountText.text);
 	}
 
-	// Issue 25: a running level without a gun shows the weapon-locked notification for a while; one with a
+	// A running level without a gun shows the weapon-locked notification for a while; one with a
 	// gun opens the aiming.
 	[Fact]
 	public void RunningLevelsLockOrOpenTheWeapon()

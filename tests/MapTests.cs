@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 13: the map elements, reached by the collision and trigger messages Unity would send.
+// The map elements, reached by the collision and trigger messages Unity would send.
 [Collection("Unity")]
 public class MapTests
 {
@@ -64,7 +64,7 @@ public class MapTests
 		return GameControllerBase.instance;
 	}
 
-	// Issue 26: the level player's hand holds a grab rod it touches, and the HUD's "let go" frees it.
+	// The level player's hand holds a grab rod it touches, and the HUD's "let go" frees it.
 	[Fact]
 	public void LevelPlayerGrabsTheRodItTouchesAndLetGoPutsItBack()
 	{
@@ -97,7 +97,7 @@ public class MapTests
 		Assert.False(seesaw.rigidbody.isKinematic);
 	}
 
-	// Issue 26: in Killer_11 the player reaching the boxes' shelf frees them.
+	// In Killer_11 the player reaching the boxes' shelf frees them.
 	[Fact]
 	public void ReachingTheShelfInKillerElevenFreesTheBoxes()
 	{

@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 8: the outfit shop (buying, equipping, the player's properties), wearing outfits and the gift box's outfit;
-// issue 23: the not-enough-coins dialog stays, a level's player gets the outfit's protection.
+// The outfit shop (buying, equipping, the player's properties), wearing outfits and the gift box's outfit;
+// the not-enough-coins dialog stays, a level's player gets the outfit's protection.
 [Collection("Unity")]
 public class OutfitTests
 {

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 11: a running level (ParkourScene "Parkour_<id>") from start to result: run, finish or die, win or lose.
+// A running level (ParkourScene "Parkour_<id>") from start to result: run, finish or die, win or lose.
 [Collection("Unity")]
 public class ParkourTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Issue 10: the player stickman (built by PlayerBuilder) jumping, rotating, taking damage and dying.
+// The player stickman (built by PlayerBuilder) jumping, rotating, taking damage and dying.
 [Collection("Unity")]
 public class PlayerTests
 {

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 17: purchases through the store stand-in (unpaid unless the test says otherwise), local prices, analytics.
+// Purchases through the store stand-in (unpaid unless the test says otherwise), local prices, analytics.
 [Collection("Unity")]
 public class PurchaseTests
 {

@@ -5,7 +5,7 @@ using Unity.Services.Core.Internal;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: the environments initializer registers IEnvironments with the name given at initialization.
+// The environments initializer registers IEnvironments with the name given at initialization.
 [Collection("Unity")]
 public class ServicesTests
 {

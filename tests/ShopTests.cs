@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 7: the coin shop (free, video, buy) and the abilities screen (issue 23: a level's, with the balance).
+// The coin shop (free, video, buy) and the abilities screen (a level's, with the balance).
 [Collection("Unity")]
 public class ShopTests
 {

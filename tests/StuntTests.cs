@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 9: the pose (stunt) shop, its two stunt cells and the in-game stunt buttons.
+// The pose (stunt) shop, its two stunt cells and the in-game stunt buttons.
 [Collection("Unity")]
 public class StuntTests
 {
