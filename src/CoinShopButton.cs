@@ -71,19 +71,19 @@ public class CoinShopButton : MonoBehaviour
 	public bool CheckTime()
 	{
 		// Whole minutes since the last claim, saved under FREE_MONEY_SHOP (never claimed: ready).
-		TimeSpan ts = DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString(DataString.FREE_MONEY_SHOP, "0")));
-		int ts2Send = (int)ts.TotalMinutes;
+		TimeSpan sinceClaim = DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString(DataString.FREE_MONEY_SHOP, "0")));
+		int minutesPassed = (int)sinceClaim.TotalMinutes;
 
-		if (ts2Send >= minute)
+		if (minutesPassed >= minute)
 		{
 			return true;
 		}
 		else
 		{
-			if ((minute - ts2Send) > 0)
+			if ((minute - minutesPassed) > 0)
 			{
 				// The countdown starts at the minutes left minus one, with 59 seconds.
-				this.second = ((minute - ts2Send) * 60);
+				this.second = ((minute - minutesPassed) * 60);
 				if (this.routine != null)
 				{
 					this.StopCoroutine(this.routine);
@@ -96,9 +96,9 @@ public class CoinShopButton : MonoBehaviour
 		}
 	}
 
-	IEnumerator Cooldown(int get)
+	IEnumerator Cooldown(int minutes)
 	{
-		for (var j = get; j >= 0; --j)
+		for (var j = minutes; j >= 0; --j)
 		{
 			for (var i = 59; i >= 0; --i)
 			{

@@ -7,7 +7,7 @@ using UnityEngine;
 [RequireComponent(typeof(PolygonCollider2D))]
 public class ColliderToMesh : MonoBehaviour
 {
-    private PolygonCollider2D pc2;
+    private PolygonCollider2D polygonCollider;
 
     void Start()
     {
@@ -16,20 +16,20 @@ public class ColliderToMesh : MonoBehaviour
 
     void AllTheRenderThingFromTheStart()
     {
-        pc2 = gameObject.GetComponent<PolygonCollider2D>();
+        polygonCollider = gameObject.GetComponent<PolygonCollider2D>();
 
         Mesh msh = new Mesh();
 
-        List<Vector2> tempPoints = new List<Vector2>(pc2.points);
+        List<Vector2> tempPoints = new List<Vector2>(polygonCollider.points);
 
         bool radiusBuggedOut = false;
-        foreach (Vector2 u2 in tempPoints)
+        foreach (Vector2 point in tempPoints)
         {
             // Any collider point further than 11 units from the origin on either axis skips the
             // mesh entirely, and the MeshFilter keeps its previous mesh.
-            if (Mathf.Abs(u2.x) > 11.0f || Mathf.Abs(u2.y) > 11)
+            if (Mathf.Abs(point.x) > 11.0f || Mathf.Abs(point.y) > 11)
             {
-                Debug.Log("BUGGED OUT!!!! " + tempPoints.Count + " " + u2.ToString());
+                Debug.Log("BUGGED OUT!!!! " + tempPoints.Count + " " + point.ToString());
                 radiusBuggedOut = true;
             }
         }
@@ -39,7 +39,7 @@ public class ColliderToMesh : MonoBehaviour
             //Convert PolygonCollider2D to vertices for a mesh
             msh.vertices = System.Array.ConvertAll(tempPoints.ToArray(), i => (Vector3)i);
 
-            Triangulator tr = new Triangulator(pc2.points);
+            Triangulator tr = new Triangulator(polygonCollider.points);
 
             msh.triangles = tr.Triangulate();
 
