@@ -23,9 +23,9 @@ public class AbilitiesCanvas : MonoBehaviour
         foreach (GameObject handledRoot in gameObject.HandleFadeObjects(targetRoot))
         {
             CanvasRenderer[] canvasRenderers = handledRoot.GetComponentsInChildren<CanvasRenderer>().Where((CanvasRenderer cr) => !fadeExceptions.Contains(cr)).ToArray();
-            foreach (CanvasRenderer cr2 in canvasRenderers)
+            foreach (CanvasRenderer canvasRenderer in canvasRenderers)
             {
-                cr2.SetAlpha(inOrOut ? 1 : 0);
+                canvasRenderer.SetAlpha(inOrOut ? 1 : 0);
             }
         }
     }
@@ -85,54 +85,52 @@ public class AbilitiesCanvas : MonoBehaviour
 
     public Dictionary<string, float> GetUsedValues()
     {
-        Dictionary<string, float> dictionary = new Dictionary<string, float>();
-        AbilityProperty[] array = props;
-        foreach (AbilityProperty item in array)
+        Dictionary<string, float> usedValues = new Dictionary<string, float>();
+        foreach (AbilityProperty item in props)
         {
             // Add throws if two props share a propertyName.
-            dictionary.Add(item.propertyName, item.GetUsedValue());
+            usedValues.Add(item.propertyName, item.GetUsedValue());
         }
-        return dictionary;
+        return usedValues;
     }
 
     /// <summary>
-    /// p holds indices into props, and an index outside props throws. Each entry goes through a
+    /// propIndices holds indices into props, and an index outside props throws. Each entry goes through a
     /// name lookup, so with duplicate names the first match is counted.
     /// </summary>
-    public int GetUsed(int[] p)
+    public int GetUsed(int[] propIndices)
     {
-        int num = 0;
-        foreach (int num2 in p)
+        int total = 0;
+        foreach (int index in propIndices)
         {
-            num += GetAbilityProperty(props[num2].propertyName).GetUsedIndex();
+            total += GetAbilityProperty(props[index].propertyName).GetUsedIndex();
         }
-        return num;
+        return total;
     }
 
-    public int GetUnlocked(int[] p)
+    public int GetUnlocked(int[] propIndices)
     {
-        int num = 0;
-        foreach (int num2 in p)
+        int total = 0;
+        foreach (int index in propIndices)
         {
-            num += GetAbilityProperty(props[num2].propertyName).GetUnlockedIndex();
+            total += GetAbilityProperty(props[index].propertyName).GetUnlockedIndex();
         }
-        return num;
+        return total;
     }
 
-    public int GetUsedOrUnlocked(int[] p)
+    public int GetUsedOrUnlocked(int[] propIndices)
     {
-        int num = 0;
-        foreach (int num2 in p)
+        int total = 0;
+        foreach (int index in propIndices)
         {
-            num += GetAbilityProperty(props[num2].propertyName).GetUsedOrUnlockedIndex();
+            total += GetAbilityProperty(props[index].propertyName).GetUsedOrUnlockedIndex();
         }
-        return num;
+        return total;
     }
 
     public AbilityProperty GetAbilityProperty(string name)
     {
-        AbilityProperty[] array = props;
-        foreach (AbilityProperty abilityProperty in array)
+        foreach (AbilityProperty abilityProperty in props)
         {
             if (abilityProperty.propertyName == name)
             {
@@ -145,10 +143,9 @@ public class AbilitiesCanvas : MonoBehaviour
 
     public void UpdatePropertyDrawers()
     {
-        AbilityProperty[] array = props;
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < props.Length; i++)
         {
-            array[i].drawer.UpdateRoot();
+            props[i].drawer.UpdateRoot();
         }
         moneyText.text = GameData.instance.GetFormatedMoneyText();
     }
