@@ -19,12 +19,11 @@ public class CanvasManager : MonoBehaviour
 		Debug.LogWarning("Canvas manager star");
 		// The run starts and stops with the game events; runs in Start, so GameControllerBase.instance
 		// and its stickmanPlayer must already be set by then.
-		GameEvents.OnStartMotion = (GameAction)Delegate.Combine(GameEvents.OnStartMotion, new GameAction(this.Initialize));
+		GameEvents.OnStartMotion = (GameAction)Delegate.Combine(GameEvents.OnStartMotion, new GameAction(this.FadeOutFog));
 		GameEvents.OnEndGamePlay = (GameAction)Delegate.Combine(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
-		StickmanPlayer playerControllerScript = GameControllerBase.instance.stickmanPlayer;
-		playerControllerScript.onPlayerDeath = (Action)Delegate.Combine(playerControllerScript.onPlayerDeath, new Action(this.OnDestroy));
-		StickmanPlayer playerControllerScript2 = GameControllerBase.instance.stickmanPlayer;
-		playerControllerScript2.onPlayerReset = (Action)Delegate.Combine(playerControllerScript2.onPlayerReset, new Action(this.OnDestroy));
+		StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
+		player.onPlayerDeath = (Action)Delegate.Combine(player.onPlayerDeath, new Action(this.OnDestroy));
+		player.onPlayerReset = (Action)Delegate.Combine(player.onPlayerReset, new Action(this.OnDestroy));
 	}
 
 	public void ActivateAbilitiesCanvas(bool activate)
@@ -47,10 +46,9 @@ public class CanvasManager : MonoBehaviour
 		this.stuntShopManager.gameObject.SetActive(activate);
 	}
 
-	private void Initialize()
+	private void FadeOutFog()
 	{
-		float duration = 0.6f;
-		this.fog.DOFade(0f, duration);
+		this.fog.DOFade(0f, 0.6f);
 	}
 
 	/// <summary>
@@ -64,7 +62,7 @@ public class CanvasManager : MonoBehaviour
 	private void OnDisable()
 	{
 		// The game events are static: a canvas that is gone no longer listens.
-		GameEvents.OnStartMotion = (GameAction)Delegate.Remove(GameEvents.OnStartMotion, new GameAction(this.Initialize));
+		GameEvents.OnStartMotion = (GameAction)Delegate.Remove(GameEvents.OnStartMotion, new GameAction(this.FadeOutFog));
 		GameEvents.OnEndGamePlay = (GameAction)Delegate.Remove(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
 		// Passing false stops the fog tweens without completing them, so the fog keeps its current
 		// alpha.

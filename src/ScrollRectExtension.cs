@@ -25,10 +25,10 @@ public class ScrollRectExtension
 
 	private static Vector3 GetWidgetWorldPoint(RectTransform target)
 	{
-		Vector2 vector = target.pivot;
+		Vector2 pivot = target.pivot;
 		// Maps the clamped pivot onto the rect: a pivot of (0.5, 0.5) gives the centre and (1, 1)
 		// gives the top-right corner.
-		return target.TransformPoint(target.rect.center + Vector2.Scale(target.rect.size, (0.5f * new Vector2(Mathf.Clamp01(vector.x) * 2f - 1f, Mathf.Clamp01(vector.y) * 2f - 1f))));
+		return target.TransformPoint(target.rect.center + Vector2.Scale(target.rect.size, (0.5f * new Vector2(Mathf.Clamp01(pivot.x) * 2f - 1f, Mathf.Clamp01(pivot.y) * 2f - 1f))));
 	}
 
 	private static Vector3 GetWorldPointInWidget(RectTransform target, Vector3 worldPoint)
