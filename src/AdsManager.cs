@@ -295,7 +295,7 @@ public partial class AdsManager : MonoBehaviour
     {
         LogDone("Inter_Clicked");
         HandleFireBase.PushEvent("mod_click_inter");
-        GameManager._SpellcheckGame.inClickAds = true;
+        GameManager.instance.inClickAds = true;
     }
 
     void InterstitialAdOpenedEvent()
@@ -367,7 +367,7 @@ public partial class AdsManager : MonoBehaviour
     void RewardedVideoAdClickedEvent(IronSourcePlacement obj)
     {
         LogDone("RV_Click");
-        GameManager._SpellcheckGame.inClickAds = true;
+        GameManager.instance.inClickAds = true;
         HandleFireBase.PushEvent("mod_click_reward");
     }
 

@@ -19,11 +19,11 @@ public class CanvasManager : MonoBehaviour
 		Debug.LogWarning("Canvas manager star");
 		// The run starts and stops with the game events; runs in Start, so GameControllerBase.instance
 		// and its stickmanPlayer must already be set by then.
-		GameEvents.OnStartMotion = (GameAction)Delegate.Combine(GameEvents.OnStartMotion, new GameAction(this.FadeOutFog));
-		GameEvents.OnEndGamePlay = (GameAction)Delegate.Combine(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
+		GameEvents.OnStartMotion += this.FadeOutFog;
+		GameEvents.OnEndGamePlay += this.OnDestroy;
 		StickmanPlayer player = GameControllerBase.instance.stickmanPlayer;
-		player.onPlayerDeath = (Action)Delegate.Combine(player.onPlayerDeath, new Action(this.OnDestroy));
-		player.onPlayerReset = (Action)Delegate.Combine(player.onPlayerReset, new Action(this.OnDestroy));
+		player.onPlayerDeath += this.OnDestroy;
+		player.onPlayerReset += this.OnDestroy;
 	}
 
 	public void ActivateAbilitiesCanvas(bool activate)
@@ -62,8 +62,8 @@ public class CanvasManager : MonoBehaviour
 	private void OnDisable()
 	{
 		// The game events are static: a canvas that is gone no longer listens.
-		GameEvents.OnStartMotion = (GameAction)Delegate.Remove(GameEvents.OnStartMotion, new GameAction(this.FadeOutFog));
-		GameEvents.OnEndGamePlay = (GameAction)Delegate.Remove(GameEvents.OnEndGamePlay, new GameAction(this.OnDestroy));
+		GameEvents.OnStartMotion -= this.FadeOutFog;
+		GameEvents.OnEndGamePlay -= this.OnDestroy;
 		// Passing false stops the fog tweens without completing them, so the fog keeps its current
 		// alpha.
 		this.fog.DOKill(false);

@@ -64,14 +64,6 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	public static GameManager _SpellcheckGame
-	{
-		get
-		{
-			return GameManager.instance;
-		}
-	}
-
 	/// <summary>
 	/// The game's time scale (Time.timeScale); setting it calls the onTimeScale listeners.
 	/// </summary>
