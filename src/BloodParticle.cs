@@ -46,10 +46,10 @@ public class BloodParticle : UnityPoolObject
 	public override void FailedPush()
 	{
 		// Stops every child system and returns at once instead of waiting for destroyDelay.
-		ParticleSystem[] componentsInChildren = base.gameObject.GetComponentsInChildren<ParticleSystem>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		ParticleSystem[] particleSystems = base.gameObject.GetComponentsInChildren<ParticleSystem>();
+		for (int i = 0; i < particleSystems.Length; i++)
 		{
-			componentsInChildren[i].Stop();
+			particleSystems[i].Stop();
 		}
 		this.OnSummon();
 	}

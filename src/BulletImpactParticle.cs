@@ -38,10 +38,10 @@ public class BulletImpactParticle : UnityPoolObject
 
 	public override void FailedPush()
 	{
-		ParticleSystem[] componentsInChildren = base.gameObject.GetComponentsInChildren<ParticleSystem>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		ParticleSystem[] particleSystems = base.gameObject.GetComponentsInChildren<ParticleSystem>();
+		for (int i = 0; i < particleSystems.Length; i++)
 		{
-			componentsInChildren[i].Stop();
+			particleSystems[i].Stop();
 		}
 		this.OnSummon();
 	}

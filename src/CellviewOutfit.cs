@@ -12,13 +12,13 @@ public class CellviewOutfit : EnhancedScrollerCellView
 		// outfits 8 to 11.
 		for (int i = dataOutfit.startOutfit; i < dataOutfit.startOutfit + this.buttons.Count; i++)
 		{
-			int num = i - dataOutfit.startOutfit;
-			this.buttons[num].data = new DataOutfit
+			int buttonIndex = i - dataOutfit.startOutfit;
+			this.buttons[buttonIndex].data = new DataOutfit
 			{
 				startOutfit = i,
 				endOutfit = i + 1
 			};
-			this.buttons[num].SetData();
+			this.buttons[buttonIndex].SetData();
 		}
 	}
 

@@ -4,6 +4,6 @@
 public abstract class OutfitProperty<T>
 {
     public abstract T GetValue();
-    public abstract void SetValue(float get);
+    public abstract void SetValue(float value);
     public abstract string GetPropertyName();
 }

@@ -9,9 +9,9 @@ public class OutfitSerializableFloatProperty : OutfitProperty<float>
 		return this.value;
 	}
 
-	public override void SetValue(float get)
+	public override void SetValue(float value)
 	{
-		this.value = get;
+		this.value = value;
 	}
 
 	public override string GetPropertyName()

@@ -63,8 +63,8 @@ public class ScrollRectCustom : MonoBehaviour
 		}
 		// Parks every button after the first at the recycle marker and restores the starting ones.
 		// It runs once per enable, since OnDisable clears the flag.
-		int num = this.groupButtons.Count - 1;
-		for (int i = 0; i < num; i++)
+		int buttonsAfterFirst = this.groupButtons.Count - 1;
+		for (int i = 0; i < buttonsAfterFirst; i++)
 		{
 			this.groupButtons[i + 1].transform.SetSiblingIndex(this.recycle.GetSiblingIndex());
 			this.screenContentValue = (this.saveContent - 1) - i;
@@ -80,8 +80,8 @@ public class ScrollRectCustom : MonoBehaviour
 
 	private void OnDisable()
 	{
-		int num = this.groupButtons.Count - 1;
-		for (int i = 0; i < num; i++)
+		int buttonsAfterFirst = this.groupButtons.Count - 1;
+		for (int i = 0; i < buttonsAfterFirst; i++)
 		{
 			this.groupButtons[i + 1].transform.SetSiblingIndex(this.recycle.GetSiblingIndex());
 			this.screenContentValue = (this.saveContent - 1) - i;
