@@ -110,7 +110,7 @@ public class GameManager : MonoBehaviour
 	{
 		GameType gameType = (GameControllerBase.instance != null && GameControllerBase.instance.GetGameType() == GameType.parkour_Running) ? GameType.killer_Destroy : GameType.parkour_Running;
 		// 30 destroy levels and 20 running levels.
-		int lastLevel = (gameType == GameType.killer_Destroy) ? 30 : 20;
+		int lastLevel = (gameType == GameType.killer_Destroy) ? KillerGC.killerLevelsCount : ParkourGC.parkourLevelsCount;
 		int levelID = Mathf.Min(PlayerPrefs.GetInt(DataString.LEVEL_WON_ + (int)gameType) + 1, lastLevel);
 		if (gameType == GameType.killer_Destroy)
 		{

@@ -6,9 +6,9 @@ using UnityEngine;
 [ExecuteInEditMode]
 public partial class StartMoveCamera : MonoBehaviour
 {
-	public void CallBack(Callback get)
+	public void CallBack(Callback callback)
 	{
-		this.callbacks.Add(get);
+		this.callbacks.Add(callback);
 	}
 
 	private void Start()
@@ -28,10 +28,9 @@ public partial class StartMoveCamera : MonoBehaviour
 			SinglentonMonoBehaviour<InputManager>.instance.gameObject.SetActive(false);
 			// Waits for the end of the frame before reading the player from the game controller.
 			yield return new UnityEngine.WaitForEndOfFrame();
-			CameraFollow cameraFollow = this.cameraFollow;
-			cameraFollow.target = GameControllerBase.instance.stickmanPlayer.transform;
-			Camera component = this.GetComponent<Camera>();
-			component.orthographic = true;
+			this.cameraFollow.target = GameControllerBase.instance.stickmanPlayer.transform;
+			Camera camera = this.GetComponent<Camera>();
+			camera.orthographic = true;
 			this.CheckTarget();
 			yield return new UnityEngine.WaitForEndOfFrame();
 			// Control returns one frame after the target check.
@@ -43,8 +42,8 @@ public partial class StartMoveCamera : MonoBehaviour
 	private IEnumerator RestartCamera()
 	{
 		yield return new UnityEngine.WaitForEndOfFrame();
-		Camera component = this.GetComponent<Camera>();
-		component.orthographic = true;
+		Camera camera = this.GetComponent<Camera>();
+		camera.orthographic = true;
 		this.CheckTarget();
 		yield return new UnityEngine.WaitForEndOfFrame();
 		SinglentonMonoBehaviour<InputManager>.instance.gameObject.SetActive(true);

@@ -43,8 +43,7 @@ public class TooHardPopup : MonoBehaviour
         // Each press adds the listener again. OnAdFinished removes it on the first finish, so
         // pressing repeatedly does not stack calls.
         AdsManager.Instance.Typeads.AddListener(this.OnAdFinished);
-        var videoAdManager = AdsManager.Instance;
-        videoAdManager.showVideoReward(typeads => { if (typeads == AdsManager.TYPEADS.WATCH_SUCC) SuccessVideo(); });
+        AdsManager.Instance.showVideoReward(typeads => { if (typeads == AdsManager.TYPEADS.WATCH_SUCC) SuccessVideo(); });
     }
 
     private void SuccessVideo()
