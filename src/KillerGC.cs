@@ -30,15 +30,13 @@ public class KillerGC : GameControllerBase
 		this.startEnemiesCount = this.enemies.Count;
 		for (int i = 0; i < this.enemies.Count; i++)
 		{
-			StickmanEnemy stickmanEnemy = this.enemies[i];
 			// An OnLose from any enemy ends the level as a loss.
-			stickmanEnemy.OnLose += this.OnLose;
+			this.enemies[i].OnLose += this.OnLose;
 		}
 		this.levelCompleted = false;
 		CommonData.levelLost = false;
 		HandleFireBase.PushEvent("GAME_TYPE_BATTLE_GAME_STARTED");
-		int hard_Locations = CommonData.hard_Locations;
-		CommonData.hard_Locations = hard_Locations + 1;
+		CommonData.hard_Locations++;
 		this.indexads = (int)AdsManager.TYPEADS.HARD;
 	}
 
@@ -125,8 +123,7 @@ public class KillerGC : GameControllerBase
 		// Backwards: each death removes its enemy from the list.
 		for (int i = this.enemies.Count - 1; i >= 0; i--)
 		{
-			StickmanEnemy stickmanEnemy = this.enemies[i];
-			stickmanEnemy.CallDeath();
+			this.enemies[i].CallDeath();
 		}
 		this.OnWin(true);
 		base.Invoke("RestartLevel", 4f);
@@ -179,8 +176,7 @@ public class KillerGC : GameControllerBase
 				}
 			};
 			dynamicDialog.hideAllDialogs = false;
-			DynamicDialog dialog = dynamicDialog;
-			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dialog);
+			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dynamicDialog);
 		}
 	}
 
@@ -218,8 +214,7 @@ public class KillerGC : GameControllerBase
 				}
 			};
 			dynamicDialog.hideAllDialogs = false;
-			DynamicDialog dialog = dynamicDialog;
-			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dialog);
+			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dynamicDialog);
 		}
 	}
 
@@ -260,8 +255,7 @@ public class KillerGC : GameControllerBase
 				}
 			};
 			dynamicDialog.hideAllDialogs = false;
-			DynamicDialog dialog = dynamicDialog;
-			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dialog);
+			SinglentonMonoBehaviour<DialogController>.instance.ShowDialog(dynamicDialog);
 		}
 	}
 
