@@ -38,8 +38,8 @@ public class InputManager : SinglentonMonoBehaviour<InputManager>
 	/// </summary>
 	public bool PointerIsOverUIElement()
 	{
-		Vector2 vector = Input.mousePosition;
-		return EventSystem.current.IsPointerOverGameObject() || GameControllerBase.instance.enableTapPointerCheck && vector.x >= CommonData.GetScreenWidth() / 4f && vector.x <= CommonData.GetScreenWidth() * 0.75f && vector.y <= CommonData.GetScreenHeight() * 0.2f;
+		Vector2 pointerPosition = Input.mousePosition;
+		return EventSystem.current.IsPointerOverGameObject() || GameControllerBase.instance.enableTapPointerCheck && pointerPosition.x >= CommonData.GetScreenWidth() / 4f && pointerPosition.x <= CommonData.GetScreenWidth() * 0.75f && pointerPosition.y <= CommonData.GetScreenHeight() * 0.2f;
 	}
 
 	public void TriggerRunJumpInputEvent(JumpEventParams runJumpInput)
@@ -70,12 +70,12 @@ public class InputManager : SinglentonMonoBehaviour<InputManager>
 	protected override void Awake()
 	{
 		base.Awake();
-		Canvas component = base.gameObject.GetComponent<Canvas>();
-		if (component == null)
+		Canvas canvas = base.gameObject.GetComponent<Canvas>();
+		if (canvas == null)
 		{
 			throw new Exception("[InputManager] Root canvas is missing!");
 		}
-		this._defaultCanvasScaler = component.GetComponent<CanvasScaler>();
+		this._defaultCanvasScaler = canvas.GetComponent<CanvasScaler>();
 		if (this.defaultCanvasScaler == null)
 		{
 			throw new Exception("[InputManager] Root Canvas Scaler component is missing!");

@@ -25,8 +25,8 @@ public class KeyEventHandler : MonoBehaviour
 				return KeyEventHandler._instance;
 			}
 			Debug.Log("KeyEventHandler GameObject creating");
-			GameObject gameObject = new GameObject("KeyEventHandler");
-			KeyEventHandler._instance = gameObject.AddComponent<KeyEventHandler>();
+			GameObject handlerObject = new GameObject("KeyEventHandler");
+			KeyEventHandler._instance = handlerObject.AddComponent<KeyEventHandler>();
 			return KeyEventHandler._instance;
 		}
 	}

@@ -9,7 +9,7 @@ public class MainMenuGC : GameControllerBase
     public Transform playerFollowTarget;
     public float motionSpeed;
     private Vector3 targetPlayerPosition;
-    private Vector3 smoothDamp;
+    private Vector3 smoothDampVelocity;
 
     protected override void Awake()
     {
@@ -29,7 +29,7 @@ public class MainMenuGC : GameControllerBase
     {
         targetPlayerPosition = playerFollowTarget.position;
         Transform playerTransform = stickmanPlayer.transform;
-        playerTransform.position = Vector3.SmoothDamp(playerTransform.position, targetPlayerPosition, ref smoothDamp, Time.deltaTime, motionSpeed);
+        playerTransform.position = Vector3.SmoothDamp(playerTransform.position, targetPlayerPosition, ref smoothDampVelocity, Time.deltaTime, motionSpeed);
     }
 
     /// <summary>

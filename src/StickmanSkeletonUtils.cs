@@ -104,8 +104,8 @@ public static class StickmanSkeletonUtils
 		return Array.FindIndex(StickmanSkeletonUtils.skeletonLimbs, (string limbName) => string.Equals(limbName, name, StringComparison.OrdinalIgnoreCase));
 	}
 
-	public static StickmanPoseConvertionInfo GetConvertionInfo(StickmanPoseConvertionInfoGroup spcig, string limbName)
+	public static StickmanPoseConvertionInfo GetConvertionInfo(StickmanPoseConvertionInfoGroup convertionGroup, string limbName)
 	{
-		return spcig.convertionInfos.Find((StickmanPoseConvertionInfo info) => info.limbName == limbName);
+		return convertionGroup.convertionInfos.Find((StickmanPoseConvertionInfo info) => info.limbName == limbName);
 	}
 }

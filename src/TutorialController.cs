@@ -106,9 +106,9 @@ public class TutorialController : MonoBehaviour
         if (inOrOut)
         {
             hand.position = buttonRun.position;
-            Animator a = skeletonGraphic.GetComponent<Animator>();
-            a.enabled = true;
-            a.SetInteger("State", 2);
+            Animator animator = skeletonGraphic.GetComponent<Animator>();
+            animator.enabled = true;
+            animator.SetInteger("State", 2);
             yield return new WaitUntil(() => skeletonGraphic.AnimationState.GetCurrent(0).Animation.Name == "land");
             // The whole-second parts are compared. With duration 1.8, truncated to 1, the wait
             // ends as soon as track time reaches 1.0, not at 1.8.
