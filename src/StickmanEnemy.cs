@@ -44,8 +44,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		this.health = this.maxHealth;
 		if (this.useCustomSettings)
 		{
-			EnemyWeaponCustomSettings enemyWeaponCustomSettings = this.enemyWeaponCustomSettings;
-			this.health = enemyWeaponCustomSettings.health;
+			this.health = this.enemyWeaponCustomSettings.health;
 		}
 		if (this.useCustomSettings)
 		{
@@ -54,8 +53,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		// The bar is sized from maxHealth, not from the custom health set above, so the two can
 		// differ.
 		this.healthbar.maxHealth = (int)this.maxHealth;
-		StickmanPhysicsLimb[] componentsInChildren = base.GetComponentsInChildren<StickmanPhysicsLimb>();
-		foreach (StickmanPhysicsLimb limb in componentsInChildren)
+		foreach (StickmanPhysicsLimb limb in base.GetComponentsInChildren<StickmanPhysicsLimb>())
 		{
 			// Each listener keeps its own limb reference, so damage reports the limb it was
 			// registered on.
@@ -73,9 +71,9 @@ public partial class StickmanEnemy : MonoBehaviour
 				this.OnLimbOtherDamage(args, capturedLimb);
 			});
 		}
-		StickmanPhysicsController component = base.GetComponent<StickmanPhysicsController>();
-		Transform transform = component.comSphere.transform;
-		this.physicsAnimation.physicsController.headSphereCollider = transform.GetComponent(component.colliderSettings.colliderComponent) as Collider;
+		StickmanPhysicsController physicsController = base.GetComponent<StickmanPhysicsController>();
+		Transform comSphereTransform = physicsController.comSphere.transform;
+		this.physicsAnimation.physicsController.headSphereCollider = comSphereTransform.GetComponent(physicsController.colliderSettings.colliderComponent) as Collider;
 		this.enemyWeapon.physicsAnimation = this.physicsAnimation;
 		this.stickmanWeaponIK.weaponSettings = this.enemyWeapon.weaponSettings;
 		// GameControllerBase.instance and its player must already exist when this enemy wakes.
@@ -125,31 +123,31 @@ public partial class StickmanEnemy : MonoBehaviour
 	}
 	private void HandleEvents()
 	{
-		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.AddListener(delegate(BulletDamageArgs b)
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.AddListener(delegate(BulletDamageArgs args)
 		{
 			// Head bullets are scaled by 500, against 2500 in the per-limb bullet handler.
-			float damage = b.getDamage(500f);
+			float damage = args.getDamage(500f);
 			this.health -= damage;
 			this.OnHealthChange();
 		});
-		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.AddListener(delegate(OtherDamageArgs b)
+		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.AddListener(delegate(OtherDamageArgs args)
 		{
 			// Damage is the enum's underlying numeric value, so renumbering OtherDamageType
 			// changes head damage.
-			float damage = (float)b.damageType;
+			float damage = (float)args.damageType;
 			this.health -= damage;
 			this.OnHealthChange();
 		});
 	}
 	public void OnLimbCollisionDamage(CollisionDamageArgs args, StickmanPhysicsLimb limb)
 	{
-		float damage = args.getDamage(1500f);
+		float damage = args.getDamage(collisionDamageModifier);
 		Debug.Log("On Collision Damage " + damage.ToString());
 		this.OnLimbCollision(args.collision, limb, default(LimbCollisionDamage));
 	}
 	public void OnLimbBulletDamage(BulletDamageArgs args, StickmanPhysicsLimb limb)
 	{
-		float damage = args.getDamage(2500f);
+		float damage = args.getDamage(bulletDamageModifier);
 		Debug.Log("On Bullet Damage " + damage.ToString());
 		this.health -= damage;
 		this.OnHealthChange();
@@ -191,8 +189,7 @@ public partial class StickmanEnemy : MonoBehaviour
 		// stay attached.
 		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().bulletDamage.RemoveAllListeners();
 		this.physicsAnimation.physicsController.headSphereCollider.GetComponent<StickmanPhysicsLimb>().otherDamage.RemoveAllListeners();
-		EnemyDeathEvent enemyDeathEvent = new EnemyDeathEvent(this);
-		EventDispatcher<EnemyDeathEvent>.Dispatch(EnemyDeathEvent.eventName, enemyDeathEvent);
+		EventDispatcher<EnemyDeathEvent>.Dispatch(EnemyDeathEvent.eventName, new EnemyDeathEvent(this));
 		this.healthbar.Hide(0f);
 		base.StartCoroutine(this.deathRoutine());
 		if (this.enemyWeapon.spawnedWeapon != null)
@@ -229,7 +226,7 @@ public partial class StickmanEnemy : MonoBehaviour
 	private void OnLimbCollision(Collision collision, StickmanPhysicsLimb limb, LimbCollisionDamage damageInfo)
 	{
 		// Relative speed times 0.001: a hit at 20 units per second removes 0.02 health.
-		float damage = collision.relativeVelocity.magnitude * 0.001f;
+		float damage = collision.relativeVelocity.magnitude * damageNormalizer;
 		this.health -= damage;
 		this.OnHealthChange();
 	}
@@ -301,16 +298,15 @@ public partial class StickmanEnemy : MonoBehaviour
 			this.physicsAnimation.physicsController.StabilizePose();
 		}
 	}
-	private void EquipWeapon(EnemyWeaponCustomSettings s)
+	private void EquipWeapon(EnemyWeaponCustomSettings settings)
 	{
-		this.enemyWeapon.distToEnemy = s.distToEnemy;
-		this.enemyWeapon.randomTriggering = s.useRandomTriggering;
-		this.enemyWeapon.throwDelay = s.throwDelay;
-		this.enemyWeapon.callIteration = s.triggeringCallInterval;
-		this.enemyWeapon.gunPrefab = s.gunPrefab;
-		this.enemyWeapon.bladePrefab = s.bladePrefab;
-		AIWeaponSettings weaponSettings = s.enemy.weaponSettings;
-		this.enemyWeapon.weaponSettings = weaponSettings;
+		this.enemyWeapon.distToEnemy = settings.distToEnemy;
+		this.enemyWeapon.randomTriggering = settings.useRandomTriggering;
+		this.enemyWeapon.throwDelay = settings.throwDelay;
+		this.enemyWeapon.callIteration = settings.triggeringCallInterval;
+		this.enemyWeapon.gunPrefab = settings.gunPrefab;
+		this.enemyWeapon.bladePrefab = settings.bladePrefab;
+		this.enemyWeapon.weaponSettings = settings.enemy.weaponSettings;
 	}
 	private void Update()
 	{
@@ -321,8 +317,8 @@ public partial class StickmanEnemy : MonoBehaviour
 			this.playerJumped = false;
 			if (UnityEngine.Random.value < this.chanceToSplitLimbs)
 			{
-				StickmanPlayer stickmanController = UnityEngine.Object.FindObjectOfType<StickmanPlayer>();
-				Vector2 direction = stickmanController.physicsAnimationController.physicsController.comSphere.transform.position - this.physicsAnimation.physicsController.comSphere.transform.position;
+				StickmanPlayer player = UnityEngine.Object.FindObjectOfType<StickmanPlayer>();
+				Vector2 direction = player.physicsAnimationController.physicsController.comSphere.transform.position - this.physicsAnimation.physicsController.comSphere.transform.position;
 				// Force grows with distance to the player: 4 units at splitAwayForce 100 gives
 				// 400.
 				float force = direction.magnitude * this.splitAwayForce;
@@ -330,10 +326,10 @@ public partial class StickmanEnemy : MonoBehaviour
 				// gives 3. A percentage above 1 makes GetRange throw.
 				IEnumerable<Collider> colliders = this.physicsAnimation.physicsController.limbColliders.ToList<Collider>().GetRange(0, (int)((float)this.physicsAnimation.physicsController.limbColliders.Count * this.splitLimbsPercent));
 				this.physicsAnimation.physicsController.SplitOut(colliders, direction, force);
-				StickmanPhysicsController component = UnityEngine.Object.FindObjectOfType<StickmanPlayer>().GetComponent<StickmanPhysicsController>();
+				StickmanPhysicsController playerPhysicsController = UnityEngine.Object.FindObjectOfType<StickmanPlayer>().GetComponent<StickmanPhysicsController>();
 				// The player's joint-attach mode is switched off for the split. It is set again
 				// with a last argument of 0.05 once the limbs are gone.
-				component.EnableJointsAttachMode(false, 0f, 0f);
+				playerPhysicsController.EnableJointsAttachMode(false, 0f, 0f);
 				DOVirtual.DelayedCall(this.limbsDissapearDelay, delegate()
 				{
 					this.physicsAnimation.physicsController.DisintigrateLimb(10, this.limbsDissapearTime);
@@ -342,7 +338,7 @@ public partial class StickmanEnemy : MonoBehaviour
 				// seconds.
 				DOVirtual.DelayedCall(this.limbsDissapearDelay + this.limbsDissapearTime * 2f, delegate()
 				{
-					component.EnableJointsAttachMode(false, 0f, 0.05f);
+					playerPhysicsController.EnableJointsAttachMode(false, 0f, 0.05f);
 				}, true);
 			}
 		}
