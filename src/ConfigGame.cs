@@ -28,8 +28,7 @@ public partial class ConfigGame
     public static bool isCheckedConnected()
     {
         //URL bị Viettel hoặc các nhà mạng chặn file này nhằm ép buộc người dùng cài đặt plugin của họ.
-        string url = connectionCheckURL;
-        return Check(url, "Success");
+        return Check(connectionCheckURL, "Success");
     }
 
     /// <summary>

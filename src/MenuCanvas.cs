@@ -61,9 +61,9 @@ public class MenuCanvas : MonoBehaviour, ICloseEventHandler
         foreach (GameObject handledRoot in gameObject.HandleFadeObjects(targetRoot))
         {
             CanvasRenderer[] canvasRenderers = handledRoot.GetComponentsInChildren<CanvasRenderer>().Where((CanvasRenderer cr) => exceptions == null || !exceptions.Contains(cr)).ToArray();
-            foreach (CanvasRenderer cr2 in canvasRenderers)
+            foreach (CanvasRenderer canvasRenderer in canvasRenderers)
             {
-                cr2.SetAlpha(inOrOut ? 1 : 0);
+                canvasRenderer.SetAlpha(inOrOut ? 1 : 0);
             }
         }
     }
