@@ -54,9 +54,9 @@ public class CoinManager : MonoBehaviour
 		}
 	}
 
-	public void MoreCoin(int get)
+	public void MoreCoin(int amount)
 	{
-		this.shopManager.cashCoin(get);
+		this.shopManager.cashCoin(amount);
 	}
 
 	public void Accept()

@@ -28,9 +28,9 @@ public class SoundManager : MonoBehaviour
 		setMusic(GameData.instance.music == 1);
 	}
 
-	public void setSound(bool isMute)
+	public void setSound(bool isOn)
 	{
-		if (isMute)
+		if (isOn)
 		{
 			for (int i = 0; i < _SoundSource.Length; i++)
 			{
@@ -56,9 +56,9 @@ public class SoundManager : MonoBehaviour
 		return GameData.instance.music == 1;
 	}
 
-	public void setMusic(bool isMute)
+	public void setMusic(bool isOn)
 	{
-		if (isMute)
+		if (isOn)
 		{
 			PlayMusic();
 		}
@@ -97,9 +97,9 @@ public class SoundManager : MonoBehaviour
 			if (!_SoundSource[i].isPlaying) return _SoundSource[i];
 		}
 
-		AudioSource Temp = gameObject.AddComponent<AudioSource>();
+		AudioSource addedSource = gameObject.AddComponent<AudioSource>();
 		Array.Resize(ref _SoundSource, _SoundSource.Length + 1);
-		_SoundSource[_SoundSource.Length - 1] = Temp;
-		return Temp;
+		_SoundSource[_SoundSource.Length - 1] = addedSource;
+		return addedSource;
 	}
 }

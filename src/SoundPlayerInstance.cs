@@ -29,11 +29,11 @@ public class SoundPlayerInstance : UnityPoolObject
 	/// <summary>
 	/// Plays the clip once and goes back to its pool when the clip has ended.
 	/// </summary>
-	public void PlaySoundOnce(AudioClip clip, SoundPlaySettings s)
+	public void PlaySoundOnce(AudioClip clip, SoundPlaySettings settings)
 	{
 		this.audioSource.clip = clip;
-		this.audioSource.volume = s.volume;
-		this.audioSource.pitch = s.pitch;
+		this.audioSource.volume = settings.volume;
+		this.audioSource.pitch = settings.pitch;
 		this.audioSource.loop = false;
 		this.audioSource.Play();
 		base.Invoke("Recycle", clip.length);
@@ -42,11 +42,11 @@ public class SoundPlayerInstance : UnityPoolObject
 	/// <summary>
 	/// Plays the clip over and over until the instance is pushed back into its pool.
 	/// </summary>
-	public void PlaySoundLoop(AudioClip clip, SoundPlaySettings s)
+	public void PlaySoundLoop(AudioClip clip, SoundPlaySettings settings)
 	{
 		this.audioSource.clip = clip;
-		this.audioSource.volume = s.volume;
-		this.audioSource.pitch = s.pitch;
+		this.audioSource.volume = settings.volume;
+		this.audioSource.pitch = settings.pitch;
 		this.audioSource.loop = true;
 		this.audioSource.Play();
 	}

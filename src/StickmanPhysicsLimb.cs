@@ -182,14 +182,14 @@ public class StickmanPhysicsLimb : StickmanSkeletonLimb, IDamageable
 	/// Unity calls this by name when this limb's collider starts touching another; at least one of
 	/// the two needs a Rigidbody.
 	/// </summary>
-	public void OnCollisionEnter(Collision _collision)
+	public void OnCollisionEnter(Collision collision)
 	{
-		if ((this.physicsController.groundedLayerMask.value & (1 << _collision.gameObject.layer)) != 0)
+		if ((this.physicsController.groundedLayerMask.value & (1 << collision.gameObject.layer)) != 0)
 		{
 			this.isGrounded = true;
 		}
 		// The hit's damage is its relative speed scaled by this limb's modificator.
-		this.GetCollisionDamage(new CollisionDamageArgs(_collision, _collision.relativeVelocity.magnitude * this.collisionDamageModificator));
+		this.GetCollisionDamage(new CollisionDamageArgs(collision, collision.relativeVelocity.magnitude * this.collisionDamageModificator));
 	}
 
 	/// <summary>

@@ -179,9 +179,9 @@ public class StuntShopManager : MonoBehaviour, EnhancedUI.EnhancedScroller.IEnha
 		this.spinePreview.AnimationState.SetAnimation(0, this.StringToLower(this.selectedStunt.nameKey), true);
 	}
 
-	private string StringToLower(string get)
+	private string StringToLower(string text)
 	{
-		return get.ToLower();
+		return text.ToLower();
 	}
 
 	/// <summary>
@@ -291,7 +291,7 @@ public class StuntShopManager : MonoBehaviour, EnhancedUI.EnhancedScroller.IEnha
 	/// <summary>
 	/// The row of the list that holds the stunt with that id.
 	/// </summary>
-	private int GetCellViewOutfitWithId(int id)
+	private int GetCellViewStuntWithId(int id)
 	{
 		return this._dataStunts.FindIndex((DataStunt dataStunt) => dataStunt.stunts.Exists((Stunt stunt) => stunt.idPose == id));
 	}
@@ -356,7 +356,7 @@ public class StuntShopManager : MonoBehaviour, EnhancedUI.EnhancedScroller.IEnha
         if (this.scroll)
         {
             // The list shows the row of the selected stunt (the first row when none is).
-            this.target = (this.selectedStunt != null) ? this.GetCellViewOutfitWithId(this.selectedStunt.idPose) : 0;
+            this.target = (this.selectedStunt != null) ? this.GetCellViewStuntWithId(this.selectedStunt.idPose) : 0;
             this.scroller.JumpToDataIndex(this.target);
             this.scroll = false;
         }
