@@ -49,18 +49,18 @@ public partial class CameraFollow : MonoBehaviour
 	/// </summary>
 	private void AddDefaultTempCameraFollow()
 	{
-		List<TempFollowSettings> list = new List<TempFollowSettings>();
+		List<TempFollowSettings> startFollows = new List<TempFollowSettings>();
 		foreach (TempFollowSettings tempFollowSettings in this.defaultTempFollows)
 		{
 			if (tempFollowSettings != null)
 			{
 				if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnGameStart)
 				{
-					list.Add(tempFollowSettings);
+					startFollows.Add(tempFollowSettings);
 				}
 				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnCameraRunStart && !tempFollowSettings.onlyOnce)
 				{
-					list.Add(tempFollowSettings);
+					startFollows.Add(tempFollowSettings);
 				}
 				else if (tempFollowSettings.tFollowEvent == TempCameraFollowEvent.OnEnemyDeath)
 				{
@@ -78,15 +78,15 @@ public partial class CameraFollow : MonoBehaviour
 		}
 		// Later calls replace a running follow unless that follow has forceFollow, so of several
 		// starting entries only the last one that is not blocked keeps the camera.
-		foreach (TempFollowSettings saveSetting in list)
+		foreach (TempFollowSettings settings in startFollows)
 		{
-			this.TempFollow(saveSetting);
+			this.TempFollow(settings);
 		}
 	}
 
-	public void SetCameraTarget(Transform _t)
+	public void SetCameraTarget(Transform newTarget)
 	{
-		this._target = _t;
+		this._target = newTarget;
 	}
 
 	public void OnStartRunning()
@@ -125,13 +125,13 @@ public partial class CameraFollow : MonoBehaviour
 
 	public bool TempCoroutineStoped()
 	{
-		bool flag = false;
+		bool stopped = false;
 		// True only while no temporary follow is running.
 		if (this.temporaryFollowCoroutine == null)
 		{
-			flag = true;
+			stopped = true;
 		}
-		return flag;
+		return stopped;
 	}
 
 	/// <summary>
@@ -143,22 +143,22 @@ public partial class CameraFollow : MonoBehaviour
 	{
 		foreach (ParalaxLayer paralaxLayer in this.paralaxLayers)
 		{
-			float num = 0f;
-			while (num < paralaxLayer.spriteSpace)
+			float x = 0f;
+			while (x < paralaxLayer.spriteSpace)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(paralaxLayer.paralaxPrefab.gameObject, paralaxLayer.paralaxHolder);
-				SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
-				component.sortingOrder = paralaxLayer.renderOrder;
-				component.color = this.paralaxItemsGradient.Evaluate(Mathf.Clamp01(UnityEngine.Random.value));
-				float t = this.tr.position.y;
+				GameObject paralaxItem = UnityEngine.Object.Instantiate<GameObject>(paralaxLayer.paralaxPrefab.gameObject, paralaxLayer.paralaxHolder);
+				SpriteRenderer spriteRenderer = paralaxItem.GetComponent<SpriteRenderer>();
+				spriteRenderer.sortingOrder = paralaxLayer.renderOrder;
+				spriteRenderer.color = this.paralaxItemsGradient.Evaluate(Mathf.Clamp01(UnityEngine.Random.value));
+				float y = this.tr.position.y;
 				// A bonus in [0, 2) is added to both x and y scale after the curve scaling.
 				float sizeBonus = UnityEngine.Random.value * 2f;
-				if (gameObject != null && component != null)
+				if (paralaxItem != null && spriteRenderer != null)
 				{
-					Vector3 position = new Vector3(num, t, 0f);
-					num += component.bounds.size.x;
-					gameObject.transform.position = position;
-					gameObject.transform.localScale = this.paralaxItemsSizeCurve.Evaluate(UnityEngine.Random.value) * gameObject.transform.localScale + new Vector3(sizeBonus, sizeBonus, 0f);
+					Vector3 position = new Vector3(x, y, 0f);
+					x += spriteRenderer.bounds.size.x;
+					paralaxItem.transform.position = position;
+					paralaxItem.transform.localScale = this.paralaxItemsSizeCurve.Evaluate(UnityEngine.Random.value) * paralaxItem.transform.localScale + new Vector3(sizeBonus, sizeBonus, 0f);
 				}
 			}
 		}
@@ -220,10 +220,10 @@ public partial class CameraFollow : MonoBehaviour
 
 	private void UpdateParalax()
 	{
-		Vector2 b = (Vector2)this.tr.position - this.lastPosition;
+		Vector2 delta = (Vector2)this.tr.position - this.lastPosition;
 		for (int i = 0; i < this.paralaxLayers.Length; i++)
 		{
-			this.paralaxLayers[i].paralaxHolder.position += (Vector3)(b * this.paralaxLayers[i].motion);
+			this.paralaxLayers[i].paralaxHolder.position += (Vector3)(delta * this.paralaxLayers[i].motion);
 		}
 		this.lastPosition = new Vector2(this.tr.position.x, this.tr.position.y);
 	}

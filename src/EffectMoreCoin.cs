@@ -37,18 +37,18 @@ public class EffectMoreCoin : MonoBehaviour
 	}
 
 	/// <summary>
-	/// coin holds the balance before the add and becomes the starting value of the coin counter,
+	/// startBalance holds the balance before the add and becomes the starting value of the coin counter,
 	/// which counts up to the new balance; the text counts the gain up from 0.
 	/// </summary>
 	public void MoreMoney(int value)
 	{
-		int coin = GameData.instance.money;
+		int startBalance = GameData.instance.money;
 		// The balance is saved first (GameData's setter saves it), so the shop display that
 		// refreshes when the counters end shows the new amount.
 		GameData.instance.money += value;
-		// Both coroutines run at the same time. Each calls DestroyGameObject when it ends, so
+		// Both coroutines run at the same time. Each calls RefreshShopMoney when it ends, so
 		// manager.Money runs twice for each MoreMoney call.
-		base.StartCoroutine(this.Effect(coin, coin + value));
+		base.StartCoroutine(this.Effect(startBalance, startBalance + value));
 		base.StartCoroutine(this.Text(0, value));
 	}
 
@@ -67,10 +67,10 @@ public class EffectMoreCoin : MonoBehaviour
 			yield return new WaitForSeconds(0.01f);
 			startValue++;
 		}
-		this.DestroyGameObject();
+		this.RefreshShopMoney();
 	}
 
-	private void DestroyGameObject()
+	private void RefreshShopMoney()
 	{
 		if (this.manager != null)
 		{
@@ -81,22 +81,22 @@ public class EffectMoreCoin : MonoBehaviour
 	private IEnumerator Text(int startValue, int value)
 	{
 		GameObject textObj = new GameObject();
-		GameObject delay = new GameObject();
-		RectTransform delayTransform = delay.AddComponent<RectTransform>();
+		GameObject anchor = new GameObject();
+		RectTransform anchorTransform = anchor.AddComponent<RectTransform>();
 		Text text = textObj.AddComponent<Text>();
 		MoreCoinText moreCoinText = textObj.AddComponent<MoreCoinText>();
 		Vector3[] corners = new Vector3[4];
 		this.rect.GetWorldCorners(corners);
-		Vector3 vector = corners[3];
-		delayTransform.SetParent(this.rect);
-		delayTransform.rotation = this.rect.rotation;
-		delayTransform.position = vector;
+		Vector3 anchorPosition = corners[3];
+		anchorTransform.SetParent(this.rect);
+		anchorTransform.rotation = this.rect.rotation;
+		anchorTransform.position = anchorPosition;
 		// The anchor sits sizeDelta.y + 50 above the rect's local origin. Its world position
 		// becomes the text start and touchY.
-		delayTransform.localPosition = new Vector2(0f, delayTransform.sizeDelta.y + 50f);
-		delayTransform.pivot = new Vector2(0.5f, 0.5f);
-		vector = delayTransform.position;
-		this.gameObjects.Add(delay);
+		anchorTransform.localPosition = new Vector2(0f, anchorTransform.sizeDelta.y + 50f);
+		anchorTransform.pivot = new Vector2(0.5f, 0.5f);
+		anchorPosition = anchorTransform.position;
+		this.gameObjects.Add(anchor);
 		text.rectTransform.SetParent(this.rect);
 		text.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 		text.rectTransform.sizeDelta = new Vector2(0f, 0f);
@@ -110,8 +110,8 @@ public class EffectMoreCoin : MonoBehaviour
 		text.raycastTarget = false;
 		text.horizontalOverflow = HorizontalWrapMode.Wrap;
 		this.gameObjects.Add(textObj);
-		moreCoinText.touchY = vector.y;
-		textObj.transform.position = vector;
+		moreCoinText.touchY = anchorPosition.y;
+		textObj.transform.position = anchorPosition;
 		// The text starts 100 units above the anchor point.
 		textObj.transform.localPosition = new Vector2(textObj.transform.localPosition.x, textObj.transform.localPosition.y + 100f);
 		while (startValue != value)
@@ -122,7 +122,7 @@ public class EffectMoreCoin : MonoBehaviour
 			text.text = "+$" + startValue;
 			yield return new WaitForSeconds(0.01f);
 		}
-		this.DestroyGameObject();
+		this.RefreshShopMoney();
 	}
 
 	public static EffectMoreCoin instance;

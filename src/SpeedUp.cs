@@ -42,19 +42,19 @@ public class SpeedUp : MonoBehaviour
 
 	private Coroutine animationCoroutine;
 
-	private Transform _t;
+	private Transform cachedTransform;
 
 	public Vector3 forceDirection
 	{
 		get
 		{
-			return this._t.right;
+			return this.cachedTransform.right;
 		}
 	}
 
 	private void Start()
 	{
-		this._t = base.transform;
+		this.cachedTransform = base.transform;
 		this.arrows = new SpriteRenderer[this.arrowsCount];
 		for (int i = 0; i < this.arrowsCount; i++)
 		{
