@@ -78,7 +78,7 @@ public class EnemyWeapon : WeaponBase
 		}
 	}
 
-	public void EmployCustomWeaponSettings(EnemyWeaponCustomSettings s)
+	public void EmployCustomWeaponSettings(EnemyWeaponCustomSettings customSettings)
 	{
 	}
 

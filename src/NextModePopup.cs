@@ -12,9 +12,9 @@ public class NextModePopup : MonoBehaviour
 		this.ScalePopup(true);
 		if (this.running != null)
 		{
-			foreach (GameObject gameObject in this.running)
+			foreach (GameObject runningObject in this.running)
 			{
-				gameObject.SetActive(true);
+				runningObject.SetActive(true);
 			}
 		}
 	}
@@ -28,15 +28,14 @@ public class NextModePopup : MonoBehaviour
 	public void ButtonYes()
 	{
 		// A new empty GameObject is created on every press and used as TopBar's target button.
-		GameObject value = new GameObject();
-		TopBar.Instance.targetButton = value.transform;
+		TopBar.Instance.targetButton = new GameObject().transform;
 		GameManager.Instance.ShowOutfit();
 		this.ScalePopup(false);
 		if (this.running != null)
 		{
-			foreach (GameObject gameObject in this.destroy)
+			foreach (GameObject destroyObject in this.destroy)
 			{
-				gameObject.SetActive(false);
+				destroyObject.SetActive(false);
 			}
 		}
 	}
@@ -48,9 +47,9 @@ public class NextModePopup : MonoBehaviour
 		this.ScalePopup(false);
 		if (this.running != null)
 		{
-			foreach (GameObject gameObject in this.destroy)
+			foreach (GameObject destroyObject in this.destroy)
 			{
-				gameObject.SetActive(false);
+				destroyObject.SetActive(false);
 			}
 		}
 	}

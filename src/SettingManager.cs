@@ -58,8 +58,7 @@ public class SettingManager : MonoBehaviour
 
 	public void ButtonRate()
 	{
-		string appId = MyEscapeURL("https://play.google.com/store/apps/details?id=" + Application.identifier);
-		Application.OpenURL(appId);
+		Application.OpenURL(MyEscapeURL("https://play.google.com/store/apps/details?id=" + Application.identifier));
 	}
 
 	public void ButtonFeedback()

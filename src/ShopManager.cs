@@ -183,9 +183,9 @@ public class ShopManager : MonoBehaviour
     /// <summary>
     /// Adds the coins through the coin effect, which counts the shown balance up.
     /// </summary>
-    public void cashCoin(int get)
+    public void cashCoin(int amount)
     {
-        EffectMoreCoin.instance.MoreMoney(get);
+        EffectMoreCoin.instance.MoreMoney(amount);
     }
 
     /// <summary>
