@@ -173,23 +173,23 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void StepGrab()
 	{
-		foreach (var i in grabLimbs)
+		foreach (var grabLimb in grabLimbs)
 		{
-			if (i.state == GrabLimbState.grab)
+			if (grabLimb.state == GrabLimbState.grab)
 				continue;
-			foreach (var c in Physics.OverlapSphere(i.grabPoint.position, grabRadius, grabMask))
+			foreach (var hit in Physics.OverlapSphere(grabLimb.grabPoint.position, grabRadius, grabMask))
 			{
-				if (c.attachedRigidbody == null)
+				if (hit.attachedRigidbody == null)
 					continue;
-				i.connectionHJ = i.limb.gameObject.AddComponent<HingeJoint>();
-				i.connectionHJ.connectedBody = c.attachedRigidbody;
-				i.connectionHJ.breakForce = grabBreakForce;
-				i.connectionHJ.breakTorque = grabBreakTorque;
-				i.state = GrabLimbState.grab;
-				i.lastGrabTime = Time.time;
-				i.lastGrabObject = c.transform;
-				foreach (var l in c.GetComponentsInParent<IGrabListener>())
-					l.OnGrab(i, c.attachedRigidbody);
+				grabLimb.connectionHJ = grabLimb.limb.gameObject.AddComponent<HingeJoint>();
+				grabLimb.connectionHJ.connectedBody = hit.attachedRigidbody;
+				grabLimb.connectionHJ.breakForce = grabBreakForce;
+				grabLimb.connectionHJ.breakTorque = grabBreakTorque;
+				grabLimb.state = GrabLimbState.grab;
+				grabLimb.lastGrabTime = Time.time;
+				grabLimb.lastGrabObject = hit.transform;
+				foreach (var listener in hit.GetComponentsInParent<IGrabListener>())
+					listener.OnGrab(grabLimb, hit.attachedRigidbody);
 				break;
 			}
 		}
@@ -201,14 +201,14 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 		if (!isGrabbing)
 			return;
 
-		foreach (var i in grabLimbs)
+		foreach (var grabLimb in grabLimbs)
 		{
-			if (i.state == GrabLimbState.grab)
-				foreach (var l in i.lastGrabObject.GetComponentsInParent<IGrabListener>())
-					l.OnUngrab(i);
-			i.state = GrabLimbState.none;
+			if (grabLimb.state == GrabLimbState.grab)
+				foreach (var listener in grabLimb.lastGrabObject.GetComponentsInParent<IGrabListener>())
+					listener.OnUngrab(grabLimb);
+			grabLimb.state = GrabLimbState.none;
 			// Destroy takes effect at the end of the frame, so the hinge still holds until then.
-			Destroy(i.connectionHJ);
+			Destroy(grabLimb.connectionHJ);
 		}
 	}
 
@@ -274,13 +274,12 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void UseComponentFunc<T>(ComponentFunc<T> componentFunc) where T : Component
 	{
-		T[] comp = GetComponentsInChildren<T>();
-		foreach (var i in comp)
+		foreach (var component in GetComponentsInChildren<T>())
 		{
 			// The static Equals goes through Unity's Object.Equals, which also treats destroyed
 			// components as null, so they are skipped.
-			if (!Equals(i, null))
-				componentFunc(i);
+			if (!Equals(component, null))
+				componentFunc(component);
 		}
 	}
 
@@ -293,23 +292,21 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	{
 		// Inactive children are included; renderers without a sprite keep their current rendering
 		// state.
-		var sr = GetComponentsInChildren<SpriteRenderer>(true);
-
-		foreach (var i in sr)
+		foreach (var spriteRenderer in GetComponentsInChildren<SpriteRenderer>(true))
 		{
-			if (i.sprite != null)
+			if (spriteRenderer.sprite != null)
 			{
-				i.forceRenderingOff = !show;
+				spriteRenderer.forceRenderingOff = !show;
 			}
 		}
 	}
 
 	void ShowAllGraphics(Dictionary<SpriteRenderer, bool> cache)
 	{
-		foreach (var i in cache)
+		foreach (var entry in cache)
 		{
 			// A cached value of true means the renderer is shown.
-			i.Key.forceRenderingOff = !i.Value;
+			entry.Key.forceRenderingOff = !entry.Value;
 		}
 	}
 
@@ -328,56 +325,56 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void ApplyJointsFrequency()
 	{
-		var jtfq = jointsFrequencyState;
+		var state = jointsFrequencyState;
 
-		float jt = 0, jf = 0;
+		float spring = 0, damper = 0;
 
-		jt = Shared.jointsFrequencyConstants[jtfq].defaultJointsSpring.spring;
-		jf = Shared.jointsFrequencyConstants[jtfq].defaultJointsSpring.damper;
+		spring = Shared.jointsFrequencyConstants[state].defaultJointsSpring.spring;
+		damper = Shared.jointsFrequencyConstants[state].defaultJointsSpring.damper;
 
-		foreach (var i in physicsLimbs)
+		foreach (var limb in physicsLimbs)
 		{
 			// With spring 100 and a multiplier of 0.5, every limb gets 50; limbs in PhysicsLimbs
 			// are scaled again, so 50 × 2 = 100.
-			var ijt = jt * Shared.jointsFrequencyConstants[jtfq].defaultJointsSpringMult;
-			var ijf = jf * Shared.jointsFrequencyConstants[jtfq].defaultJointsSpringMult;
+			var limbSpring = spring * Shared.jointsFrequencyConstants[state].defaultJointsSpringMult;
+			var limbDamper = damper * Shared.jointsFrequencyConstants[state].defaultJointsSpringMult;
 
-			if (StickmanPhysicsAnimation.PhysicsLimbs.Contains(i))
+			if (StickmanPhysicsAnimation.PhysicsLimbs.Contains(limb))
 			{
-				ijt *= Shared.jointsFrequencyConstants[jtfq].defaultPhysicalLimbsJointsSpringMult;
-				ijf *= Shared.jointsFrequencyConstants[jtfq].defaultPhysicalLimbsJointsSpringMult;
+				limbSpring *= Shared.jointsFrequencyConstants[state].defaultPhysicalLimbsJointsSpringMult;
+				limbDamper *= Shared.jointsFrequencyConstants[state].defaultPhysicalLimbsJointsSpringMult;
 			}
 
-			var jds = new JointDriveSpring();
+			var driveSpring = new JointDriveSpring();
 
-			jds.spring = ijt;
-			jds.damper = ijf;
-			jds.targetAngleOffset = Shared.jointsFrequencyConstants[jtfq].defaultTargetAngleOffset;
-			jds.baseAngle = Shared.jointsFrequencyConstants[jtfq].defaultBaseAngle;
+			driveSpring.spring = limbSpring;
+			driveSpring.damper = limbDamper;
+			driveSpring.targetAngleOffset = Shared.jointsFrequencyConstants[state].defaultTargetAngleOffset;
+			driveSpring.baseAngle = Shared.jointsFrequencyConstants[state].defaultBaseAngle;
 
-			i.SetSpring(jds);
+			limb.SetSpring(driveSpring);
 		}
 
-		var etgt = Shared.jointsFrequencyConstants[jtfq].eyesTargetSpring;
+		var eyesSpring = Shared.jointsFrequencyConstants[state].eyesTargetSpring;
 
-		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.spring = etgt.spring;
-		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.damper = etgt.damper;
-		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.targetAngleOffset = etgt.targetAngleOffset;
-		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.baseAngle = etgt.baseAngle;
-		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.inertiaAngle = etgt.inertiaAngle;
+		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.spring = eyesSpring.spring;
+		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.damper = eyesSpring.damper;
+		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.targetAngleOffset = eyesSpring.targetAngleOffset;
+		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.baseAngle = eyesSpring.baseAngle;
+		animationPhysicsController.eyeLimbs.torsoEyesJoint.spring.inertiaAngle = eyesSpring.inertiaAngle;
 
 		animationPhysicsController.eyeLimbs.eyeJoint.useSpring = true;
 		// The eye hinge uses the torso eye spring scaled by its own multiplier, for example 40 ×
 		// 0.25 = 10.
-		animationPhysicsController.eyeLimbs.eyeJoint.spring = etgt.spring * Shared.jointsFrequencyConstants[jtfq].eyesJointsSpringMult;
-		animationPhysicsController.eyeLimbs.eyeJoint.damper = etgt.damper * Shared.jointsFrequencyConstants[jtfq].eyesJointsSpringMult;
+		animationPhysicsController.eyeLimbs.eyeJoint.spring = eyesSpring.spring * Shared.jointsFrequencyConstants[state].eyesJointsSpringMult;
+		animationPhysicsController.eyeLimbs.eyeJoint.damper = eyesSpring.damper * Shared.jointsFrequencyConstants[state].eyesJointsSpringMult;
 
 		if (useBuoyancyPhysics)
 		{
-			buoyancyFactor = Shared.jointsFrequencyConstants[jtfq].buoyancyFactor;
-			buoyancyDamper = Shared.jointsFrequencyConstants[jtfq].buoyancyDamper;
-			buoyancySinking = Shared.jointsFrequencyConstants[jtfq].buoyancySinking;
-			buoyancyCenterOfMass = Shared.jointsFrequencyConstants[jtfq].buoyancyCenterOfMass;
+			buoyancyFactor = Shared.jointsFrequencyConstants[state].buoyancyFactor;
+			buoyancyDamper = Shared.jointsFrequencyConstants[state].buoyancyDamper;
+			buoyancySinking = Shared.jointsFrequencyConstants[state].buoyancySinking;
+			buoyancyCenterOfMass = Shared.jointsFrequencyConstants[state].buoyancyCenterOfMass;
 		}
 	}
 	
@@ -386,8 +383,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 		// Only runs while SetupUIController.instance exists, and it always checks ground time.
 		if (SetupUIController.instance != null)
 		{
-			var res = GetJointsFrequencyStateByCondition(Shared.jointsFrequencyConstants[jointsFrequencyState].groundedTime, "ground");
-			jointsFrequencyState = res;
+			jointsFrequencyState = GetJointsFrequencyStateByCondition(Shared.jointsFrequencyConstants[jointsFrequencyState].groundedTime, "ground");
 		}
 	}
 	
@@ -398,9 +394,9 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 		for (int i = 0; i < jointsFrequencyConditions.Length; i++)
 		{
 			// Any checkType other than "air" uses the ground threshold.
-			var val = checkType == "air" ? jointsFrequencyConditions[i].minAirTimeNeeded : jointsFrequencyConditions[i].minGroundTimeNeeded;
+			var threshold = checkType == "air" ? jointsFrequencyConditions[i].minAirTimeNeeded : jointsFrequencyConditions[i].minGroundTimeNeeded;
 
-			if (timeValue >= val)
+			if (timeValue >= threshold)
 			{
 				return jointsFrequencyConditions[i].stateValue;
 			}
@@ -412,16 +408,16 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	int GetGroundedLimbsCount()
 	{
-		int cnt = 0;
+		int count = 0;
 
-		foreach (var i in torqueControllPhysicsLimbs)
+		foreach (var physicsLimb in torqueControllPhysicsLimbs)
 		{
 			// Null and lost limbs never count as grounded.
-			if (i.limb != null && !i.isLimbLose && i.isGrounded)
-				cnt++;
+			if (physicsLimb.limb != null && !physicsLimb.isLimbLose && physicsLimb.isGrounded)
+				count++;
 		}
 
-		return cnt;
+		return count;
 	}
 
 	public bool GroundStuntsAllowed()
@@ -444,10 +440,10 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	{
 		float torque = isGrounded ? groundTorque : airTorque;
 
-		foreach (var i in torqueControllPhysicsLimbs)
+		foreach (var physicsLimb in torqueControllPhysicsLimbs)
 		{
-			if (!i.isLimbLose)
-				i.rb.AddTorque(Vector3.forward * torque);
+			if (!physicsLimb.isLimbLose)
+				physicsLimb.rb.AddTorque(Vector3.forward * torque);
 		}
 	}
 
@@ -521,9 +517,9 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	/// </summary>
 	public void SplitOut(IEnumerable<Collider> colliders, Vector2 direction, float force)
 	{
-		foreach (var i in colliders)
+		foreach (var limbCollider in colliders)
 		{
-			var limb = i.GetComponent<StickmanPhysicsLimb>();
+			var limb = limbCollider.GetComponent<StickmanPhysicsLimb>();
 			limb.isLimbLose = true;
 			Destroy(limb.hj);
 			limb.rb.velocity = direction.normalized * force;
@@ -535,12 +531,12 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	/// </summary>
 	public void DisintigrateLimb(int count, float time)
 	{
-		foreach (var i in Array.FindAll(physicsLimbs, limb => limb != null && limb.isLimbLose))
+		foreach (var lostLimb in Array.FindAll(physicsLimbs, limb => limb != null && limb.isLimbLose))
 		{
 			if (count-- <= 0)
 				break;
 
-			Destroy(i.gameObject, time);
+			Destroy(lostLimb.gameObject, time);
 		}
 	}
 
@@ -550,13 +546,13 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	/// </summary>
 	public void EnableJointsAttachMode(bool enableCollision, float massScale, float connectedMassScale)
 	{
-		foreach (var i in physicsLimbs)
+		foreach (var physicsLimb in physicsLimbs)
 		{
-			if (i.hj != null && !i.isLimbLose)
+			if (physicsLimb.hj != null && !physicsLimb.isLimbLose)
 			{
-				i.hj.enableCollision = enableCollision;
-				i.hj.massScale = massScale;
-				i.hj.connectedMassScale = connectedMassScale;
+				physicsLimb.hj.enableCollision = enableCollision;
+				physicsLimb.hj.massScale = massScale;
+				physicsLimb.hj.connectedMassScale = connectedMassScale;
 			}
 		}
 	}
@@ -565,7 +561,7 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	{
 		// This replaces the velocity rather than adding to it. Direction (0,1) with force 5 gives
 		// every intact limb a velocity of (0,5,0).
-		CloneLimbsToAnimationLimbs(crb => crb.velocity = (jumpDirection * jumpForce));
+		CloneLimbsToAnimationLimbs(rb => rb.velocity = (jumpDirection * jumpForce));
 	}
 
 	public void CloneLimbsToAnimationLimbs([System.Runtime.InteropServices.OptionalAttribute] RigidbodyFunc rbFunc)
@@ -579,29 +575,29 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 			return;
 		}
 
-		foreach (var i in physicsLimbs)
+		foreach (var physicsLimb in physicsLimbs)
 		{
-			if (i.limb != null && !i.isLimbLose)
+			if (physicsLimb.limb != null && !physicsLimb.isLimbLose)
 			{
-				rbFunc(i.limb);
+				rbFunc(physicsLimb.limb);
 			}
 		}
 	}
 
 	public void CloneAnimationLimbsToPhysicsLimbs(StickmanAnimationController animationController)
 	{
-		// pid advances only on a match, so physicsLimbs must follow the order of the solid
+		// physicsIndex advances only on a match, so physicsLimbs must follow the order of the solid
 		// animation limbs. After a mismatch, the next solid limb is checked against the same
 		// physics limb. More solid limbs than physics limbs overruns the array.
-		int pid = 0;
+		int physicsIndex = 0;
 		for (int i = 0; i < animationController.limbs.Count; i++)
 		{
 			var limb = animationController.limbs[i];
-			var bky = animationController.GetLimbByAlias(limb.order);
+			var aliasLimb = animationController.GetLimbByAlias(limb.order);
 
-			if (bky.isSolidPhysicsLimb && limb.limb != null)
+			if (aliasLimb.isSolidPhysicsLimb && limb.limb != null)
 			{
-				var physLimb = physicsLimbs[pid];
+				var physLimb = physicsLimbs[physicsIndex];
 
 				// The transform is reset to local identity before the comparison, whether or not
 				// it then matches.
@@ -614,18 +610,18 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 					Debug.LogError("1: CloneAnimationLimbsToPhysicsLimbs: Something wrong with cloning!");
 				}
 				else
-					pid++;
+					physicsIndex++;
 			}
 		}
 	}
 
 	public void ApplyRbFuncToAllLimbs(RigidbodyFunc func)
 	{
-		foreach (var i in physicsLimbs)
+		foreach (var physicsLimb in physicsLimbs)
 		{
-			if (i.limb != null && !i.isLimbLose)
+			if (physicsLimb.limb != null && !physicsLimb.isLimbLose)
 			{
-				func(i.limb);
+				func(physicsLimb.limb);
 			}
 		}
 	}
@@ -633,39 +629,39 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 	public void MatchJointsInfo()
 	{
 		// Add throws on a repeated key, so each physics limb may appear only once in physicsLimbs.
-		var dic = new Dictionary<StickmanPhysicsLimb, Transform>();
-		foreach (var i in physicsLimbs)
+		var animationLimbs = new Dictionary<StickmanPhysicsLimb, Transform>();
+		foreach (var physicsLimb in physicsLimbs)
 		{
-			var korcol = animationPhysicsController.GetLimbByAlias(i.order);
+			var animationLimb = animationPhysicsController.GetLimbByAlias(physicsLimb.order);
 
 			// Limbs with no matching alias are skipped and left unchanged.
-			if (korcol != null)
-				dic.Add(i, korcol.limb);
+			if (animationLimb != null)
+				animationLimbs.Add(physicsLimb, animationLimb.limb);
 		}
 
-		foreach (var i in dic)
+		foreach (var pair in animationLimbs)
 		{
-			var limb = i.Key;
-			var ko = dic[i.Key].GetComponentInParent<StickmanMeshTransform>().connectedBone;
-			var bky = StickmanAnimationController.GetLimbByAlias(limb.order, ko.GetComponent<StickmanSkeletonLimb>().GetParentCachedBone<StickmanSkeletonLimb>());
-			var ps = new JointSpring();
+			var limb = pair.Key;
+			var connectedBone = animationLimbs[pair.Key].GetComponentInParent<StickmanMeshTransform>().connectedBone;
+			var boneLimb = StickmanAnimationController.GetLimbByAlias(limb.order, connectedBone.GetComponent<StickmanSkeletonLimb>().GetParentCachedBone<StickmanSkeletonLimb>());
+			var spring = new JointSpring();
 
 			// The skeleton spring is scaled per limb, for example 200 × 0.5 = 100.
-			ps.spring = bky.spring * limb.jointSpringMultiplier;
-			ps.damper = bky.damper * limb.jointDamperMultiplier;
+			spring.spring = boneLimb.spring * limb.jointSpringMultiplier;
+			spring.damper = boneLimb.damper * limb.jointDamperMultiplier;
 
-			limb.SetSpring(ps);
+			limb.SetSpring(spring);
 
-			JointLimitsStruct lims = bky.limits;
+			JointLimitsStruct limits = boneLimb.limits;
 
-			limb.SetLimits(lims);
+			limb.SetLimits(limits);
 
 			var joint = limb.limb.GetComponent<HingeJoint>();
 			if (joint != null)
 			{
 				var jointLimits = joint.limits;
-				jointLimits.min = lims.min;
-				jointLimits.max = lims.max;
+				jointLimits.min = limits.min;
+				jointLimits.max = limits.max;
 				joint.limits = jointLimits;
 			}
 		}
@@ -673,34 +669,33 @@ public class StickmanPhysicsController : MonoBehaviour, IStickmanSkeletonHolder
 
 	public void MatchJointsWithAnimation()
 	{
-		var dic = new Dictionary<StickmanPhysicsLimb, Transform>();
-		foreach (var i in physicsLimbs)
+		var animationLimbs = new Dictionary<StickmanPhysicsLimb, Transform>();
+		foreach (var physicsLimb in physicsLimbs)
 		{
-			var korcol = animationPhysicsController.GetLimbByAlias(i.order);
+			var animationLimb = animationPhysicsController.GetLimbByAlias(physicsLimb.order);
 
-			if (korcol != null)
-				dic.Add(i, korcol.limb);
+			if (animationLimb != null)
+				animationLimbs.Add(physicsLimb, animationLimb.limb);
 		}
 
-		foreach (var i in dic)
+		foreach (var pair in animationLimbs)
 		{
-			var limb = i.Key;
-			var ko = dic[i.Key].GetComponentInParent<StickmanMeshTransform>().connectedBone;
-			var bky = StickmanAnimationController.GetLimbByAlias(limb.order, ko.GetComponent<StickmanSkeletonLimb>().GetParentCachedBone<StickmanSkeletonLimb>());
+			var limb = pair.Key;
+			var connectedBone = animationLimbs[pair.Key].GetComponentInParent<StickmanMeshTransform>().connectedBone;
+			var boneLimb = StickmanAnimationController.GetLimbByAlias(limb.order, connectedBone.GetComponent<StickmanSkeletonLimb>().GetParentCachedBone<StickmanSkeletonLimb>());
 
-			var alm = bky;
-			var blm = limb.limb.GetComponent<HingeJoint>().spring;
+			var jointSpring = limb.limb.GetComponent<HingeJoint>().spring;
 
 			// This compares floats exactly and only logs; the joints themselves are not changed.
-			if (alm.spring != blm.spring || alm.damper != blm.damper)
+			if (boneLimb.spring != jointSpring.spring || boneLimb.damper != jointSpring.damper)
 			{
 				Debug.LogError("Joints are not matching with animation!");
 			}
 
-			var alim = bky.limits;
-			var blim = limb.limb.GetComponent<HingeJoint>().limits;
+			var boneLimits = boneLimb.limits;
+			var jointLimits = limb.limb.GetComponent<HingeJoint>().limits;
 
-			if (alim.min != blim.min || alim.max != blim.max)
+			if (boneLimits.min != jointLimits.min || boneLimits.max != jointLimits.max)
 			{
 				Debug.LogError("Joints are not matching with animation!");
 			}
