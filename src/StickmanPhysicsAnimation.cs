@@ -218,7 +218,7 @@ public class StickmanPhysicsAnimation : MonoBehaviour
 		averageAngle /= (float)arms.Count;
 		foreach (StickmanPhysicsLimb limb in arms)
 		{
-			Quaternion targetRotation = new Quaternion(0f, 0f, Mathf.Sin(averageAngle * 0.5f * 0.017453292f), Mathf.Cos(averageAngle * 0.5f * 0.017453292f));
+			Quaternion targetRotation = new Quaternion(0f, 0f, Mathf.Sin(averageAngle * 0.5f * Mathf.Deg2Rad), Mathf.Cos(averageAngle * 0.5f * Mathf.Deg2Rad));
 			UnityEngine.Debug.Log(averageAngle.ToString() + " " + limb.ConfigurableJoint.targetRotation.ToString());
 			limb.ConfigurableJoint.targetRotation = targetRotation;
 		}

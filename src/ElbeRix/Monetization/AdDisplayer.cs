@@ -7,12 +7,12 @@ namespace ElbeRix.Monetization
 		/// <summary>
 		/// The base version shows nothing and returns false. Subclasses decide the pacing.
 		/// </summary>
-		public virtual bool ShowInterstitial(AdProvider _adProvider, InterstitialParams p)
+		public virtual bool ShowInterstitial(AdProvider adProvider, InterstitialParams interstitialParams)
 		{
 			return default(bool);
 		}
 
-		public virtual void ShowRewarded(AdProvider _adProvider, RewardedParams p)
+		public virtual void ShowRewarded(AdProvider adProvider, RewardedParams rewardedParams)
 		{
 		}
 

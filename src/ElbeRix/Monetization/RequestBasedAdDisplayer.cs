@@ -11,10 +11,10 @@ namespace ElbeRix.Monetization
 			this.currentThreshold = 0;
 		}
 
-		public override bool ShowInterstitial(AdProvider _adProvider, InterstitialParams p)
+		public override bool ShowInterstitial(AdProvider adProvider, InterstitialParams interstitialParams)
 		{
 			this.currentThreshold++;
-			if (this.currentThreshold < this.maxThreshold || !_adProvider.DisplayInterstitial(p))
+			if (this.currentThreshold < this.maxThreshold || !adProvider.DisplayInterstitial(interstitialParams))
 			{
 				return false;
 			}
@@ -22,9 +22,9 @@ namespace ElbeRix.Monetization
 			return true;
 		}
 
-		public override void ShowRewarded(AdProvider _adProvider, RewardedParams p)
+		public override void ShowRewarded(AdProvider adProvider, RewardedParams rewardedParams)
 		{
-			_adProvider.DisplayRewarded(p);
+			adProvider.DisplayRewarded(rewardedParams);
 		}
 
 		public const string MAX_THRESHOLD_PARAM_NAME = "maxThreshold";

@@ -13,9 +13,9 @@ namespace ElbeRix.Monetization
 			this.lastInterstitialShowTime = Time.time - this.interstitialShowRate;
 		}
 
-		public override bool ShowInterstitial(AdProvider _adProvider, InterstitialParams p)
+		public override bool ShowInterstitial(AdProvider adProvider, InterstitialParams interstitialParams)
 		{
-			if (Time.time - this.lastInterstitialShowTime < this.interstitialShowRate || !_adProvider.DisplayInterstitial(p))
+			if (Time.time - this.lastInterstitialShowTime < this.interstitialShowRate || !adProvider.DisplayInterstitial(interstitialParams))
 			{
 				return false;
 			}
@@ -23,9 +23,9 @@ namespace ElbeRix.Monetization
 			return true;
 		}
 
-		public override void ShowRewarded(AdProvider _adProvider, RewardedParams p)
+		public override void ShowRewarded(AdProvider adProvider, RewardedParams rewardedParams)
 		{
-			if (_adProvider.DisplayRewarded(p) && this.rewardedAffects)
+			if (adProvider.DisplayRewarded(rewardedParams) && this.rewardedAffects)
 			{
 				this.lastInterstitialShowTime = Time.time;
 			}
