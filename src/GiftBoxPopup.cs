@@ -21,7 +21,7 @@ public class GiftBoxPopup : MonoBehaviour
 	/// </summary>
 	public void ScalePopup(bool inOrOut)
 	{
-		float endValue = (float)((!inOrOut) ? 0 : 1);
+		float endValue = (!inOrOut) ? 0 : 1;
 		base.transform.DOScale(endValue, 0.2f).SetUpdate(true);
 	}
 
